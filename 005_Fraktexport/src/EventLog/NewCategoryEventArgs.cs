@@ -1,0 +1,18 @@
+using System;
+
+namespace Fraktexport.EventLog
+{
+    public class NewCategoryEventArgs : EventArgs
+    {
+        /// <summary>
+        /// With no name, CategoryName is an empty string rather than null.
+        /// </summary>
+        public NewCategoryEventArgs() : this(string.Empty) { }
+
+        public NewCategoryEventArgs(string eventname)
+        {
+            CategoryName = eventname;
+        }
+        public string CategoryName { get; set; }
+    }
+}

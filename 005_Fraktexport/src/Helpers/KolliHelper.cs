@@ -1,0 +1,9 @@
+namespace Fraktexport.Helpers
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    public class KolliHelper
+    {
+    }
+}

@@ -1,27 +1,8 @@
-using BeltaVex;
-using EvdeVel;
-using Flurl.Http;
-using Fraktexport.Business;
-using Fraktexport.Business.Logtrade.Booking;
-using Fraktexport.Business.Migration.V1.Dtos;
-using Fraktexport.Business.ShipmentOptions.Services;
-using Fraktexport.Business.Web.FraktExportWeb;
-using Fraktexport.Business.Web.FraktExportWeb.Dtos;
-using Fraktexport.Business.Web.FraktExportWeb.Dtos.FraktExportOnlineDataObjects;
-using Fraktexport.Business.Web.FraktExportWeb.Services;
-using log4net;
-using Microsoft.Win32;
 using System;
-using System.Diagnostics;
-using System.Windows.Forms;
-using System.Xml.Serialization;
-using Application = System.Windows.Forms.Application;
 
 namespace Fraktexport
 {
-    using DDE = Fraktexport.Controllers.DDE;
     using log = Fraktexport.Controllers.LogController;
-    using Settings = Fraktexport.Controllers.SettingsController;
 
     /// <summary>
     /// Static holder for the names of the tool's files and folders. Full paths are resolved under

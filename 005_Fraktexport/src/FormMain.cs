@@ -168,14 +168,14 @@ namespace Fraktexport
 
                 var client = new ClientUpdaterHttpClient();
                
-                var foundUpdate = Task.Run(async () => await Belnolio.BackOffice.Client.Updater.UpdateController.Instance.SearchForUpdate(latestVersionRequest, "https://backoffice.example")).GetAwaiter().GetResult();
+                var foundUpdate = Task.Run(async () => await Belnolio.BackOffice.Client.Updater.UpdateController.Instance.SearchForUpdate(latestVersionRequest, System.Configuration.ConfigurationManager.AppSettings["BackOfficeUrl"] ?? "https://backoffice.example")).GetAwaiter().GetResult();
 
                 // The version is reported to the back office only when both organisation values
                 // are set; a secret that is not a GUID makes the Guid constructor throw, and the
                 // catch below shows that message.
                 if (!string.IsNullOrWhiteSpace(Globals.Settings.OrganizationSecret) && !string.IsNullOrWhiteSpace(Globals.Settings.OrganizationNumber))
                 {
-                    Task.Run(async () => await Belnolio.BackOffice.Client.Updater.UpdateController.Instance.UpdateClientVersionInBackOffice(latestVersionRequest, Globals.Settings.OrganizationNumber, new Guid(Globals.Settings.OrganizationSecret), "https://backoffice.example")).GetAwaiter().GetResult();
+                    Task.Run(async () => await Belnolio.BackOffice.Client.Updater.UpdateController.Instance.UpdateClientVersionInBackOffice(latestVersionRequest, Globals.Settings.OrganizationNumber, new Guid(Globals.Settings.OrganizationSecret), System.Configuration.ConfigurationManager.AppSettings["BackOfficeUrl"] ?? "https://backoffice.example")).GetAwaiter().GetResult();
                 }
 
                 // Set only in memory; callers that need it kept call Globals.Save.
@@ -322,7 +322,7 @@ namespace Fraktexport
         /// <summary>
         /// Load the speditor file if it exists; otherwise use the default settings.
         /// </summary>
-        private static void LoadSpeditorSettings()
+        internal static void LoadSpeditorSettings()
         {
             try
             {

@@ -11,17 +11,12 @@ using log4net;
 using System.IO;
 using Fraktexport.Models;
 using Fraktexport.Helpers;
-using Fraktexport.Models.SearchFilter;
 using BELNOLIO.Adk;
 using BELNOLIO.Helpers.ODBC;
 using Fraktexport.Controllers;
 using Fraktexport.DataTypes;
-using Belnolio.Figurator.Libs.Sdk.Features.Customer;
-using Fraktexport.CustomEvents;
 using Fraktexport.DataTypes.Exceptions;
 using Fraktexport.info.logtrade;
-using Belnolio.Figurator.Libs.Sdk.Features.Sales;
-using Belnolio.Figurator.Libs.Sdk.Features.Sales.SalesOrder;
 
 namespace Fraktexport
 {
@@ -579,8 +574,8 @@ namespace Fraktexport
                                     case PriceQuoteField.Disabled:
                                         //Gör absolut inget...
                                         break;
-                                    case PriceQuoteField.Default:
-                                        // Default puts the quoted price on the clipboard rather
+                                    case PriceQuoteField.CopyToClipBoard:
+                                        // CopyToClipBoard puts the quoted price on the clipboard rather
                                         // than writing it to the order.
                                         System.Windows.Forms.Clipboard.SetText(qresult.PriceQuote.ToString());
                                         break;

@@ -6,7 +6,6 @@ using Fraktexport.Dialogs;
 using Fraktexport.gui;
 using Fraktexport.Helpers;
 using Fraktexport.Models;
-using Fraktexport.Tools;
 using log4net;
 using log4net.Core;
 using System;
@@ -15,7 +14,6 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
-using Tools = Fraktexport.Tools.Tools;
 using Order = BELNOLIO.Adk.Models.Order;
 
 namespace Fraktexport
@@ -560,7 +558,7 @@ namespace Fraktexport
                 {
                     case PriceQuoteField.Disabled:
                         break;
-                    case PriceQuoteField.Clipboard:
+                    case PriceQuoteField.CopyToClipBoard:
                         if (!FormMain.DisableGui)
                         {
                             MessageBox.Show(string.Concat(priceQuote.PriceQuote.ToString(), " ", priceQuote.PriceQuoteCurrency));

@@ -1,14 +1,10 @@
-using Belnolio.BackOffice.Shared.Infa;
-using Belnolio.BackOffice.Shared.Printing;
 using BELNOLIO.Adk;
 using Fraktexport.Controllers;
 using Fraktexport.DataTypes.Exceptions;
 using Fraktexport.Dialogs;
 using Fraktexport.Helpers;
 using Fraktexport.info.logtrade.webservices;
-using Fraktexport.Interfaces;
 using Fraktexport.Models;
-using Fraktexport.Webservice;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -17,7 +13,6 @@ using System.Management;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 
-using PickListEntry = Fraktexport.Models.PickListEntry;
 
 namespace Fraktexport {
     public partial class FormMain2 : DockContent {

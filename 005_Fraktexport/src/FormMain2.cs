@@ -31,6 +31,18 @@ namespace Fraktexport
             }
         }
 
+        /// <summary>
+        /// The forwarder list is bound when the window is first shown, after FormMain_Load has
+        /// loaded the settings; Globals keeps that list as one instance that is refilled in place.
+        /// </summary>
+        private void FormMain2_Load(object sender, EventArgs e)
+        {
+            CBForwarder.DisplayMember = "ForwarderDescription";
+            CBForwarder.ValueMember = "ForwarderCode";
+            CBForwarder.DataSource = Globals.Dispatchers;
+            MultiCompanyCombo.Visible = Globals.EnableMultipleCompanies;
+        }
+
         #endregion
 
         /// <summary>

@@ -404,7 +404,7 @@ namespace Fraktexport
 
 			if (string.IsNullOrWhiteSpace(GeneralAppSettings.Instance.DataPath))
 			{
-				dataDir = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\DraraLix\FraktExport";
+				dataDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "DraraLix", "FraktExport");
 				if (!string.IsNullOrWhiteSpace(instance))
 					dataDir = Path.Combine(dataDir, instance);
 

@@ -5,6 +5,7 @@ using Belnolio.BackOffice.Client.Features.License.Providers;
 using Belnolio.BackOffice.Shared.Models.License;
 using EvdeVel.Helpers;
 using System;
+using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Security.AccessControl;
@@ -14,8 +15,8 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using BELNOLIO.License.net.belnolio.external;
 using EvdeVel.Models;
+using EvdeVel.RESTModels;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace EvdeVel.BackOffice
@@ -33,6 +34,11 @@ namespace EvdeVel.BackOffice
         private static string serviceUri = "http://external.licensing.example/licens";
 
         /// <summary>
+        /// Licensservern (back office) som licensen valideras mot: appSettings "LicensingUrl" i app.config, annars produktionsservern.
+        /// </summary>
+        public static string LicensingUrl { get; set; } = ConfigurationManager.AppSettings["LicensingUrl"] ?? "https://external.licensing.example/";
+
+        /// <summary>
         /// Hämta intansen av DPABLIZZIE så länge den finns.
         /// </summary>
         public static BackOfficeLicence Instance
@@ -45,18 +51,13 @@ namespace EvdeVel.BackOffice
         /// </summary>
         private string licensefilename;
 
-        /// <summary>
-        /// Live-servicens proxyobjekt som vi använder för att kommunicera med servern
-        /// </summary>
-        private LicensService licencingService;
-
         public static IServiceProvider ServiceProvider { get; set; }
 
         public void ConfigureServices()
         {
             var services = new ServiceCollection();
 
-            services.AddMelreLio("https://external.licensing.example/", new Guid(BackOfficeLicense.Secret), BackOfficeLicense.OrganizationNumber);
+            services.AddMelreLio(LicensingUrl, new Guid(BackOfficeLicense.Secret), BackOfficeLicense.OrganizationNumber);
 
             ServiceProvider = services.BuildServiceProvider();
 
@@ -301,6 +302,7 @@ namespace EvdeVel.BackOffice
                     throw new Exception(licenseResponse.ReasonForInvalid);
                 }
 
+                OnValidLicense?.Invoke(this, EventArgs.Empty);
                 return licenseResponse.Valid;
             }
             catch (Exception ex)

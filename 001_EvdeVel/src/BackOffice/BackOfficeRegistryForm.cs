@@ -58,8 +58,8 @@ namespace EvdeVel.BackOffice
 
                 this.DialogResult = DialogResult.OK;
 
-                if (lizzie.LicenseProvider == null)
-                    lizzie.ConfigureServices();
+                lizzie.ConfigureServices();
+                lizzie.StoreLocalData(lizzie.BackOfficeLicense);
 
                 this.Close();
             }

@@ -1,5 +1,6 @@
 using BELNOLIO.License;
-using BELNOLIO.License.net.belnolio.external;
+using EvdeVel.BackOffice;
+using EvdeVel.RESTModels;
 using EvdeVel.Models;
 using Belnolio.BackOffice.Client.Features.Auth.Models;
 using Newtonsoft.Json;
@@ -37,7 +38,7 @@ namespace EvdeVel.Helpers
                 string secret = null;
                 if (aResult != null && !string.IsNullOrWhiteSpace(aResult.auth.orgnr))
                 {
-                    var requestUri = $"https://external.licensing.example/api/v1/customers-token/{aResult.auth.orgnr}/secret";
+                    var requestUri = $"{BackOfficeLicence.LicensingUrl}api/v1/customers-token/{aResult.auth.orgnr}/secret";
 
                     var stringPayload = JsonConvert.SerializeObject(new CustomerSecretRequest { Serial = aResult.auth.serial });
                     var httpContent = new StringContent(stringPayload, Encoding.UTF8, "application/json");

@@ -6,11 +6,9 @@ using Fraktexport.DataTypes;
 using Fraktexport.DataTypes.Exceptions;
 using Fraktexport.ErpProvider.Figurator.Helpers;
 using Fraktexport.ErpProvider.Figurator.Services;
-using Fraktexport.ErpProvider.Figurator.Services.Journal.Order;
 using Fraktexport.Helpers;
 using Fraktexport.info.logtrade.webservices;
 using Fraktexport.Interop;
-using Fraktexport.Model.Sse;
 using Fraktexport.Models;
 using System;
 using System.Collections.Generic;
@@ -39,6 +37,10 @@ namespace Fraktexport.Controllers {
 			executing      = false;
 			PrintQueueItems = new List<PrintQueueIdUserItem>();
 			LoadPrintQueueItems();
+			// The signed-in user's entry, or a new one for that user, so a send always has a
+			// print queue item to read.
+			CurrentPrintQueueItem = PrintQueueItems.FirstOrDefault(w => w.User?.ToLower() == Environment.UserName.ToLower())
+			                        ?? new PrintQueueIdUserItem { User = Environment.UserName, PrintQueueId = string.Empty };
 			AdkMenuItems = new List<AdkMenuItem>();
 			InitAdkMenu();
 		}

@@ -40,7 +40,7 @@ namespace Fraktexport.Controllers
             {
                 // A new SOAP client is created per call and disposed when the call ends, so no
                 // channel is kept open between status requests.
-                using (var controlTower = new WebServicesSoapClient())
+                using (var controlTower = new WebServicesSoapClient(new System.ServiceModel.BasicHttpBinding(), new System.ServiceModel.EndpointAddress(GeneralAppSettings.Instance.LogTradeControlTowerURL)))
                 {
                     var result = controlTower.GetStatus(CreateAuthentication(), consignmentid, shipmentnumber);
                     return result;

@@ -1,5 +1,6 @@
 using Fraktexport.DataTypes;
 using Fraktexport.Helpers;
+using Fraktexport.gui;
 using Fraktexport.Models;
 using OfficeOpenXml;
 using System;

@@ -38,6 +38,20 @@ namespace Fraktexport.Controllers
       var url = new Url(Globals.Settings.FiguratorEndpoint);
       CustomContext.Set("BaseUrl", url.ToString());
       _cacheProvider = CustomContext.Resolve<ICacheProvider>();
+
+      // Logs in with the current company's credentials before the first Figurator call; the
+      // company id is kept in the company path field.
+      try
+      {
+        if (!AuthenticateUser(Globals.CurrentFTG.CompanyUsername, Globals.CurrentFTG.CompanyPassword, Globals.CurrentFTG.FTGPath))
+        {
+          LogController.Instance.ItemError("Inloggningen mot Figurator misslyckades");
+        }
+      }
+      catch (Exception ex)
+      {
+        LogController.Instance.ItemError("Inloggningen mot Figurator misslyckades", ex);
+      }
     }
 
     public static bool AuthenticateUser(string username, string password, string companyId)
@@ -260,7 +274,7 @@ namespace Fraktexport.Controllers
       }
       catch (Exception ex)
       {
-        throw new VismaGetDispatchersException(string.Format("Ett fel uppstod när speditörinställningar hämtades. Speditör {0:s} :: [{1:s}]", speditor, ex.Message, ex));
+        throw new VismaGetDispatchersException(string.Format("Ett fel uppstod när speditörinställningar hämtades. Speditör {0:s} :: [{1:s}]", speditor, ex.Message), ex);
       }
 
       return retval;

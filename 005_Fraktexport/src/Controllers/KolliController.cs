@@ -87,6 +87,8 @@ namespace Fraktexport.Controllers
 			{
 				foreach (KolliModel item in items)
 				{
+					kolli.ResetStruct();
+
 					// The order number is narrowed to Int32 here, while lookups use Int64, so
 					// order numbers beyond the Int32 range make Convert throw an
 					// OverflowException.
@@ -115,8 +117,6 @@ namespace Fraktexport.Controllers
                     if(item.BestBefore != DateTime.MinValue)
                         kolli.Best_before = item.BestBefore;
 
-					// The PackageModel is shared across the loop with no reset, so a field skipped
-					// for this item can still carry the value set for an earlier item.
 					kolli.AddRecord();
 				}
 			}
@@ -140,8 +140,8 @@ namespace Fraktexport.Controllers
 				bool match = kolli.AdkNavFindKolli(Convert.ToInt64(orderno), 1);
 				while (match)
 				{
-					// AdkNavNext is not limited to one order, so reaching a record from another
-					// order ends the loop by throwing rather than returning mixed results.
+					// AdkNavNext ends with the last package of the order; a record from another
+					// order would end the loop by throwing rather than returning mixed results.
 					if (kolli.Connection_document != Convert.ToInt32(orderno))
 						throw new Exception("Panic, got match but wrong orderno.");
 

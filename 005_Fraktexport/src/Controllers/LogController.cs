@@ -406,6 +406,14 @@ namespace Fraktexport.Controllers
         }
 
         /// <summary>
+        /// Kategorihändelse vid stängning av en kategori utan namn
+        /// </summary>
+        public void CategoryClose()
+        {
+            CategoryClose(string.Empty);
+        }
+
+        /// <summary>
         /// Kategorihändelse vid stängning av kategorin
         /// </summary>
         /// <param name="categoryname">Redigerbart eller hårdkodat kategorinamn</param>

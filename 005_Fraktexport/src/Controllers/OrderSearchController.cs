@@ -1,6 +1,6 @@
 namespace Fraktexport.Controllers
 {
-    using AdkNet4Wrapper.Api;
+    using static AdkNet4Wrapper.Api;
     using BELNOLIO.Adk;
     using Fraktexport.DataAccess;
     using Fraktexport.DataTypes;

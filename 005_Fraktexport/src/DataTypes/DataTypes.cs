@@ -1,13 +1,5 @@
 using System;
-using BELNOLIO.BusinessLogic;
-using FELib;
-using FraktExportAdoDataHandler;
-using System.CodeDom.Compiler;
 using System.ComponentModel;
-using System.Web.Services;
-using System.ComponentModel.Design;
-using System.Web.Services.Protocols;
-using Belnolio.Figurator.Libs.Sdk;
 
 namespace Fraktexport.DataTypes
 {
@@ -114,9 +106,4 @@ namespace Fraktexport.Controllers
     public delegate void OnNextItemFired(CommandLineParams param);
     public delegate void OnExecutingStart();
     public delegate void OnExecutingEnd();
-}
-namespace Fraktexport.UpdateWebService
-{
-    [GeneratedCode("System.Web.Services", "4.8.3752.0")]
-    public delegate void getVersionInfoCompletedEventHandler(object sender, getVersionInfoCompletedEventArgs e);
 }

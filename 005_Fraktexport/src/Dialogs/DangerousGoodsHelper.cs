@@ -230,6 +230,51 @@ namespace Fraktexport.Dialogs
             model.TypeOfPackageNameAlt = TryGetValue(data.TypeOfPackageNameAlt);
             model.PackingGroup = TryGetValue(data.PackingGroup);
         }
+
+        /// <summary>
+        /// Splits a row into the number of rows the split dialog asks for. With a desired count per
+        /// row each new row gets that many packages and the source row keeps the rest; without it
+        /// the packages are shared out evenly, the first rows taking one more when they do not
+        /// divide. Weights and volume follow the packages. Returns the new rows, to be placed after
+        /// the source row, or null when the row has too few packages to split so.
+        /// </summary>
+        internal static List<DangerousGoodsItemModel> Split(DangerousGoodsItemModel row, SplitDangerousRowArgs args)
+        {
+            int rows = args.NumberOfRows ?? 0;
+            int total = row.NumberOfPackages;
+            var pieces = new int[Math.Max(rows, 0)];
+            for (int i = 0; i < pieces.Length; i++)
+            {
+                pieces[i] = args.DesiredPiecesPerRow ?? (total / rows + (i < total % rows ? 1 : 0));
+            }
+            if (rows > 0 && args.DesiredPiecesPerRow != null)
+            {
+                pieces[0] = total - args.DesiredPiecesPerRow.Value * (rows - 1);
+            }
+            if (rows < 2 || Array.Exists(pieces, p => p < 1))
+            {
+                return null;
+            }
+
+            var result = new List<DangerousGoodsItemModel>();
+            decimal grossWeight = row.GrossWeight, netWeight = row.NetWeight, netVolume = row.NetVolume;
+            for (int i = 1; i < rows; i++)
+            {
+                var newRow = (DangerousGoodsItemModel)row.Clone();
+                newRow.Description = row.Description;
+                newRow.NumberOfPackages = pieces[i];
+                newRow.GrossWeight = Math.Round(grossWeight * pieces[i] / total, 3);
+                newRow.NetWeight = Math.Round(netWeight * pieces[i] / total, 3);
+                newRow.NetVolume = Math.Round(netVolume * pieces[i] / total, 3);
+                row.GrossWeight -= newRow.GrossWeight;
+                row.NetWeight -= newRow.NetWeight;
+                row.NetVolume -= newRow.NetVolume;
+                result.Add(newRow);
+            }
+            row.NumberOfPackages = pieces[0];
+
+            return result;
+        }
     }
 
     public class DangerousRowsItem

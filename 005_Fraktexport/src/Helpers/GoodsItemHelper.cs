@@ -4,7 +4,6 @@ using System.Linq;
 using Fraktexport.Controllers;
 using Fraktexport.DataTypes;
 using Fraktexport.Models;
-using Fraktexport.Views;
 
 namespace Fraktexport.Helpers
 {
@@ -144,9 +143,9 @@ namespace Fraktexport.Helpers
                 // A total is only accumulated when its mode is Always. Otherwise it stays 0, and
                 // the default below is used instead.
                 if (Globals.Settings.SummarizeWeightMode == EnumDefs.SummarizeWeightModes.Always)
-                    weigth = weigth + item.items.Sum(w => w.Delivered * art.Weight.GetValueOrDefault(0m));
+                    weigth = weigth + item.items.Sum(w => (decimal)w.Delivered * art.Weight.GetValueOrDefault(0m));
                 if (Globals.Settings.SummarizeVolumeMode == EnumDefs.SummarizeVolumeModes.Always)
-                    vol = vol + item.items.Sum(w => w.Delivered * art.Volume.GetValueOrDefault(0m));
+                    vol = vol + item.items.Sum(w => (decimal)w.Delivered * art.Volume.GetValueOrDefault(0m));
             }
             // Rounding happens before the zero check, so totals below 0.005 also fall back to the
             // default.

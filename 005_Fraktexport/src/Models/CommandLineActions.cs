@@ -1,5 +1,3 @@
-using BELNOLIO.BusinessLogic;
-
 namespace Fraktexport.Models
 {
     /// <summary>

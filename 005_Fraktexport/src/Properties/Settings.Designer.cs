@@ -36,5 +36,100 @@ namespace Fraktexport.Properties {
                 this["WindowLocation"] = value;
             }
         }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string DataPath {
+            get {
+                return ((string)(this["DataPath"]));
+            }
+            set {
+                this["DataPath"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("True")]
+        public bool PipesEnabled {
+            get {
+                return ((bool)(this["PipesEnabled"]));
+            }
+            set {
+                this["PipesEnabled"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool SoapLoggingEnabled {
+            get {
+                return ((bool)(this["SoapLoggingEnabled"]));
+            }
+            set {
+                this["SoapLoggingEnabled"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string LogTradeDistrApplicationID {
+            get {
+                return ((string)(this["LogTradeDistrApplicationID"]));
+            }
+            set {
+                this["LogTradeDistrApplicationID"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public global::FELib.SearchOrderSettings SearchOrderSettings {
+            get {
+                return ((global::FELib.SearchOrderSettings)(this["SearchOrderSettings"]));
+            }
+            set {
+                this["SearchOrderSettings"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string VismaProgramPath {
+            get {
+                return ((string)(this["VismaProgramPath"]));
+            }
+            set {
+                this["VismaProgramPath"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://webservices.logtrade.info/distribution/logtrade.distribution.v3.asmx")]
+        public string LogTradeDistrURL {
+            get {
+                return ((string)(this["LogTradeDistrURL"]));
+            }
+            set {
+                this["LogTradeDistrURL"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string LogTradeControlTowerURL {
+            get {
+                return ((string)(this["LogTradeControlTowerURL"]));
+            }
+            set {
+                this["LogTradeControlTowerURL"] = value;
+            }
+        }
     }
 }

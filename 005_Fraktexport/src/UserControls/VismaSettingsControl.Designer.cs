@@ -216,7 +216,7 @@ namespace Fraktexport.UserControls
             // TBIntegrationPath
             // 
             TBIntegrationPath.AccessibleName = "Mapp för Visma Integration (om den inte hittas automatiskt)";
-            TBIntegrationPath.DataBindings.Add(new System.Windows.Forms.Binding("Text", bindingsource, "ProgramPath", true));
+            TBIntegrationPath.DataBindings.Add(new System.Windows.Forms.Binding("Text", bindingsource, "AdkPath", true));
             TBIntegrationPath.Location = new System.Drawing.Point(26, 332);
             TBIntegrationPath.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             TBIntegrationPath.Name = "TBIntegrationPath";

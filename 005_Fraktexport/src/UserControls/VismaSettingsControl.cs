@@ -2,6 +2,7 @@ using BELNOLIO.Adk;
 using BELNOLIOCommonClasses.Models;
 using Fraktexport.Controllers;
 using Fraktexport.DataTypes;
+using Fraktexport.gui;
 using System;
 using System.Drawing;
 using System.IO;
@@ -30,17 +31,17 @@ namespace Fraktexport.UserControls
 
         private void Button1_Click(object sender, EventArgs e)
         {
-            folderBrowserDialog1.Description = "Sökväg till Visma Administrations Installationsmapp";
+            folderBrowserDialog1.Description = "Sökväg till de gemensamma filerna";
             folderBrowserDialog1.SelectedPath = TBCommonFiles.Text;
             if (DialogResult.OK == folderBrowserDialog1.ShowDialog())
             {
-                Globals.Settings.ProgramPath = folderBrowserDialog1.SelectedPath;
+                Globals.Settings.CommonFiles = folderBrowserDialog1.SelectedPath;
             }
         }
 
         private void BtnSelectAdkDLLPath_Click(object sender, EventArgs e)
         {
-            folderBrowserDialog1.Description = "Sökväg till de gemensamma filerna";
+            folderBrowserDialog1.Description = "Sökväg till Visma Integration";
             folderBrowserDialog1.SelectedPath = TBIntegrationPath.Text;
             if (DialogResult.OK == folderBrowserDialog1.ShowDialog())
             {

@@ -1,10 +1,6 @@
 using Belnolio.BackOffice.Client.Features.Auth.Providers;
-using Belnolio.BackOffice.Client.Features.Contact.Provider;
 using Belnolio.BackOffice.Client.Features.Customer.Models;
-using Belnolio.BackOffice.Client.Features.Customer.Providers;
-using Belnolio.BackOffice.Client.Features.ErpArticle.Provider;
 using Belnolio.BackOffice.Client.Features.License.Providers;
-using Belnolio.BackOffice.Client.Features.TeamsNotification.Provider;
 using Belnolio.BackOffice.Client.Features.Usage.Providers;
 using Belnolio.BackOffice.Client.Token;
 using Flurl.Http;
@@ -43,10 +39,6 @@ public static class MelreLioExtension
         });
 
 
-        services.AddScoped<IErpArticleProvider, ErpArticleProvider>();
-        services.AddScoped<ICustomerProvider, CustomerProvider>();
-        services.AddScoped<IContactProvider, ContactProvider>();
-        services.AddScoped<ITeamsNotification, TeamsNotification>();
         services.AddScoped<AuthProvider>();
         services.AddScoped<LicenseProvider>();
         services.AddScoped<UsageProvider>();

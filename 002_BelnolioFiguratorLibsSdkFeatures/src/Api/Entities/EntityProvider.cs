@@ -1,5 +1,6 @@
 using Belnolio.Figurator.Libs.Sdk.Features.Api.Helpers;
 using Belnolio.Figurator.Libs.Shared.Features.Shared.Validator;
+using Flurl;
 using Flurl.Http;
 using System.Threading.Tasks;
 

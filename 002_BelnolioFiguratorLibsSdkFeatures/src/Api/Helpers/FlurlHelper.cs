@@ -59,7 +59,7 @@ namespace Belnolio.Figurator.Libs.Sdk.Features.Api.Helpers
 		/// Statuses below 300 pass through. 404 becomes NotFoundException. Any other 3xx, 4xx or
 		/// 5xx throws a plain Exception whose message is the response body.
 		/// </summary>
-		public static async Task<IFlurlResponse> HandleFlurlResponseExceptions(IFlurlResponse flurlResponse)
+		public static async Task<IFlurlResponse> HandleFlurlResponseExceptions(this IFlurlResponse flurlResponse)
 		{
 			if (flurlResponse.StatusCode < 300)
 			{

@@ -1,6 +1,7 @@
 using Belnolio.Figurator.Libs.Sdk.Features.Application.Context;
 using Belnolio.Figurator.Libs.Shared.Features.Api.Authentication.Interfaces;
 using Belnolio.Figurator.Libs.Shared.Features.Api.Authentication.Models;
+using Flurl;
 using Flurl.Http;
 using System.Net;
 using System.Threading.Tasks;

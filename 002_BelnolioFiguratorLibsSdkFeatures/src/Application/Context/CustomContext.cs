@@ -1,49 +1,28 @@
 using Autofac;
 using Belnolio.Figurator.Libs.Sdk.Features.Api.Helpers;
 using Belnolio.Figurator.Libs.Sdk.Features.Api.Providers;
-using Belnolio.Figurator.Libs.Sdk.Features.Application.Providers;
 using Belnolio.Figurator.Libs.Sdk.Features.Cache.Providers;
 using Belnolio.Figurator.Libs.Sdk.Features.CompanyInfo;
 using Belnolio.Figurator.Libs.Sdk.Features.ContactPerson;
 using Belnolio.Figurator.Libs.Sdk.Features.Customer;
 using Belnolio.Figurator.Libs.Sdk.Features.Employee;
-using Belnolio.Figurator.Libs.Sdk.Features.Journal.Sales.PurchaseOrders;
-using Belnolio.Figurator.Libs.Sdk.Features.Journal.Stock.ProductAdjustmentJournals;
-using Belnolio.Figurator.Libs.Sdk.Features.Journal.Stock.ProductCauses;
 using Belnolio.Figurator.Libs.Sdk.Features.Journal.Stock.Products;
-using Belnolio.Figurator.Libs.Sdk.Features.Journal.Stock.ProductStockTakeJournals;
-using Belnolio.Figurator.Libs.Sdk.Features.Journal.Stock.ProductTransferJournals;
-using Belnolio.Figurator.Libs.Sdk.Features.Journal.Stock.Warehouse;
-using Belnolio.Figurator.Libs.Sdk.Features.Journal.Supplier;
-using Belnolio.Figurator.Libs.Sdk.Features.Printing;
 using Belnolio.Figurator.Libs.Sdk.Features.Shipping;
-using Belnolio.Figurator.Libs.Sdk.Features.Unit;
 using Belnolio.Figurator.Libs.Sdk.Features.Journal.Sales.SalesOrders;
-using Belnolio.Figurator.Libs.Shared.Features.Application.Interfaces;
 using Belnolio.Figurator.Libs.Shared.Features.Api.Authentication.Interfaces;
 using Belnolio.Figurator.Libs.Shared.Features.Cache.Interfaces;
 using Belnolio.Figurator.Libs.Shared.Features.CompanyInfo.Interface;
 using Belnolio.Figurator.Libs.Shared.Features.ContactPerson.Interfaces;
 using Belnolio.Figurator.Libs.Shared.Features.Customer.Interface;
 using Belnolio.Figurator.Libs.Shared.Features.Employee.Interfaces;
-using Belnolio.Figurator.Libs.Shared.Features.Journal.Purchase.Interface;
-using Belnolio.Figurator.Libs.Shared.Features.Journal.Stock.ProductAdjustmentJournals.Interfaces;
-using Belnolio.Figurator.Libs.Shared.Features.Journal.Stock.ProductCauses.Interfaces;
 using Belnolio.Figurator.Libs.Shared.Features.Journal.Stock.Product.Interfaces;
-using Belnolio.Figurator.Libs.Shared.Features.Journal.Stock.ProductStockTakeJournals.Interfaces;
-using Belnolio.Figurator.Libs.Shared.Features.Journal.Stock.ProductTransferJournals.Interfaces;
-using Belnolio.Figurator.Libs.Shared.Features.Journal.Stock.Warehouse.Interface;
-using Belnolio.Figurator.Libs.Shared.Features.Printing.Interface;
 using Belnolio.Figurator.Libs.Shared.Features.Sales.OrderShippingInfo.Interfaces;
 using Belnolio.Figurator.Libs.Shared.Features.Sales.SalesOrder.Interfaces;
 using Belnolio.Figurator.Libs.Shared.Features.Shipping.Interface;
-using Belnolio.Figurator.Libs.Shared.Features.Supplier.Interface;
-using Belnolio.Figurator.Libs.Shared.Features.Unit.Interface;
-using Belnolio.Figurator.Libs.Shared.Features.WorkOrders.Interface;
+using Flurl.Http;
 using Polly;
 using System.Collections.Concurrent;
 using System.Net;
-using Belnolio.Figurator.Libs.Sdk.Features.WorkOrders;
 using Belnolio.Figurator.Libs.Shared.Features.Api.Authentication.Models;
 
 namespace Belnolio.Figurator.Libs.Sdk.Features.Application.Context
@@ -68,35 +47,17 @@ namespace Belnolio.Figurator.Libs.Sdk.Features.Application.Context
 			// Registrations without SingleInstance resolve to a new instance on every Resolve
 			// call. The ones marked SingleInstance share one instance for the whole process.
 			_ = containerBuilder.RegisterType<AuthenticationProvider>().As<IAuthenticationProvider>().SingleInstance();
-			_ = containerBuilder.RegisterType<PurchaseOrderLineProvider>().As<IPurchaseOrderLineProvider>();
-			_ = containerBuilder.RegisterType<PurchaseOrderProvider>().As<IPurchaseOrderProvider>();
-			_ = containerBuilder.RegisterType<SupplierProvider>().As<ISupplierProvider>();
-			_ = containerBuilder.RegisterType<ProductBatchProvider>().As<IProductBatchProvider>();
-			_ = containerBuilder.RegisterType<ProductSerialProvider>().As<IProductSerialProvider>();
-			_ = containerBuilder.RegisterType<ProductAdjustmentJournalProvider>().As<IProductAdjustmentJournalProvider>();
-			_ = containerBuilder.RegisterType<ProductAdjustmentJournalLineProvider>().As<IProductAdjustmentJournalLineProvider>().SingleInstance();
-			_ = containerBuilder.RegisterType<ProductTransferJournalProvider>().As<IProductTransferJournalProvider>();
-			_ = containerBuilder.RegisterType<ProductTransferJournalLineProvider>().As<IProductTransferJournalLineProvider>().SingleInstance();
 			_ = containerBuilder.RegisterType<SalesOrderProvider>().As<ISalesOrderProvider>();
-			_ = containerBuilder.RegisterType<SalesOrderLineProvider>().As<ISalesOrderLineProvider>();
 			// Must stay a single instance. The cached tokens live in this one cache, and the retry
 			// path and the before-call hook both read and write it.
 			_ = containerBuilder.RegisterType<InMemoryCacheProvider>().As<ICacheProvider>().SingleInstance();
-			_ = containerBuilder.RegisterType<WarehouseProvider>().As<IWarehouseProvider>().SingleInstance();
 			_ = containerBuilder.RegisterType<ProductProvider>().As<IProductProvider>().SingleInstance();
-			_ = containerBuilder.RegisterType<ApplicationProvider>().As<IApplicationProvider>().SingleInstance();
-			_ = containerBuilder.RegisterType<ProductStockTakeJournalProvider>().As<IProductStockTakeJournalProvider>().SingleInstance();
-			_ = containerBuilder.RegisterType<ProductStockTakeJournalLineProvider>().As<IProductStockTakeJournalLineProvider>().SingleInstance();
 			_ = containerBuilder.RegisterType<CustomerProvider>().As<ICustomerProvider>().SingleInstance();
 			_ = containerBuilder.RegisterType<ContactPersonProvider>().As<IContactPersonProvider>().SingleInstance();
 			_ = containerBuilder.RegisterType<ShippingProvider>().As<IShippingProvider>().SingleInstance();
 			_ = containerBuilder.RegisterType<CompanyInfoProvider>().As<ICompanyInfoProvider>().SingleInstance();
-			_ = containerBuilder.RegisterType<PrintProvider>().As<IPrintProvider>().SingleInstance();
 			_ = containerBuilder.RegisterType<EmployeeProvider>().As<IEmployeeProvider>().SingleInstance();
 			_ = containerBuilder.RegisterType<OrderShippingInfoProvider>().As<IOrderShippingInfoProvider>().SingleInstance();
-			_ = containerBuilder.RegisterType<UnitProvider>().As<IUnitProvider>().SingleInstance();
-			_ = containerBuilder.RegisterType<ProductCauseProvider>().As<IProductCauseProvider>().SingleInstance();
-			_ = containerBuilder.RegisterType<WorkOrderProvider>().As<IWorkOrderProvider>().SingleInstance();
 			_ = containerBuilder.RegisterType<SalesOrderJournalProvider>().As<ISalesOrderJournalProvider>().SingleInstance();
 
 			Container = containerBuilder.Build();
@@ -135,7 +96,10 @@ namespace Belnolio.Figurator.Libs.Sdk.Features.Application.Context
 		/// </summary>
 		private static void SetupPolly()
 		{
-			var pollyRetryPolicy = Policy.HandleResult<System.Net.Http.HttpResponseMessage>(r => r.StatusCode == HttpStatusCode.Unauthorized)
+			// The login call itself is left out: its 401 is the answer to wrong credentials, and a
+			// retry would log in again through the same call without end.
+			var pollyRetryPolicy = Policy.HandleResult<System.Net.Http.HttpResponseMessage>(r => r.StatusCode == HttpStatusCode.Unauthorized
+					&& !r.RequestMessage.RequestUri.AbsolutePath.EndsWith("authenticate"))
 					.RetryAsync(1, onRetryAsync: async (outcome, retryNumber, context) =>
 					{
 						var request = new AuthenticationRequest
@@ -156,7 +120,7 @@ namespace Belnolio.Figurator.Libs.Sdk.Features.Application.Context
 						// The header name must match the one the before-call hook sets. The true
 						// argument replaces the existing value, so the stale token is not sent
 						// twice.
-						_ = outcome.Result.RequestMessage.SetHeader("AuthorizationToken", token, true);
+						outcome.Result.RequestMessage.SetHeader("AuthorizationToken", token, true);
 						Resolve<ICacheProvider>().Set(key, token);
 					});
 

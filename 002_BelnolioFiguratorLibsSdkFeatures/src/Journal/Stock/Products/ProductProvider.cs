@@ -14,6 +14,7 @@ using Belnolio.Figurator.Libs.Shared.Features.Journal.Stock.ProductLocation;
 using Flurl;
 using Flurl.Http;
 using Newtonsoft.Json;
+using NullValueHandling = Flurl.NullValueHandling;
 
 namespace Belnolio.Figurator.Libs.Sdk.Features.Journal.Stock.Products
 {

@@ -1593,6 +1593,1349 @@ namespace Fraktexport.info.logtrade.webservices {
             }
         }
     }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public partial class Authorization {
+        
+        private string userIdField;
+        
+        private string passwordField;
+        
+        private string licenseNumberField;
+        
+        private string applicationIdField;
+        
+        private LocaleEnum localeField;
+        
+        /// <remarks/>
+        public string UserId {
+            get {
+                return this.userIdField;
+            }
+            set {
+                this.userIdField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string Password {
+            get {
+                return this.passwordField;
+            }
+            set {
+                this.passwordField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string LicenseNumber {
+            get {
+                return this.licenseNumberField;
+            }
+            set {
+                this.licenseNumberField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string ApplicationId {
+            get {
+                return this.applicationIdField;
+            }
+            set {
+                this.applicationIdField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public LocaleEnum Locale {
+            get {
+                return this.localeField;
+            }
+            set {
+                this.localeField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public enum LocaleEnum {
+        
+        /// <remarks/>
+        sv,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public enum ShipmentCommandEnum {
+        
+        /// <remarks/>
+        ValidateOnly,
+        
+        /// <remarks/>
+        Create,
+        
+        /// <remarks/>
+        Replace,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public enum ShipmentActionEnum {
+        
+        /// <remarks/>
+        Prepare,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public enum CreateShipmentResultEnum {
+        
+        /// <remarks/>
+        Success,
+        
+        /// <remarks/>
+        Failed,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public enum ShipmentStatusEnum {
+        
+        /// <remarks/>
+        Prepared,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public enum BookingResultEnum {
+        
+        /// <remarks/>
+        Failed,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public enum PaymentType {
+        
+        /// <remarks/>
+        Sender,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public enum ShipmentType {
+        
+        /// <remarks/>
+        Normal,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public enum NonDeliveryHandling {
+        
+        /// <remarks/>
+        Return,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public enum ChangeShipmentStatusEnum {
+        
+        /// <remarks/>
+        Cancel,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public enum PrintCommandEnum {
+        
+        /// <remarks/>
+        Print,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public partial class ResponseMessage {
+        
+        private string messageField;
+        
+        /// <remarks/>
+        public string Message {
+            get {
+                return this.messageField;
+            }
+            set {
+                this.messageField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public partial class PriceQuoteResponse {
+        
+        private bool successField;
+        
+        private ResponseMessage[] messagesField;
+        
+        private decimal priceQuoteField;
+        
+        private string priceQuoteCurrencyField;
+        
+        /// <remarks/>
+        public bool Success {
+            get {
+                return this.successField;
+            }
+            set {
+                this.successField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public ResponseMessage[] Messages {
+            get {
+                return this.messagesField;
+            }
+            set {
+                this.messagesField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public decimal PriceQuote {
+            get {
+                return this.priceQuoteField;
+            }
+            set {
+                this.priceQuoteField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string PriceQuoteCurrency {
+            get {
+                return this.priceQuoteCurrencyField;
+            }
+            set {
+                this.priceQuoteCurrencyField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public partial class ShipmentAddress {
+        
+        private AddressType addressTypeField;
+        
+        private string forwarderCustomerCodeField;
+        
+        private string nameField;
+        
+        private string address1Field;
+        
+        private string zipCodeField;
+        
+        private string cityField;
+        
+        private string provinceField;
+        
+        private string countryCodeField;
+        
+        private string contactPersonField;
+        
+        private string phoneNumberField;
+        
+        private string smsNumberField;
+        
+        private string emailField;
+        
+        /// <remarks/>
+        public AddressType AddressType {
+            get {
+                return this.addressTypeField;
+            }
+            set {
+                this.addressTypeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string ForwarderCustomerCode {
+            get {
+                return this.forwarderCustomerCodeField;
+            }
+            set {
+                this.forwarderCustomerCodeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string Name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string Address1 {
+            get {
+                return this.address1Field;
+            }
+            set {
+                this.address1Field = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string ZipCode {
+            get {
+                return this.zipCodeField;
+            }
+            set {
+                this.zipCodeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string City {
+            get {
+                return this.cityField;
+            }
+            set {
+                this.cityField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string Province {
+            get {
+                return this.provinceField;
+            }
+            set {
+                this.provinceField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string CountryCode {
+            get {
+                return this.countryCodeField;
+            }
+            set {
+                this.countryCodeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string ContactPerson {
+            get {
+                return this.contactPersonField;
+            }
+            set {
+                this.contactPersonField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string PhoneNumber {
+            get {
+                return this.phoneNumberField;
+            }
+            set {
+                this.phoneNumberField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string SmsNumber {
+            get {
+                return this.smsNumberField;
+            }
+            set {
+                this.smsNumberField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string Email {
+            get {
+                return this.emailField;
+            }
+            set {
+                this.emailField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public enum AddressType {
+        
+        /// <remarks/>
+        Sender,
+        
+        /// <remarks/>
+        Recipient,
+        
+        /// <remarks/>
+        FreightPayer,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public partial class ShipmentInstruction {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public partial class ShipmentFreeTextItem {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public partial class Invoice {
+    }
+    
+    /// <remarks/>
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GenericForwarderAdviceService))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GenericForwarderLogtradeEmailAdviceService))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GenericForwarderLogtradeSmsAdviceService))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GenericForwarderCashOnDeliveryService))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GenericForwarderDangerousGoodsService))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GenericForwarderColdService))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GenericForwarderFreezeService))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GenericForwarderHotService))]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public partial class ShipmentServiceBase {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public partial class GenericForwarderAdviceService : ShipmentServiceBase {
+        
+        private NotifyType notifyTypeField;
+        
+        /// <remarks/>
+        public NotifyType NotifyType {
+            get {
+                return this.notifyTypeField;
+            }
+            set {
+                this.notifyTypeField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public enum NotifyType {
+        
+        /// <remarks/>
+        Email,
+        
+        /// <remarks/>
+        Fax,
+        
+        /// <remarks/>
+        Letter,
+        
+        /// <remarks/>
+        Phone,
+        
+        /// <remarks/>
+        SMS,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public partial class GenericForwarderLogtradeEmailAdviceService : ShipmentServiceBase {
+        
+        private string adviceTemplateIdField;
+        
+        /// <remarks/>
+        public string AdviceTemplateId {
+            get {
+                return this.adviceTemplateIdField;
+            }
+            set {
+                this.adviceTemplateIdField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public partial class GenericForwarderLogtradeSmsAdviceService : ShipmentServiceBase {
+        
+        private string adviceTemplateIdField;
+        
+        /// <remarks/>
+        public string AdviceTemplateId {
+            get {
+                return this.adviceTemplateIdField;
+            }
+            set {
+                this.adviceTemplateIdField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public partial class GenericForwarderCashOnDeliveryService : ShipmentServiceBase {
+        
+        private decimal amountField;
+        
+        private string currencyCodeField;
+        
+        private string accountNumberField;
+        
+        private GiroAccountType accountTypeField;
+        
+        private string referenceField;
+        
+        private GiroReferenceType referenceTypeField;
+        
+        /// <remarks/>
+        public decimal Amount {
+            get {
+                return this.amountField;
+            }
+            set {
+                this.amountField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string CurrencyCode {
+            get {
+                return this.currencyCodeField;
+            }
+            set {
+                this.currencyCodeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string AccountNumber {
+            get {
+                return this.accountNumberField;
+            }
+            set {
+                this.accountNumberField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public GiroAccountType AccountType {
+            get {
+                return this.accountTypeField;
+            }
+            set {
+                this.accountTypeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string Reference {
+            get {
+                return this.referenceField;
+            }
+            set {
+                this.referenceField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public GiroReferenceType ReferenceType {
+            get {
+                return this.referenceTypeField;
+            }
+            set {
+                this.referenceTypeField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public enum GiroAccountType {
+        
+        /// <remarks/>
+        PostalGiro,
+        
+        /// <remarks/>
+        BankGiro,
+        
+        /// <remarks/>
+        AnyGiroType,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public enum GiroReferenceType {
+        
+        /// <remarks/>
+        Text,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public partial class GenericForwarderDangerousGoodsService : ShipmentServiceBase {
+        
+        private bool seaTransportField;
+        
+        /// <remarks/>
+        public bool SeaTransport {
+            get {
+                return this.seaTransportField;
+            }
+            set {
+                this.seaTransportField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public partial class GenericForwarderColdService : ShipmentServiceBase {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public partial class GenericForwarderFreezeService : ShipmentServiceBase {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public partial class GenericForwarderHotService : ShipmentServiceBase {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public partial class GoodsItem {
+        
+        private string goodsDescriptionField;
+        
+        private string shippingMarksField;
+        
+        private int numberOfPackagesField;
+        
+        private string typeOfPackageCodeField;
+        
+        private string typeOfPackagesField;
+        
+        private decimal grossWeightField;
+        
+        private decimal volumeField;
+        
+        private decimal loadingMetersField;
+        
+        private decimal palletSpaceField;
+        
+        private PackageItem[] packageItemsField;
+        
+        private DangerousGoodsItem[] dangerousGoodsItemsField;
+        
+        /// <remarks/>
+        public string GoodsDescription {
+            get {
+                return this.goodsDescriptionField;
+            }
+            set {
+                this.goodsDescriptionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string ShippingMarks {
+            get {
+                return this.shippingMarksField;
+            }
+            set {
+                this.shippingMarksField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public int NumberOfPackages {
+            get {
+                return this.numberOfPackagesField;
+            }
+            set {
+                this.numberOfPackagesField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TypeOfPackageCode {
+            get {
+                return this.typeOfPackageCodeField;
+            }
+            set {
+                this.typeOfPackageCodeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TypeOfPackages {
+            get {
+                return this.typeOfPackagesField;
+            }
+            set {
+                this.typeOfPackagesField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public decimal GrossWeight {
+            get {
+                return this.grossWeightField;
+            }
+            set {
+                this.grossWeightField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public decimal Volume {
+            get {
+                return this.volumeField;
+            }
+            set {
+                this.volumeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public decimal LoadingMeters {
+            get {
+                return this.loadingMetersField;
+            }
+            set {
+                this.loadingMetersField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public decimal PalletSpace {
+            get {
+                return this.palletSpaceField;
+            }
+            set {
+                this.palletSpaceField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public PackageItem[] PackageItems {
+            get {
+                return this.packageItemsField;
+            }
+            set {
+                this.packageItemsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public DangerousGoodsItem[] DangerousGoodsItems {
+            get {
+                return this.dangerousGoodsItemsField;
+            }
+            set {
+                this.dangerousGoodsItemsField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public partial class PackageItem {
+        
+        private decimal lengthField;
+        
+        private decimal widthField;
+        
+        private decimal heightField;
+        
+        /// <remarks/>
+        public decimal Length {
+            get {
+                return this.lengthField;
+            }
+            set {
+                this.lengthField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public decimal Width {
+            get {
+                return this.widthField;
+            }
+            set {
+                this.widthField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public decimal Height {
+            get {
+                return this.heightField;
+            }
+            set {
+                this.heightField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public partial class DangerousGoodsItem {
+        
+        private string uNNumberField;
+        
+        private string classificationCodeField;
+        
+        private string packingGroupField;
+        
+        private string tunnelRestrictionsField;
+        
+        private string identificationNameField;
+        
+        private string identificationNameAltField;
+        
+        private int numberOfPackagesField;
+        
+        private string typeOfPackageNameField;
+        
+        private string typeOfPackageNameAltField;
+        
+        private decimal grossWeightField;
+        
+        private decimal netWeightField;
+        
+        private decimal netVolumeField;
+        
+        private string flamingPointField;
+        
+        private bool marinePollutantField;
+        
+        private string customData1Field;
+        
+        /// <remarks/>
+        public string UNNumber {
+            get {
+                return this.uNNumberField;
+            }
+            set {
+                this.uNNumberField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string ClassificationCode {
+            get {
+                return this.classificationCodeField;
+            }
+            set {
+                this.classificationCodeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string PackingGroup {
+            get {
+                return this.packingGroupField;
+            }
+            set {
+                this.packingGroupField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TunnelRestrictions {
+            get {
+                return this.tunnelRestrictionsField;
+            }
+            set {
+                this.tunnelRestrictionsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string IdentificationName {
+            get {
+                return this.identificationNameField;
+            }
+            set {
+                this.identificationNameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string IdentificationNameAlt {
+            get {
+                return this.identificationNameAltField;
+            }
+            set {
+                this.identificationNameAltField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public int NumberOfPackages {
+            get {
+                return this.numberOfPackagesField;
+            }
+            set {
+                this.numberOfPackagesField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TypeOfPackageName {
+            get {
+                return this.typeOfPackageNameField;
+            }
+            set {
+                this.typeOfPackageNameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TypeOfPackageNameAlt {
+            get {
+                return this.typeOfPackageNameAltField;
+            }
+            set {
+                this.typeOfPackageNameAltField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public decimal GrossWeight {
+            get {
+                return this.grossWeightField;
+            }
+            set {
+                this.grossWeightField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public decimal NetWeight {
+            get {
+                return this.netWeightField;
+            }
+            set {
+                this.netWeightField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public decimal NetVolume {
+            get {
+                return this.netVolumeField;
+            }
+            set {
+                this.netVolumeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string FlamingPoint {
+            get {
+                return this.flamingPointField;
+            }
+            set {
+                this.flamingPointField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool MarinePollutant {
+            get {
+                return this.marinePollutantField;
+            }
+            set {
+                this.marinePollutantField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string CustomData1 {
+            get {
+                return this.customData1Field;
+            }
+            set {
+                this.customData1Field = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public partial class LicensedForwardersAndProducts {
+        
+        private string forwarderCodeField;
+        
+        private string forwarderDescriptionField;
+        
+        private ForwarderProduct[] productsField;
+        
+        /// <remarks/>
+        public string ForwarderCode {
+            get {
+                return this.forwarderCodeField;
+            }
+            set {
+                this.forwarderCodeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string ForwarderDescription {
+            get {
+                return this.forwarderDescriptionField;
+            }
+            set {
+                this.forwarderDescriptionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public ForwarderProduct[] Products {
+            get {
+                return this.productsField;
+            }
+            set {
+                this.productsField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public partial class ForwarderProduct {
+        
+        private string productCodeField;
+        
+        private string descriptionField;
+        
+        /// <remarks/>
+        public string ProductCode {
+            get {
+                return this.productCodeField;
+            }
+            set {
+                this.productCodeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string Description {
+            get {
+                return this.descriptionField;
+            }
+            set {
+                this.descriptionField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public partial class GetLicensedForwardersAndProductsResponse {
+        
+        private bool successField;
+        
+        private ResponseMessage[] messagesField;
+        
+        private LicensedForwardersAndProducts[] licensedForwardersAndProductsField;
+        
+        /// <remarks/>
+        public bool Success {
+            get {
+                return this.successField;
+            }
+            set {
+                this.successField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public ResponseMessage[] Messages {
+            get {
+                return this.messagesField;
+            }
+            set {
+                this.messagesField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public LicensedForwardersAndProducts[] LicensedForwardersAndProducts {
+            get {
+                return this.licensedForwardersAndProductsField;
+            }
+            set {
+                this.licensedForwardersAndProductsField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public partial class TimeTableResponse {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public partial class AgentAddressResponse {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public partial class PrintShipmentResponse {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public partial class GetAllowableShipmentServicesResponse {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public partial class GetAllowablePackageTypesResponse {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public partial class GetAllowableTermsOfDeliveryCodesResponse {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public partial class GetPrintQueueIdsResponse {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public partial class GetShipmentTemplatesResponse {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public partial class GetSenderAddressTemplatesResponse {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public partial class GetRecipientAddressTemplatesResponse {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public partial class CreateOrUpdateUserResponse {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public partial class LogtradeAdviceResponse {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public partial class User {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.logtrade.info/Logtrade.Distribution.v3")]
+    public partial class LogtradeAdviceItem {
+    }
 }
 
 #pragma warning restore 1591

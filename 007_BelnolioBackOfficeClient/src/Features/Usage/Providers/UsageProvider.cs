@@ -4,7 +4,6 @@ namespace Belnolio.BackOffice.Client.Features.Usage.Providers
     using System.Threading.Tasks;
     using Belnolio.BackOffice.Client.Features.License.Models;
     using Belnolio.BackOffice.Client.Features.Usage.Models;
-    using Belnolio.BackOffice.Shared.Models.Api;
 
     using Flurl.Http;
 

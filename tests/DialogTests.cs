@@ -65,6 +65,25 @@ namespace Fraktexport.Tests
         }
 
         [Fact]
+        public void Settings_Cancel_DropsWhatTheDialogChanged()
+        {
+            using (var form = new FormSettings2())
+            {
+                form.Show();
+                Find<TabControl>(form, "tabControl1").SelectedIndex = 2;
+                Find<Button>(form, "AddDispatcherBtn").PerformClick();
+                Find<ComboBox>(form, "CBDispatcherCode").Text = "NY";
+                Find<ComboBox>(form, "CBDispatcherField").SelectedValue = (int)DataTypes.DispatcherFields.TermsOfDelivery;
+                Assert.Contains(FormMain.SpeditorSettings, x => x.Code == "NY");
+                Find<Button>(form, "CancelBtn").PerformClick();
+                form.Close();
+            }
+
+            Assert.DoesNotContain(FormMain.SpeditorSettings, x => x.Code == "NY");
+            Assert.Equal((int)DataTypes.DispatcherFields.Dispatcher, Globals.Settings.FraktExportUseDispatcherField);
+        }
+
+        [Fact]
         public void Settings_VismaConnectionTest_ReportsTheSampleCompanysName()
         {
             Globals.Settings.CompanyPath = UseSampleCompany();
@@ -113,6 +132,7 @@ namespace Fraktexport.Tests
             {
                 form.Show();
                 Find<TextBox>(form, "TBOrderNo").Text = "1001";
+                System.IO.File.AppendAllText("/tmp/dialogs-ctx.txt", (System.Threading.SynchronizationContext.Current?.GetType().FullName ?? "null") + " thread " + System.Threading.Thread.CurrentThread.ManagedThreadId + "\n");
                 Find<Button>(form, "SearchBtn").PerformClick();
 
                 var rows = Find<DataGridView>(form, "DGKolli").Rows.Cast<DataGridViewRow>().ToList();
@@ -142,6 +162,29 @@ namespace Fraktexport.Tests
             var row = Assert.Single(refused.Items);
             Assert.Equal(10, row.NumberOfPackages);
             Assert.Equal(50m, row.GrossWeight);
+        }
+
+        [Fact]
+        public void DangerousGoods_ArticleNumberOfTheRegister_FillsTheRowFromTheArticle()
+        {
+            var article = new DataTypes.DangerousArticleSettings { ArticleNo = "A-300", Title = "Lacknafta 5 l" };
+            article.UNNumber.FieldName = "1263";
+            article.PackingGroup.FieldName = "III";
+            article.MarinePollutant.FieldName = "Ja";
+            Globals.Settings.DangerousArticles.Add(article);
+            var model = new DangerousGoodsItemsEditModel();
+            model.Items.Add(new DangerousGoodsItemModel());
+
+            using (var form = new DangerousGoodsItemsForm())
+            {
+                form.DataSource = model;
+                model.Items[0].ArticleNo = "a-300";
+            }
+
+            Assert.Equal("1263", model.Items[0].UNNumber);
+            Assert.Equal("III", model.Items[0].PackingGroup);
+            Assert.Equal("Lacknafta 5 l", model.Items[0].Description);
+            Assert.True(model.Items[0].MarinePollutant);
         }
 
         [Fact]

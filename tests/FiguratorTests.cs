@@ -33,6 +33,7 @@ namespace Fraktexport.Tests
 			Globals.Settings.ErpSystemSelected = DataTypes.EnumDefs.ErpSystems.Figurator;
 			Globals.Settings.FiguratorEndpoint = Server.BaseUrl;
 			Globals.CurrentFTG = new CompanyModel { CompanyName = "Figurator", FTGPath = "1", CompanyUsername = "lager", CompanyPassword = "frakt123" };
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(FiguratorController).TypeHandle);
 		}
 
 		public FiguratorStandInServer Server { get; }
@@ -82,8 +83,6 @@ namespace Fraktexport.Tests
 		[Fact]
 		public void AuthenticateUser_WrongPassword_FailsAndKeepsTheLogin()
 		{
-			FiguratorController.GetDispatchers();
-
 			var login = Task.Run(() => FiguratorController.AuthenticateUser("lager", "fel", "1"));
 
 			Assert.True(login.Wait(TimeSpan.FromSeconds(30)), "the login did not come back");

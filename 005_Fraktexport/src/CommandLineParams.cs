@@ -273,9 +273,10 @@ namespace Fraktexport
                     {
                         clp.unlockgui = true;
                     }
-                    // Only the exact token "/skrivarko" reads a printer queue value. The following
-                    // token is always consumed, even if it starts with "/".
-                    if( args[i].Trim() == "/skrivarko" )
+                    // "/skrivarko" and "/skrivareko" (the spelling the help text gives) read a
+                    // printer queue value. The following token is always consumed, even if it
+                    // starts with "/".
+                    if( args[i].Trim() == "/skrivarko" || args[i].Trim() == "/skrivareko" )
                     {
                         i++; // move to value
                         if( i < args.Length )

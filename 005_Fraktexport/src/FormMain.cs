@@ -279,6 +279,8 @@ namespace Fraktexport
             }
         }
 
+        public static List<DataTypes.GoodsArticle> GoodsArticles { get; set; } = new List<DataTypes.GoodsArticle>();
+
         private static List<DataTypes.SpeditorSetting> speditorsettings;
 
         /// <summary>

@@ -39,8 +39,17 @@ namespace Fraktexport.Controllers
       CustomContext.Set("BaseUrl", url.ToString());
       _cacheProvider = CustomContext.Resolve<ICacheProvider>();
 
-      // Logs in with the current company's credentials before the first Figurator call; the
-      // company id is kept in the company path field.
+      // Logs in before the first Figurator call, and again when another company is chosen.
+      AuthenticateCurrentCompany();
+      Globals.OnCurrentCompanyChange += AuthenticateCurrentCompany;
+    }
+
+    /// <summary>
+    /// Logs in with the current company's credentials; the company id is kept in the company path
+    /// field. A failed login is logged.
+    /// </summary>
+    private static void AuthenticateCurrentCompany()
+    {
       try
       {
         if (!AuthenticateUser(Globals.CurrentFTG.CompanyUsername, Globals.CurrentFTG.CompanyPassword, Globals.CurrentFTG.FTGPath))

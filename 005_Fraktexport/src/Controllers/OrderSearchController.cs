@@ -117,9 +117,10 @@ namespace Fraktexport.Controllers
         {
             try
             {
-                // The connection is opened here and always closed in finally, even when the search
-                // succeeds or fails.
-                FormMain2.CheckAndConnectAdk(Globals.CurrentFTG.FTGPath, Globals.CurrentFTG.CompanyUsername, Globals.CurrentFTG.CompanyPassword);
+                // For Visma the connection is opened here and always closed in finally, even when the
+                // search succeeds or fails; Figurator searches need no ADK.
+                if (!CurrentErpSystem.IsFigurator())
+                    FormMain2.CheckAndConnectAdk(Globals.CurrentFTG.FTGPath, Globals.CurrentFTG.CompanyUsername, Globals.CurrentFTG.CompanyPassword);
                 return PerformSearch(searchModel);
             }
             catch (Exception ex)

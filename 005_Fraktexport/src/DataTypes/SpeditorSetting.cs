@@ -15,6 +15,10 @@ namespace Fraktexport.DataTypes
         /// <summary>The ERP's carrier code, compared without regard to case; "std" is the fallback.</summary>
         public string Code { get; set; } = string.Empty;
         public string DispatcherName { get; set; } = string.Empty;
+        /// <summary>The LogTrade forwarder the carrier's shipments are booked with.</summary>
+        public string ForwarderCode { get; set; } = string.Empty;
+        /// <summary>The LogTrade product the carrier's shipments are booked with.</summary>
+        public string ProductCode { get; set; } = string.Empty;
         /// <summary>Package type of rows made without one.</summary>
         public string DefaultPackageType { get; set; } = string.Empty;
         public decimal? DefaultWeight { get; set; }
@@ -30,9 +34,6 @@ namespace Fraktexport.DataTypes
         /// <summary>Amount added to the order total for cash on delivery.</summary>
         public double CodAddAmountToValue { get; set; }
         public bool PrePayment { get; set; }
-        /// <summary>The LogTrade forwarder and product the carrier is booked with (the settings dialog's product list).</summary>
-        public string ForwarderCode { get; set; } = string.Empty;
-        public string ProductCode { get; set; } = string.Empty;
 
         public static SpeditorSetting GetDefaultInstance()
         {

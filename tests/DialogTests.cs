@@ -132,7 +132,6 @@ namespace Fraktexport.Tests
             {
                 form.Show();
                 Find<TextBox>(form, "TBOrderNo").Text = "1001";
-                System.IO.File.AppendAllText("/tmp/dialogs-ctx.txt", (System.Threading.SynchronizationContext.Current?.GetType().FullName ?? "null") + " thread " + System.Threading.Thread.CurrentThread.ManagedThreadId + "\n");
                 Find<Button>(form, "SearchBtn").PerformClick();
 
                 var rows = Find<DataGridView>(form, "DGKolli").Rows.Cast<DataGridViewRow>().ToList();

@@ -19,7 +19,6 @@ using Fraktexport.info.logtrade.webservices;
 using Fraktexport.Models;
 using LogTradeStandIn;
 using Xunit;
-using EnumDefs = Fraktexport.DataTypes.EnumDefs;
 
 namespace Fraktexport.Tests
 {
@@ -68,7 +67,6 @@ namespace Fraktexport.Tests
     [Collection("Globals")]
     public class FlowTests : IClassFixture<FlowFixture>, IClassFixture<FiguratorStandInFixture>, IDisposable
     {
-        private readonly FlowFixture fixture;
         private readonly FraktExportSettings settings = Globals.Settings;
         private readonly object[] savedSettings;
         private readonly List<SpeditorSetting> savedMappings = FormMain.SpeditorSettings;
@@ -76,11 +74,10 @@ namespace Fraktexport.Tests
 
         public FlowTests(FlowFixture fixture, FiguratorStandInFixture figurator)
         {
-            this.fixture = fixture;
             GeneralAppSettings.Instance.DataPath = fixture.DataPath;
             GeneralAppSettings.Instance.LogTradeDistrURL = fixture.LogTrade.DistributionUrl;
             savedSettings = new object[] { settings.ErpSystemSelected, settings.StoreShipmentNumber, settings.WarnIfDelivered, settings.FraktExportPriceEstimationField, settings.FraktExportUseDispatcherField };
-            settings.StoreShipmentNumber = EnumDefs.SaveShipmentNumbersMode.LocalRemark;
+            settings.StoreShipmentNumber = DataTypes.EnumDefs.SaveShipmentNumbersMode.LocalRemark;
             settings.FraktExportUseDispatcherField = (int)DispatcherFields.Dispatcher;
             FormMain.DisableGui = true;
             FormMain.SpeditorSettings = new List<SpeditorSetting>
@@ -99,9 +96,9 @@ namespace Fraktexport.Tests
 
         public void Dispose()
         {
-            settings.ErpSystemSelected = (EnumDefs.ErpSystems)savedSettings[0];
-            settings.StoreShipmentNumber = (EnumDefs.SaveShipmentNumbersMode)savedSettings[1];
-            settings.WarnIfDelivered = (EnumDefs.WarnIfDelivered)savedSettings[2];
+            settings.ErpSystemSelected = (DataTypes.EnumDefs.ErpSystems)savedSettings[0];
+            settings.StoreShipmentNumber = (DataTypes.EnumDefs.SaveShipmentNumbersMode)savedSettings[1];
+            settings.WarnIfDelivered = (DataTypes.EnumDefs.WarnIfDelivered)savedSettings[2];
             settings.FraktExportPriceEstimationField = (int)savedSettings[3];
             settings.FraktExportUseDispatcherField = (int)savedSettings[4];
             FormMain.DisableGui = false;
@@ -128,15 +125,15 @@ namespace Fraktexport.Tests
             foreach (var file in Directory.GetFiles(source))
                 File.Copy(file, Path.Combine(company, Path.GetFileName(file)));
 
-            settings.ErpSystemSelected = EnumDefs.ErpSystems.Visma;
+            settings.ErpSystemSelected = DataTypes.EnumDefs.ErpSystems.Visma;
             Globals.CurrentFTG = new CompanyModel { CompanyName = "Exempelföretaget AB", FTGPath = company, CompanyUsername = string.Empty, CompanyPassword = string.Empty };
         }
 
         private void UseFigurator()
         {
-            settings.ErpSystemSelected = EnumDefs.ErpSystems.Figurator;
+            settings.ErpSystemSelected = DataTypes.EnumDefs.ErpSystems.Figurator;
             // Other tests deliver orders on the same stand-in.
-            settings.WarnIfDelivered = EnumDefs.WarnIfDelivered.Never;
+            settings.WarnIfDelivered = DataTypes.EnumDefs.WarnIfDelivered.Never;
             Globals.CurrentFTG = new CompanyModel { CompanyName = "Figurator", FTGPath = "1", CompanyUsername = "lager", CompanyPassword = "frakt123" };
         }
 
@@ -209,7 +206,7 @@ namespace Fraktexport.Tests
         public void RunExport_DeliveredOrderWithWarnIfDeliveredAlways_IsNotLoaded()
         {
             UseVisma();
-            settings.WarnIfDelivered = EnumDefs.WarnIfDelivered.Always;
+            settings.WarnIfDelivered = DataTypes.EnumDefs.WarnIfDelivered.Always;
 
             Assert.Throws<CancelException>(() => Form.RunExport(company, "1003", true));
 
@@ -295,6 +292,23 @@ namespace Fraktexport.Tests
                 Assert.True(order.MatchOnKeyField("1001"));
                 Assert.Equal((double)quote.PriceQuote, order.AsDouble(OrderField.Cargo));
             }
+        }
+
+        [Fact]
+        public void SendAllButton_SendsTheLoadedOrderAndThenTheQueue()
+        {
+            UseVisma();
+            Form.RunExport(company, "1001", true);
+            ApplicationController.Instance.Enqueue("1002", true, true);
+            var button = (Button)Form.Controls.Find("btnSendAll", true).Single();
+
+            typeof(Button).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button, new object[] { EventArgs.Empty });
+
+            Assert.Empty(QueueController.Instance.Queue);
+            Assert.Empty(ErrorQueueController.Instance.Queue);
+            Assert.Equal(new[] { "1001", "1002" }, ProcessedQueueController.Instance.Queue.Select(p => p.OrderNr));
+            Assert.Matches(@"^700\d{5}$", LocalRemark(1001));
+            Assert.Matches(@"^700\d{5}$", LocalRemark(1002));
         }
 
         [Fact]

@@ -10,6 +10,7 @@ using Fraktexport.info.logtrade.webservices;
 using Fraktexport.Models;
 using Xunit;
 using static AdkNet4Wrapper.Api;
+using EnumDefs = Fraktexport.DataTypes.EnumDefs;
 
 namespace Fraktexport.Tests
 {

@@ -689,9 +689,18 @@ namespace Fraktexport
             {
                 var fvi = FileVersionInfo.GetVersionInfo(Path.Combine(BELNOLIO.Helpers.AssemblyInfo.ExeDirectory, BELNOLIO.Helpers.AssemblyInfo.ExeName));
 
-                var searcher = new ManagementObjectSearcher("SELECT Caption FROM Win32_OperatingSystem");
-                object pcol = searcher.Get().Cast<ManagementObject>().Select(x => x.GetPropertyValue("Caption")).FirstOrDefault();
-                // "Unknown" is sent when WMI returns no operating system row.
+                object pcol = null;
+                try
+                {
+                    var searcher = new ManagementObjectSearcher("SELECT Caption FROM Win32_OperatingSystem");
+                    pcol = searcher.Get().Cast<ManagementObject>().Select(x => x.GetPropertyValue("Caption")).FirstOrDefault();
+                }
+                catch (Exception wmiex)
+                {
+                    // No WMI here (e.g. Mono): same as no answer.
+                    LogController.Log.Debug("WMI", wmiex);
+                }
+                // "Unknown" is sent when WMI gives no operating system row.
                 string os = (pcol != null) ? pcol.ToString() : "Unknown";
 
                 licenceservice = new EvdeVel.BackOffice.BackOfficeLicence(Globals.Instance.GetLicenseFile(), fvi, os);
@@ -728,7 +737,7 @@ namespace Fraktexport
                     }
                     else
                     {
-                        licenceservice.Validate(ErpSystem.Fortnox, "0.0.0");
+                        licenceservice.Validate(ErpSystem.Figurator, "0.0.0");
                     }
                 }
             }
@@ -903,7 +912,7 @@ namespace Fraktexport
                 }
 
 
-                // Only the Visma branch catches validation errors; an exception from the Fortnox
+                // Only the Visma branch catches validation errors; an exception from the Figurator
                 // branch reaches the outer catch and no docked windows are shown.
                 if (CurrentErpSystem.IsVisma())
                 {
@@ -922,7 +931,7 @@ namespace Fraktexport
                 }
                 else
                 {
-                    licenceOK = licenceservice.Validate(ErpSystem.Fortnox, "0.0.0");
+                    licenceOK = licenceservice.Validate(ErpSystem.Figurator, "0.0.0");
                 }
 
                 if(licenceOK)
@@ -985,7 +994,8 @@ namespace Fraktexport
                     try
                     {
                         CommandLineParams cmdPrm = CommandLineParams.Parse(Environment.GetCommandLineArgs());
-                        if (null != cmdPrm)
+                        // Options such as /profile alone give no order to queue.
+                        if (null != cmdPrm && (cmdPrm.OrderNr.Trim() != string.Empty || cmdPrm.SearchAndQueue))
                         {
                             if (cmdPrm.OrderNr.Trim() != string.Empty)
                             {
@@ -1083,7 +1093,7 @@ namespace Fraktexport
                 }
 
                 // The licence is validated again after the dialog closes, with the Visma program
-                // version or a fixed "0.0.0" for Fortnox.
+                // version or a fixed "0.0.0" for Figurator.
                 if (CurrentErpSystem.IsVisma())
                 {
                     AdkNet4Wrapper.Api.AdkGetProgramVersion(out int versionMajor, out int versionMinor);
@@ -1091,7 +1101,7 @@ namespace Fraktexport
                 }
                 else
                 {
-                    licenceservice.Validate(ErpSystem.Fortnox, "0.0.0");
+                    licenceservice.Validate(ErpSystem.Figurator, "0.0.0");
                 }
             }
             catch (Exception ex)
@@ -1195,7 +1205,7 @@ namespace Fraktexport
         {
             using (var test = new TestDialog())
             {
-                test.Show((IWin32Window)this.dockPanel);
+                test.ShowDialog(this);
             }
         }
 
@@ -1238,7 +1248,7 @@ namespace Fraktexport
                         // just entered.
                         ResetSettings();
 
-                        FormMain.frmPrimary.ResetGui();
+                        FormMain.FrmPrimary.ResetGui();
                     }
                 }
             }
@@ -1292,7 +1302,7 @@ namespace Fraktexport
             // Does nothing until a FormMain has been constructed.
             if(AMainForm != null)
             {
-                frmLogMessages.Show(AMainForm.dockPanel, DockState.DockBottomAutoHide);
+                FrmLogtradeMessages.Show(AMainForm.dockPanel, DockState.DockBottomAutoHide);
             }
         }
         /// <summary>
@@ -1838,7 +1848,7 @@ namespace Fraktexport
             dockPaneStripToolWindowGradient1.InactiveTabGradient = tabGradient7;
             dockPaneStripSkin1.ToolWindowGradient = dockPaneStripToolWindowGradient1;
             dockPanelSkin1.DockPaneStripSkin = dockPaneStripSkin1;
-            this.dockPanel.Skin = dockPanelSkin1;
+            this.dockPanel.Theme = new DockTheme.PlainTheme();
             this.dockPanel.TabIndex = 48;
             // 
             // HideUpdateNotificationTimer

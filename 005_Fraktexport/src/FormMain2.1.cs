@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Linq;
 using System.Windows.Forms;
+using AdkNet4Wrapper;
 using BELNOLIO.Adk;
+using BELNOLIO.Helpers.AdkDataDefines;
 using Belnolio.Figurator.Libs.Shared.Features.Sales.SalesOrder.Models;
 using Fraktexport.Controllers;
 using Fraktexport.DataTypes;
@@ -29,7 +31,6 @@ namespace Fraktexport
         public void RunExport(string ftgPath, string orderNr, bool unlockGui)
         {
             this.shipment = null;
-            LogController.Instance.NewItem(string.Empty);
             LogController.Instance.NewMessage(string.Format("Hämtar order {0}", orderNr));
 
             var sm = new ShipmentModel();
@@ -130,7 +131,7 @@ namespace Fraktexport
                 }
 
                 sm.DeliveryAddresses = DeliveryAddressModel.GetAll().Where(w => w.CustomerNo == sm.CustomerNo).ToArray();
-                SetVismaRecipientAddress(newShipment.ShipmentAddresses[1], sm, props);
+                SetVismaRecipientAddress(newShipment.ShipmentAddresses[1], sm);
 
                 cod = new GenericForwarderCashOnDeliveryService
                 {
@@ -153,7 +154,7 @@ namespace Fraktexport
 
             newShipment.ProductCode = props.ProductCode;
 
-            // Bind
+            // The loaded order goes into the form.
             this.speditorProps = props;
             this.shipment = newShipment;
             shipmentBindingSource.DataSource = newShipment;
@@ -306,10 +307,11 @@ namespace Fraktexport
         }
 
         /// <summary>
-        /// The customer's delivery address when it has one, else the customer name of the order;
+        /// The customer's delivery address when it has one, else the customer's own address from
+        /// the customer register (table 0: 1 name, 2 address, 3 postal code, 4 city, 5 country);
         /// e-mail and SMS from the customer's contact.
         /// </summary>
-        private static void SetVismaRecipientAddress(ShipmentAddress recipient, ShipmentModel sm, SpeditorSetting props)
+        private static void SetVismaRecipientAddress(ShipmentAddress recipient, ShipmentModel sm)
         {
             var address = sm.DeliveryAddresses.FirstOrDefault();
             recipient.Name = sm.CustomerName;
@@ -321,6 +323,26 @@ namespace Fraktexport
                 recipient.City = address.City;
                 recipient.CountryCode = address.CountryCode;
                 recipient.PhoneNumber = address.Telephone1;
+            }
+            else
+            {
+                var buffer = Api.AdkCreateData(AdkTable.Customer);
+                try
+                {
+                    var customer = new AdkHelper(AdkTable.Customer, buffer);
+                    if (customer.MatchOnKeyField(sm.CustomerNo))
+                    {
+                        recipient.Name = customer.AsString(1);
+                        recipient.Address1 = customer.AsString(2);
+                        recipient.ZipCode = customer.AsString(3).Replace(" ", "");
+                        recipient.City = customer.AsString(4);
+                        recipient.CountryCode = customer.AsString(5);
+                    }
+                }
+                finally
+                {
+                    Api.AdkDeleteStruct(buffer);
+                }
             }
             if (string.IsNullOrWhiteSpace(recipient.CountryCode))
                 recipient.CountryCode = Globals.Settings.DefaultCountryCode;

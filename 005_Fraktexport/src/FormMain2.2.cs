@@ -17,6 +17,7 @@ using Fraktexport.Controllers;
 using Fraktexport.DataTypes;
 using Fraktexport.DataTypes.Exceptions;
 using Fraktexport.info.logtrade;
+using ShipmentModel = Fraktexport.Models.ShipmentModel;
 
 namespace Fraktexport
 {

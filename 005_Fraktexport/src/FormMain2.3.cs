@@ -15,6 +15,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 using Order = BELNOLIO.Adk.Models.Order;
+using ShipmentModel = Fraktexport.Models.ShipmentModel;
 
 namespace Fraktexport
 {

@@ -28,11 +28,15 @@ namespace Fraktexport.Dialogs
         /// </summary>
         private bool showingDispatcher;
 
+        static FormSettings2()
+        {
+            // The field maps of a dangerous article open up to their table and field name.
+            TypeDescriptor.AddAttributes(typeof(DangerousGoodsFieldMap), new TypeConverterAttribute(typeof(ExpandableObjectConverter)));
+        }
+
         public FormSettings2()
         {
             InitializeComponent();
-            // The field maps of a dangerous article open up to their table and field name.
-            TypeDescriptor.AddAttributes(typeof(DangerousGoodsFieldMap), new TypeConverterAttribute(typeof(ExpandableObjectConverter)));
             this.viewModel = new SettingsViewModel();
             this.viewModel.OnDispatcherAdded += this.ViewModel_OnDispatcherAdded;
             this.viewModel.OnDispatcherRemoved += this.ViewModel_OnDispatcherRemoved;

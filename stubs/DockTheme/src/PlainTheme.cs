@@ -199,7 +199,7 @@ namespace DockTheme
 
             buttonClose = NewButton("X");
             buttonClose.Click += (s, e) => DockPane.CloseActiveContent();
-            buttonAutoHide = NewButton("_");
+            buttonAutoHide = NewButton("-");
             buttonAutoHide.Click += (s, e) =>
             {
                 DockPane.DockState = DockHelper.ToggleAutoHideState(DockPane.DockState);
@@ -309,19 +309,50 @@ namespace DockTheme
             Invalidate();
         }
 
+        /// <summary>
+        /// The strip covers the whole dock panel and relies on its Region to leave the docked windows
+        /// visible; where a Region does not clip a child window (Mono), the strip is kept behind them.
+        /// The docked windows never overlap the tab strips, so the tabs stay visible.
+        /// </summary>
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            base.OnLayout(levent);
+            if (Parent != null && Parent.Controls.GetChildIndex(this) != Parent.Controls.Count - 1)
+            {
+                Parent.Controls.SetChildIndex(this, Parent.Controls.Count - 1);
+            }
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
-            e.Graphics.Clear(BackColor);
             LayoutTabs();
-            using (var vertical = new StringFormat(StringFormatFlags.DirectionVertical) { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center })
-            using (var horizontal = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center })
+            foreach (DockState state in States)
+            {
+                using (var brush = new SolidBrush(BackColor))
+                {
+                    e.Graphics.FillRectangle(brush, GetTabStripRectangle(state));
+                }
+            }
+            using (var format = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center })
             {
                 foreach (var pair in tabBounds)
                 {
                     Rectangle r = pair.Value;
                     e.Graphics.FillRectangle(SystemBrushes.Control, r);
                     e.Graphics.DrawRectangle(SystemPens.ControlDark, r.X, r.Y, r.Width - 1, r.Height - 1);
-                    e.Graphics.DrawString(pair.Key.DockHandler.TabText, Font, SystemBrushes.ControlText, r, r.Height > r.Width ? vertical : horizontal);
+                    if (r.Height > r.Width)
+                    {
+                        // Side tabs: the text runs downwards.
+                        GraphicsState state = e.Graphics.Save();
+                        e.Graphics.TranslateTransform(r.Right, r.Top);
+                        e.Graphics.RotateTransform(90);
+                        e.Graphics.DrawString(pair.Key.DockHandler.TabText, Font, SystemBrushes.ControlText, new RectangleF(0, 0, r.Height, r.Width), format);
+                        e.Graphics.Restore(state);
+                    }
+                    else
+                    {
+                        e.Graphics.DrawString(pair.Key.DockHandler.TabText, Font, SystemBrushes.ControlText, r, format);
+                    }
                 }
             }
         }

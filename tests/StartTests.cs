@@ -1,0 +1,124 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Windows.Forms;
+using BackOfficeStandIn;
+using EvdeVel.BackOffice;
+using Fraktexport.Controllers;
+using Fraktexport.Models;
+using LogTradeStandIn;
+using WeifenLuo.WinFormsUI.Docking;
+using Xunit;
+
+namespace Fraktexport.Tests
+{
+    /// <summary>
+    /// The main window as Program.Main starts it: a data folder whose licence the back-office
+    /// stand-in refuses, the LogTrade stand-in for the forwarder list, FormMain.Instance shown.
+    /// </summary>
+    public sealed class StartFixture : IDisposable
+    {
+        private readonly string savedDataPath = GeneralAppSettings.Instance.DataPath;
+        private readonly string savedDistrUrl = GeneralAppSettings.Instance.LogTradeDistrURL;
+        private readonly string savedLicensingUrl = BackOfficeLicence.LicensingUrl;
+        private readonly BackOfficeServer backOffice = new BackOfficeServer("1.0.0.0", null);
+        private readonly LogTradeServer logTrade = new LogTradeServer();
+
+        public StartFixture()
+        {
+            backOffice.Start(FreePort());
+            logTrade.Start(FreePort());
+            DataPath = Path.Combine(Path.GetTempPath(), "starttests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(DataPath);
+            File.WriteAllText(Path.Combine(DataPath, "license.xml"),
+                "<?xml version=\"1.0\" encoding=\"utf-8\"?><BackOfficeLicense><OrganizationNumber>5561234567</OrganizationNumber>" +
+                "<Secret>6f1b0d7e-2a1c-4d53-9c55-1f5c2e6b7a11</Secret></BackOfficeLicense>");
+
+            GeneralAppSettings.Instance.DataPath = DataPath;
+            GeneralAppSettings.Instance.LogTradeDistrURL = logTrade.DistributionUrl;
+            BackOfficeLicence.LicensingUrl = backOffice.BaseUrl;
+            Defs.Instance = string.Empty;
+            Globals.Load();
+
+            Main = FormMain.Instance;
+            Main.Show();
+            Application.DoEvents();
+        }
+
+        public string DataPath { get; }
+
+        public FormMain Main { get; }
+
+        private static int FreePort()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
+
+        public void Dispose()
+        {
+            // The window stays (FormMain is made once a process, and FormMain2 subscribes to the
+            // queue once); only its pipe server is stopped, as closing it does.
+            Main.Hide();
+            FormMain.FrmPrimary.Enabled = true;
+            typeof(FormMain).GetMethod("KillPipeThread", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Main, null);
+            GeneralAppSettings.Instance.DataPath = savedDataPath;
+            GeneralAppSettings.Instance.LogTradeDistrURL = savedDistrUrl;
+            BackOfficeLicence.LicensingUrl = savedLicensingUrl;
+            backOffice.Stop();
+            logTrade.Stop();
+            Directory.Delete(DataPath, true);
+        }
+    }
+
+    /// <summary>
+    /// The start: the main window behind the refused licence, and a second start handing its
+    /// command line over the pipe.
+    /// </summary>
+    [Collection("Globals")]
+    public class StartTests : IClassFixture<StartFixture>
+    {
+        private readonly StartFixture fixture;
+
+        public StartTests(StartFixture fixture)
+        {
+            this.fixture = fixture;
+        }
+
+        [Fact]
+        public void MainWindowLoadsUnregisteredWithItsDockedWindows()
+        {
+            Assert.EndsWith(" - oregistrerad", fixture.Main.Text);
+
+            Assert.Equal(DockState.Document, FormMain.FrmPrimary.DockState);
+            Assert.False(FormMain.FrmPrimary.Enabled);
+            DockContent[] docked = { FormMain.FrmLogMessages, FormMain.FrmLogtradeMessages, FormMain.FormQueue, FormMain.FormErrorQueue, FormMain.FrmOrderProcessed };
+            Assert.All(docked, w => Assert.NotNull(w.DockPanel));
+            Assert.All(docked, w => Assert.NotEqual(DockState.Unknown, w.DockState));
+        }
+
+        [Fact]
+        public void SecondStartsCommandLineReachesTheQueueThroughThePipe()
+        {
+            QueueController.Instance.Queue.Clear();
+
+            Assert.True(Program.SendToRunningInstance(new[] { "FraktExport.exe", "/id", "4711", "/profile", "demo" }));
+
+            var watch = Stopwatch.StartNew();
+            while (!QueueController.Instance.Queue.Any(q => q.OrderNr == "4711") && watch.ElapsedMilliseconds < 10000)
+            {
+                Application.DoEvents();
+            }
+            var queued = QueueController.Instance.Queue.Single(q => q.OrderNr == "4711");
+            Assert.False(queued.SendToLogtrade);
+            QueueController.Instance.Queue.Clear();
+        }
+    }
+}

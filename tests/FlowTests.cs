@@ -76,7 +76,7 @@ namespace Fraktexport.Tests
         {
             GeneralAppSettings.Instance.DataPath = fixture.DataPath;
             GeneralAppSettings.Instance.LogTradeDistrURL = fixture.LogTrade.DistributionUrl;
-            savedSettings = new object[] { settings.ErpSystemSelected, settings.StoreShipmentNumber, settings.WarnIfDelivered, settings.FraktExportPriceEstimationField, settings.FraktExportUseDispatcherField };
+            savedSettings = new object[] { settings.ErpSystemSelected, settings.StoreShipmentNumber, settings.WarnIfDelivered, settings.FraktExportPriceEstimationField, settings.FraktExportUseDispatcherField, settings.FraktExportSetDeliveredFlagOnExport };
             settings.StoreShipmentNumber = DataTypes.EnumDefs.SaveShipmentNumbersMode.LocalRemark;
             settings.FraktExportUseDispatcherField = (int)DispatcherFields.Dispatcher;
             FormMain.DisableGui = true;
@@ -101,6 +101,7 @@ namespace Fraktexport.Tests
             settings.WarnIfDelivered = (DataTypes.EnumDefs.WarnIfDelivered)savedSettings[2];
             settings.FraktExportPriceEstimationField = (int)savedSettings[3];
             settings.FraktExportUseDispatcherField = (int)savedSettings[4];
+            settings.FraktExportSetDeliveredFlagOnExport = (bool)savedSettings[5];
             FormMain.DisableGui = false;
             FormMain.SpeditorSettings = savedMappings;
             if (company != null)
@@ -252,6 +253,8 @@ namespace Fraktexport.Tests
         public void SendToLogTrade_Figurator_TheShipmentNumberGoesToTheShippingInfo()
         {
             UseFigurator();
+            // The order is posted as delivered before the shipping info is written to its packing list.
+            settings.FraktExportSetDeliveredFlagOnExport = true;
             Form.RunExport(Globals.CurrentFTG.FTGPath, "1001", true);
 
             Form.SendToLogTrade("1001");

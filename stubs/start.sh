@@ -7,7 +7,8 @@
 #   bash stubs/start.sh [extra FraktExport arguments, e.g. /id 1001]
 #
 # Environment: DISPLAY (default :99, an Xvfb is started there when none answers), RUN (work folder,
-# default /tmp/fraktexport-demo: build output, data folder, logs). The licence check stays in force:
+# default /tmp/fraktexport-demo: build output, data folder, logs), ERP (Visma, the default: the ADK
+# stand-in's sample company; Figurator: company 1 of the Figurator stand-in). The licence check stays in force:
 # the demo licence file holds an organisation number and a secret that the back office refuses, so
 # the window opens with the title "... - oregistrerad".
 set -e
@@ -42,6 +43,11 @@ COMPANY="$RUN/company"
 rm -rf "$DATA" "$COMPANY"
 mkdir -p "$DATA/demo" "$COMPANY"
 cp "$ROOT"/stubs/AdkNet4Wrapper/SampleCompany/* "$COMPANY/"
+case "${ERP:-Visma}" in
+    Visma) COMPANYPATH="$COMPANY"; COMPANYUSER=; COMPANYPASSWORD= ;;
+    Figurator) COMPANYPATH=1; COMPANYUSER=lager; COMPANYPASSWORD=frakt123 ;;
+    *) echo "ERP is Visma or Figurator"; exit 1 ;;
+esac
 cat > "$DATA/license.xml" <<EOF
 <?xml version="1.0" encoding="utf-8"?>
 <BackOfficeLicense xmlns:xsi="http://www.w3.org/2001/XMLSchema-instance" xmlns:xsd="http://www.w3.org/2001/XMLSchema">
@@ -53,11 +59,11 @@ cat > "$DATA/demo/FraktExport.xml" <<EOF
 <?xml version="1.0" encoding="utf-8"?>
 <ArrayOfFraktExportSettings xmlns:xsi="http://www.w3.org/2001/XMLSchema-instance" xmlns:xsd="http://www.w3.org/2001/XMLSchema">
   <FraktExportSettings>
-    <ErpSystemSelected>Visma</ErpSystemSelected>
+    <ErpSystemSelected>${ERP:-Visma}</ErpSystemSelected>
     <AdkPath>$ADK</AdkPath>
-    <CompanyPath>$COMPANY</CompanyPath>
-    <CompanyUsername />
-    <CompanyPassword />
+    <CompanyPath>$COMPANYPATH</CompanyPath>
+    <CompanyUsername>$COMPANYUSER</CompanyUsername>
+    <CompanyPassword>$COMPANYPASSWORD</CompanyPassword>
     <FiguratorEndpoint>http://127.0.0.1:18083/</FiguratorEndpoint>
     <LogtradeURL>http://127.0.0.1:18082/</LogtradeURL>
     <LogPinned>true</LogPinned>

@@ -245,7 +245,7 @@ namespace Fraktexport.Tests
         }
 
         /// <summary>Runs act on the first shown form that matches, from the running message loop.</summary>
-        private static void WhenShown(Func<Form, bool> match, Action<Form> act)
+        internal static Timer WhenShown(Func<Form, bool> match, Action<Form> act)
         {
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
@@ -259,6 +259,7 @@ namespace Fraktexport.Tests
                 }
             };
             timer.Start();
+            return timer;
         }
 
         private static void Pump(Task task)
@@ -282,7 +283,7 @@ namespace Fraktexport.Tests
         }
 
         /// <summary>A copy of the ADK stand-in's sample company, made the current company.</summary>
-        private static string UseSampleCompany([CallerFilePath] string thisFile = "")
+        internal static string UseSampleCompany([CallerFilePath] string thisFile = "")
         {
             string source = Path.Combine(Path.GetDirectoryName(thisFile), "..", "stubs", "AdkNet4Wrapper", "SampleCompany");
             string company = NewFolder();

@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -30,7 +31,9 @@ namespace Fraktexport.Tests
 
         public StartFixture()
         {
-            backOffice.Start(FreePort());
+            // The update check reads the back office's address from the appSettings (tests/App.config).
+            var config = ConfigurationManager.OpenMappedExeConfiguration(new ExeConfigurationFileMap { ExeConfigFilename = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile }, ConfigurationUserLevel.None);
+            backOffice.Start(new Uri(config.AppSettings.Settings["BackOfficeUrl"].Value).Port);
             logTrade.Start(FreePort());
             DataPath = Path.Combine(Path.GetTempPath(), "starttests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(DataPath);
@@ -102,6 +105,62 @@ namespace Fraktexport.Tests
             DockContent[] docked = { FormMain.FrmLogMessages, FormMain.FrmLogtradeMessages, FormMain.FormQueue, FormMain.FormErrorQueue, FormMain.FrmOrderProcessed };
             Assert.All(docked, w => Assert.NotNull(w.DockPanel));
             Assert.All(docked, w => Assert.NotEqual(DockState.Unknown, w.DockState));
+        }
+
+        [Fact]
+        public void FirstStartFillsTheOrderWindowsForwarderListFromLogTrade()
+        {
+            // The fixture's data folder had no forwarder list: FormMain_Load fetched it from the stand-in.
+            var forwarders = (ComboBox)FormMain.FrmPrimary.Controls.Find("CBForwarder", true).Single();
+
+            Assert.Equal(new[] { "FWDA", "FWDB" }, forwarders.Items.Cast<Fraktexport.info.logtrade.webservices.LicensedForwardersAndProducts>().Select(f => f.ForwarderCode));
+        }
+
+        [Fact]
+        public void UpdateCheckFromAnotherWorkingFolderReachesTheBackOffice()
+        {
+            string savedFolder = Environment.CurrentDirectory;
+            bool errorShown = false;
+            var closer = DialogTests.WhenShown(f => f.GetType().Name == "MessageBoxForm", f => { errorShown = true; f.Close(); });
+            // Mono's first SOAP call hands ConfigurationManager to System.Web, which reads the test host's own config from
+            // then on; the program reads its appSettings from its own config, as this domain's client configuration does.
+            var configSystem = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
+            var savedConfigSystem = configSystem.GetValue(null);
+            configSystem.SetValue(null, Activator.CreateInstance(typeof(ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem"), true));
+            try
+            {
+                Environment.CurrentDirectory = Path.GetTempPath();
+                typeof(FormMain).GetMethod("checkForAppUpdatesMenuItemToolStripMenuItem_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fixture.Main, new object[] { null, EventArgs.Empty });
+            }
+            finally
+            {
+                Environment.CurrentDirectory = savedFolder;
+                configSystem.SetValue(null, savedConfigSystem);
+                closer.Dispose();
+            }
+
+            Assert.False(errorShown);
+            // The stand-in's 1.0.0.0 is newer than the program's version: the download is offered.
+            var download = (ToolStripMenuItem)typeof(FormMain).GetField("TrayMenuDownloadItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fixture.Main);
+            Assert.True(download.Enabled);
+        }
+
+        [Fact]
+        public void SearchAndQueueWithNoSavedSearchQueuesTheOrdersTheSearchFinds()
+        {
+            QueueController.Instance.Queue.Clear();
+            Globals.Settings.ErpSystemSelected = DataTypes.EnumDefs.ErpSystems.Visma;
+            DialogTests.UseSampleCompany();
+
+            Assert.True(Program.SendToRunningInstance(new[] { "FraktExport.exe", "/searchandqueue", "/profile", "demo" }));
+
+            var watch = Stopwatch.StartNew();
+            while (QueueController.Instance.Queue.Count < 5 && watch.ElapsedMilliseconds < 10000)
+            {
+                Application.DoEvents();
+            }
+            Assert.Equal(new[] { "1001", "1002", "1003", "1004", "1005" }, QueueController.Instance.Queue.Select(q => q.OrderNr));
+            QueueController.Instance.Queue.Clear();
         }
 
         [Fact]

@@ -153,7 +153,7 @@ namespace Fraktexport
             {
                 Cursor.Current = Cursors.WaitCursor;
                 LogController.Instance.NewMessage("Söker efter uppdatering...");
-                var fvi = FileVersionInfo.GetVersionInfo(BELNOLIO.Helpers.AssemblyInfo.ExeName);
+                var fvi = FileVersionInfo.GetVersionInfo(Path.Combine(BELNOLIO.Helpers.AssemblyInfo.ExeDirectory, BELNOLIO.Helpers.AssemblyInfo.ExeName));
                 var latestVersionRequest = new Belnolio.BackOffice.Shared.Models.LatestClientVersionRequest()
                 {
                     ApplicationName = "FraktExport",
@@ -904,6 +904,7 @@ namespace Fraktexport
                             LogtradeDispatcherController.TheController.Update(LogtradeDispatcherController.TheController.TheModel);
                             LogtradeDispatcherController.TheController.SaveModel(Defs.LogTradeDispatchersFile, LogtradeDispatcherController.TheController.TheModel);
                         }
+                        Globals.ResetDispatchers();
                     }
                 }
                 catch (Exception ex)

@@ -232,7 +232,7 @@ namespace Fraktexport
             }
         }
 
-        private static void ResetDispatchers()
+        public static void ResetDispatchers()
         {
             if (dispatchers == null)
             {

@@ -87,6 +87,7 @@ namespace Fraktexport.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("<?xml version=\"1.0\" encoding=\"utf-16\"?>\r\n<SearchOrderSettings xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" />")]
         public global::FELib.SearchOrderSettings SearchOrderSettings {
             get {
                 return ((global::FELib.SearchOrderSettings)(this["SearchOrderSettings"]));

@@ -167,7 +167,7 @@ namespace Fraktexport
             shipmentModelBindingSource.DataSource = sm;
 
             // The grid is bound again to the new rows, rather than following each change of the
-            // list (Mono's grid moves onto its new-row line and adds rows of its own on the way).
+            // list (Mono's grid moves onto its new-row line when the list gets its first item).
             dataGridView3.DataSource = null;
             goodsItems.Clear();
             foreach (var row in rows)

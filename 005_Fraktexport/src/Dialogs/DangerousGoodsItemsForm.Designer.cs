@@ -33,7 +33,7 @@ namespace Fraktexport.Dialogs
             this.CBOrderRows = new System.Windows.Forms.ComboBox();
             this.OrderRowsBS = new System.Windows.Forms.BindingSource(this.components);
             this.AddFromOrderRowBtn = new System.Windows.Forms.Button();
-            this.DGItems = new System.Windows.Forms.DataGridView();
+            this.DGItems = new Fraktexport.gui.BoundDataGridView();
             this.ItemsBS = new System.Windows.Forms.BindingSource(this.components);
             this.SplitRowBtn = new System.Windows.Forms.Button();
             this.ImportBtn = new System.Windows.Forms.Button();
@@ -192,7 +192,7 @@ namespace Fraktexport.Dialogs
         private System.Windows.Forms.ComboBox CBOrderRows;
         private System.Windows.Forms.BindingSource OrderRowsBS;
         private System.Windows.Forms.Button AddFromOrderRowBtn;
-        private System.Windows.Forms.DataGridView DGItems;
+        private Fraktexport.gui.BoundDataGridView DGItems;
         private System.Windows.Forms.BindingSource ItemsBS;
         private System.Windows.Forms.Button SplitRowBtn;
         private System.Windows.Forms.Button ImportBtn;

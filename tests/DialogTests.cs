@@ -272,7 +272,7 @@ namespace Fraktexport.Tests
             task.GetAwaiter().GetResult();
         }
 
-        private static T Find<T>(Control root, string name) where T : Control
+        internal static T Find<T>(Control root, string name) where T : Control
         {
             return (T)root.Controls.Find(name, true).Single();
         }

@@ -45,7 +45,7 @@ namespace Fraktexport.Tests
             {
                 form.RunExport(company, "1001", true);
                 Application.DoEvents();
-                var grid = Find<DataGridView>(form, "dataGridView3");
+                var grid = DialogTests.Find<DataGridView>(form, "dataGridView3");
                 Click(grid, 0, grid.NewRowIndex);
                 Type(grid, "Extra\t2\t");
                 var shipment = (Shipment)typeof(FormMain2).GetField("shipment", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
@@ -81,20 +81,20 @@ namespace Fraktexport.Tests
                 form.SetOrderRows(new List<DangerousGoodsTuple> { new DangerousGoodsTuple { Prefs = article, Line = "A-300", Qty = 1 } });
                 form.Show();
                 Application.DoEvents();
-                Find<Button>(form, "AddFromOrderRowBtn").PerformClick();
+                DialogTests.Find<Button>(form, "AddFromOrderRowBtn").PerformClick();
                 Application.DoEvents();
 
                 DialogTests.WhenShown(f => f is SplitDangerousGoodsRowDetailsDialog, f =>
                 {
-                    Find<TextBox>(f, "NumRowsTB").Text = "2";
-                    Find<Button>(f, "SplitRowBtn").PerformClick();
+                    DialogTests.Find<TextBox>(f, "NumRowsTB").Text = "2";
+                    DialogTests.Find<Button>(f, "SplitRowBtn").PerformClick();
                 });
-                Find<Button>(form, "SplitRowBtn").PerformClick();
+                DialogTests.Find<Button>(form, "SplitRowBtn").PerformClick();
                 Application.DoEvents();
 
-                var grid = Find<DataGridView>(form, "DGItems");
+                var grid = DialogTests.Find<DataGridView>(form, "DGItems");
                 Assert.Equal(new object[] { 2, 2 }, grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells["NumberOfPackages"].Value));
-                Find<Button>(form, "OKBtn").PerformClick();
+                DialogTests.Find<Button>(form, "OKBtn").PerformClick();
             }
 
             Assert.Equal(new[] { 2, 2 }, model.Items.Select(x => x.NumberOfPackages));
@@ -139,11 +139,6 @@ namespace Fraktexport.Tests
             if (preProcess && target.PreProcessControlMessage(ref m) == PreProcessControlState.MessageProcessed)
                 return;
             WndProc.Invoke(target, new object[] { m });
-        }
-
-        private static T Find<T>(Control root, string name) where T : Control
-        {
-            return (T)root.Controls.Find(name, true).Single();
         }
     }
 }

@@ -1,6 +1,7 @@
 #!/bin/bash
 # Start command for Fraktexport on this machine: builds the program and the stand-ins, starts the
-# stand-ins on their fixed ports (back office 18081, LogTrade 18082, Figurator 18083) and then the
+# stand-ins on their fixed ports (back office 18081, which serves the installer stand-in as the update download,
+# LogTrade 18082, Figurator 18083) and then the
 # program on the demo profile "demo", whose settings point at 127.0.0.1 and at a copy of the ADK
 # stand-in's sample company. The stand-ins stop when the program ends.
 #
@@ -23,6 +24,7 @@ mkdir -p "$RUN"
 echo "Building (output in $BUILDROOT)..."
 for p in stubs/BackOfficeStandIn/BackOfficeStandIn.csproj stubs/LogTradeStandIn/LogTradeStandIn.csproj \
          stubs/FiguratorStandIn/FiguratorStandIn.csproj stubs/AdkNet4Wrapper/AdkNet4Wrapper.csproj \
+         stubs/InstallerStandIn/InstallerStandIn.csproj \
          005_Fraktexport/Fraktexport.csproj; do
     dotnet build "$ROOT/$p" -nologo -v q > "$RUN/build.log" 2>&1 || { cat "$RUN/build.log"; exit 1; }
 done
@@ -105,7 +107,8 @@ EOF
 PIDS=()
 cleanup() { for p in "${PIDS[@]}"; do kill "$p" 2> /dev/null || true; done; }
 trap cleanup EXIT
-mono "$BIN/BackOfficeStandIn/Debug/net48/BackOfficeStandIn.exe" --port 18081 > "$RUN/backoffice.log" 2>&1 & PIDS+=($!)
+mono "$BIN/BackOfficeStandIn/Debug/net48/BackOfficeStandIn.exe" --port 18081 \
+    --update-file "$BIN/InstallerStandIn/Debug/net48/InstallerStandIn.exe" > "$RUN/backoffice.log" 2>&1 & PIDS+=($!)
 mono "$BIN/LogTradeStandIn/Debug/net48/LogTradeStandIn.exe" --port 18082 > "$RUN/logtrade.log" 2>&1 & PIDS+=($!)
 mono "$BIN/FiguratorStandIn/Debug/net48/FiguratorStandIn.exe" --port 18083 --data "$ROOT/stubs/FiguratorStandIn/figurator-data.json" > "$RUN/figurator.log" 2>&1 & PIDS+=($!)
 sleep 1

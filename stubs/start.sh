@@ -38,12 +38,13 @@ if ! xdpyinfo -display "$DISPLAY" > /dev/null 2>&1; then
     sleep 1
 fi
 
-# The data folder: the demo licence at its root, the profile "demo" with its settings, and a fresh
-# copy of the sample company.
+# The data folder: the demo licence at its root, the profile "demo" with its settings and LogTrade's
+# package codes as the program ships them, and a fresh copy of the sample company.
 DATA="$RUN/data"
 COMPANY="$RUN/company"
 rm -rf "$DATA" "$COMPANY"
 mkdir -p "$DATA/demo" "$COMPANY"
+cp "$BIN/Fraktexport/Debug/net48/SpeditorPackages.xml" "$DATA/demo/"
 cp "$ROOT"/stubs/AdkNet4Wrapper/SampleCompany/* "$COMPANY/"
 case "${ERP:-Visma}" in
     Visma) COMPANYPATH="$COMPANY"; COMPANYUSER=; COMPANYPASSWORD= ;;

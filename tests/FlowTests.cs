@@ -44,6 +44,8 @@ namespace Fraktexport.Tests
             var controller = LogtradeDispatcherController.TheController;
             controller.Update(controller.TheModel);
             controller.SaveModel(Defs.LogTradeDispatchersFile, controller.TheModel);
+            // LogTrade's package codes, as the program ships them.
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SpeditorPackages.xml"), Defs.LogTradeSpeditorPackageCodesFile);
             Globals.Reset();
         }
 

@@ -26,7 +26,7 @@ namespace Fraktexport.Tests
         }
 
         [Fact]
-        public void OrderWindow_KolliRowTypedIntoTheNewRow_IsSentWithTheShipment()
+        public void OrderWindow_KolliRowTypedIntoTheNewRow_StartsWithTheLastPackageTypePickedAndIsSentWithTheShipment()
         {
             GeneralAppSettings.Instance.DataPath = fixture.DataPath;
             GeneralAppSettings.Instance.LogTradeDistrURL = fixture.LogTrade.DistributionUrl;
@@ -46,6 +46,12 @@ namespace Fraktexport.Tests
                 form.RunExport(company, "1001", true);
                 Application.DoEvents();
                 var grid = DialogTests.Find<DataGridView>(form, "dataGridView3");
+                int packageColumn = grid.Columns.Cast<DataGridViewColumn>().Single(c => c.DataPropertyName == "TypeOfPackageCode").Index;
+                Click(grid, packageColumn, 1);
+                Send(grid, 0x100, (IntPtr)Keys.F2, true);
+                var packages = (ComboBox)grid.EditingControl;
+                Assert.Equal(new[] { "Paket", "Pall" }, packages.Items.Cast<object>().Select(packages.GetItemText));
+                packages.SelectedIndex = 1;
                 Click(grid, 0, grid.NewRowIndex);
                 Type(grid, "Extra\t2\t");
                 var shipment = (Shipment)typeof(FormMain2).GetField("shipment", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
@@ -54,6 +60,7 @@ namespace Fraktexport.Tests
 
                 Assert.Equal(new[] { "", "", "Extra" }, shipment.GoodsItems.Select(g => g.GoodsDescription ?? ""));
                 Assert.Equal(2, shipment.GoodsItems[2].NumberOfPackages);
+                Assert.Equal(new[] { "PKT", "PLL", "PLL" }, shipment.GoodsItems.Select(g => g.TypeOfPackageCode));
             }
             finally
             {

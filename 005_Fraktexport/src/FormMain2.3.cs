@@ -372,9 +372,11 @@ namespace Fraktexport
                     ProductCode = a.product.ProductCode,
                     Description = a.product.Description
                 };
-            CBProducts.DataSource = objs.ToArray();
+            // The members come first: Mono raises no SelectedValueChanged when they are set, only when the list is bound,
+            // and the product's package codes are given to the Kollislag column from that event.
             CBProducts.DisplayMember = "Description";
             CBProducts.ValueMember = "ProductCode";
+            CBProducts.DataSource = objs.ToArray();
         }
 
         private void CBMotLand_SelectedIndexChanged(object sender, EventArgs e)
@@ -857,6 +859,15 @@ namespace Fraktexport
                     {
                     }
                 }
+            }
+        }
+
+        private void DataGridView3_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+            // The package type set on a row is the one new rows start with.
+            if (e.RowIndex >= 0 && dataGridView3.Columns[e.ColumnIndex] == typeOfPackageCodeDataGridViewTextBoxColumn)
+            {
+                lastKnownPackageType = dataGridView3[e.ColumnIndex, e.RowIndex].Value as string ?? string.Empty;
             }
         }
 

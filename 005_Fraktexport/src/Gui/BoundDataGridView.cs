@@ -50,6 +50,16 @@ namespace Fraktexport.gui
 
         protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
         {
+            // Mono gives a combo box cell the text shown for the picked item as its value; as on Windows, it is the
+            // item's value.
+            if (this.EditingControl is ComboBox combo && combo.ValueMember != string.Empty && combo.SelectedValue != null
+                && this.CurrentCell.ColumnIndex == e.ColumnIndex && this.CurrentCell.RowIndex == e.RowIndex
+                && !combo.SelectedValue.Equals(this.CurrentCell.Value))
+            {
+                this.CurrentCell.Value = combo.SelectedValue;
+                return;
+            }
+
             if (this.addedItem != null && e.RowIndex == ((BindingSource)this.DataSource).IndexOf(this.addedItem))
             {
                 this.addedItem = null;

@@ -150,6 +150,7 @@ namespace Fraktexport.Tests
             Assert.Equal(new[] { 20m, 15m, 15m }, model.Items.Select(x => x.GrossWeight));
             Assert.Equal(new[] { 0.4m, 0.3m, 0.3m }, model.Items.Select(x => x.NetVolume));
             Assert.All(model.Items, x => Assert.Equal("1263", x.UNNumber));
+            Assert.All(model.Items, x => Assert.Equal("Lacknafta 5 l", x.Description));
         }
 
         [Fact]
@@ -161,6 +162,30 @@ namespace Fraktexport.Tests
             var row = Assert.Single(refused.Items);
             Assert.Equal(10, row.NumberOfPackages);
             Assert.Equal(50m, row.GrossWeight);
+
+            // With no row count the split dialog warns and stays open.
+            using (var dialog = new SplitDangerousGoodsRowDetailsDialog())
+            {
+                dialog.Show();
+                WhenShown(m => m.GetType().Name == "MessageBoxForm", m => m.Close());
+                Find<Button>(dialog, "SplitRowBtn").PerformClick();
+                Assert.Equal(DialogResult.None, dialog.DialogResult);
+            }
+        }
+
+        [Fact]
+        public void SearchOrder_QueueBeforeAnySearch_QueuesNothingAndStaysOpen()
+        {
+            UseSampleCompany();
+            QueueController.Instance.Queue.Clear();
+            using (var form = new FormSearchOrder())
+            {
+                form.Show();
+                Find<Button>(form, "AddToQueueAndCloseBtn").PerformClick();
+
+                Assert.Equal(DialogResult.None, form.DialogResult);
+                Assert.Empty(QueueController.Instance.Queue);
+            }
         }
 
         [Fact]
@@ -170,9 +195,11 @@ namespace Fraktexport.Tests
             article.UNNumber.FieldName = "1263";
             article.PackingGroup.FieldName = "III";
             article.MarinePollutant.FieldName = "Ja";
+            article.TunnelRestrictions.FieldName = "D/E";
             Globals.Settings.DangerousArticles.Add(article);
             var model = new DangerousGoodsItemsEditModel();
-            model.Items.Add(new DangerousGoodsItemModel());
+            // The row held another article before.
+            model.Items.Add(new DangerousGoodsItemModel { TunnelRestrictions = "B" });
 
             using (var form = new DangerousGoodsItemsForm())
             {
@@ -184,6 +211,7 @@ namespace Fraktexport.Tests
             Assert.Equal("III", model.Items[0].PackingGroup);
             Assert.Equal("Lacknafta 5 l", model.Items[0].Description);
             Assert.True(model.Items[0].MarinePollutant);
+            Assert.Equal("D/E", model.Items[0].TunnelRestrictions);
         }
 
         [Fact]
@@ -226,7 +254,7 @@ namespace Fraktexport.Tests
         private static DangerousGoodsItemsEditModel SplitViaDialog(int packages, string rows, string piecesPerRow)
         {
             var model = new DangerousGoodsItemsEditModel();
-            model.Items.Add(new DangerousGoodsItemModel { ArticleNo = "A-300", UNNumber = "1263", NumberOfPackages = packages, GrossWeight = 5m * packages, NetWeight = 4m * packages, NetVolume = 0.1m * packages });
+            model.Items.Add(new DangerousGoodsItemModel { ArticleNo = "A-300", Description = "Lacknafta 5 l", UNNumber = "1263", NumberOfPackages = packages, GrossWeight = 5m * packages, NetWeight = 4m * packages, NetVolume = 0.1m * packages });
 
             using (var form = new DangerousGoodsItemsForm())
             {

@@ -78,7 +78,7 @@ namespace Fraktexport.Tests
         {
             GeneralAppSettings.Instance.DataPath = fixture.DataPath;
             GeneralAppSettings.Instance.LogTradeDistrURL = fixture.LogTrade.DistributionUrl;
-            savedSettings = new object[] { settings.ErpSystemSelected, settings.StoreShipmentNumber, settings.WarnIfDelivered, settings.FraktExportPriceEstimationField, settings.FraktExportUseDispatcherField, settings.FraktExportSetDeliveredFlagOnExport };
+            savedSettings = new object[] { settings.ErpSystemSelected, settings.StoreShipmentNumber, settings.WarnIfDelivered, settings.FraktExportPriceEstimationField, settings.FraktExportUseDispatcherField, settings.FraktExportSetDeliveredFlagOnExport, settings.ExtraFeatureCargo };
             settings.StoreShipmentNumber = DataTypes.EnumDefs.SaveShipmentNumbersMode.LocalRemark;
             settings.FraktExportUseDispatcherField = (int)DispatcherFields.Dispatcher;
             FormMain.DisableGui = true;
@@ -104,6 +104,7 @@ namespace Fraktexport.Tests
             settings.FraktExportPriceEstimationField = (int)savedSettings[3];
             settings.FraktExportUseDispatcherField = (int)savedSettings[4];
             settings.FraktExportSetDeliveredFlagOnExport = (bool)savedSettings[5];
+            settings.ExtraFeatureCargo = (bool)savedSettings[6];
             FormMain.DisableGui = false;
             FormMain.SpeditorSettings = savedMappings;
             if (company != null)
@@ -187,10 +188,17 @@ namespace Fraktexport.Tests
             Assert.Equal("Falköping", recipient.City);
             Assert.Equal("FWDB-EXPRESS", shipment.ProductCode);
             Assert.Equal("Exempelbolaget AB", shipment.ShipmentAddresses.Single(a => a.AddressType == AddressType.Sender).Name);
-            // No shipping info on the order: one row summed from the articles, 4 × 4.1 kg.
+            // No shipping info on the order: one row summed from the articles of its own journal,
+            // 4 × 4.1 kg, not of order 11002's, which the journal search for "1002" finds first.
             var row = Assert.Single(LoadedGoodsItems);
             Assert.Equal(16.4m, row.GrossWeight);
             Assert.Equal(1, row.NumberOfPackages);
+
+            // A shipping info with no weight: the forwarder's default weight.
+            FiguratorService.CreateOrderShippingInfoSync(FiguratorController.GetOrderFromFigurator("1004"), new Belnolio.Figurator.Libs.Shared.Features.Sales.OrderShippingInfo.Models.BelnolioOrderShippingInfo { SalesOrderId = "1004", Colli = 1 });
+            FormMain.SpeditorSettings.ForEach(s => s.DefaultWeight = 3m);
+            Form.RunExport(Globals.CurrentFTG.FTGPath, "1004", true);
+            Assert.Equal(3m, Assert.Single(LoadedGoodsItems).GrossWeight);
         }
 
         [Fact]
@@ -292,6 +300,18 @@ namespace Fraktexport.Tests
 
             var quote = new WebServices().GetPriceQuote(LogtradeConnectionHelper.CreateAuthentication(), LoadedShipment);
             Assert.True(quote.Success);
+            using (var order = new Order())
+            {
+                Assert.True(order.MatchOnKeyField("1001"));
+                Assert.Equal((double)quote.PriceQuote, order.AsDouble(OrderField.Cargo));
+                // Field 56 set to 1 asks for the quote plus the forwarder's percentage; none is set.
+                order.SetAsDouble(OrderField.Cargo, 1);
+                order.UpdateRecord();
+            }
+            settings.ExtraFeatureCargo = true;
+
+            typeof(Button).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button, new object[] { EventArgs.Empty });
+
             using (var order = new Order())
             {
                 Assert.True(order.MatchOnKeyField("1001"));

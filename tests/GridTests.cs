@@ -74,6 +74,18 @@ namespace Fraktexport.Tests
         }
 
         [Fact]
+        public void OrderWindow_DoubleClickOnTheEmptyServiceList_OpensNoEditor()
+        {
+            var form = FormMain.FrmPrimary;
+            typeof(FormMain2).GetMethod("ClearTheGUI", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+            var services = DialogTests.Find<DataGridView>(form, "DGTransportInstruktioner");
+
+            typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(services, new object[] { EventArgs.Empty });
+
+            Assert.Null(services.CurrentRow);
+        }
+
+        [Fact]
         public void DangerousGoods_AddedFromTheOrderRowAndSplit_AreTheRowsSaved()
         {
             var article = new DangerousArticleSettings { ArticleNo = "A-300", Title = "Lacknafta 5 l" };

@@ -130,7 +130,11 @@ namespace Fraktexport.Tests
             try
             {
                 Environment.CurrentDirectory = Path.GetTempPath();
-                typeof(FormMain).GetMethod("checkForAppUpdatesMenuItemToolStripMenuItem_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fixture.Main, new object[] { null, EventArgs.Empty });
+                // Checked twice, as from the start and then the menu.
+                for (int check = 0; check < 2; check++)
+                {
+                    typeof(FormMain).GetMethod("checkForAppUpdatesMenuItemToolStripMenuItem_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fixture.Main, new object[] { null, EventArgs.Empty });
+                }
             }
             finally
             {
@@ -143,6 +147,10 @@ namespace Fraktexport.Tests
             // The stand-in's 1.0.0.0 is newer than the program's version: the download is offered.
             var download = (ToolStripMenuItem)typeof(FormMain).GetField("TrayMenuDownloadItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fixture.Main);
             Assert.True(download.Enabled);
+            // A click on the balloon downloads and installs once.
+            var icon = (NotifyIcon)typeof(FormMain).GetField("TrayIcon", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fixture.Main);
+            var events = (System.ComponentModel.EventHandlerList)typeof(System.ComponentModel.Component).GetProperty("Events", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(icon);
+            Assert.Single(events[typeof(NotifyIcon).GetField("BalloonTipClickedEvent", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)].GetInvocationList());
         }
 
         [Fact]

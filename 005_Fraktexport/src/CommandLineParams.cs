@@ -349,11 +349,12 @@ namespace Fraktexport
 
         public override bool Equals(object obj)
         {
-            // For two CommandLineParams, equality compares only the hash of Register, VismaPath
-            // and OrderNr. The flags are ignored.
+            // For two CommandLineParams, equality compares only Register, VismaPath and OrderNr.
+            // The flags are ignored.
             if (obj != null && obj.GetType() == typeof(CommandLineParams))
             {
-                return this.GetHashCode() == obj.GetHashCode();
+                var other = (CommandLineParams)obj;
+                return this.Register == other.Register && this.VismaPath == other.VismaPath && this.OrderNr == other.OrderNr;
             }
             return base.Equals(obj);
         }

@@ -192,7 +192,8 @@ namespace Fraktexport
                     this.TrayIcon.BalloonTipIcon = ToolTipIcon.Info;
                     this.TrayIcon.Visible = true;
                     // The download handler is attached only once an update is found, so plain
-                    // balloon clicks before that do nothing.
+                    // balloon clicks before that do nothing, and once however often one is found.
+                    this.TrayIcon.BalloonTipClicked -= AppUpdateBalloonClicked;
                     this.TrayIcon.BalloonTipClicked += AppUpdateBalloonClicked;
                     this.TrayIcon.ShowBalloonTip(BALLOON_TIP_TIMEOUT);
                 }

@@ -73,7 +73,7 @@ namespace Fraktexport
                     JournalType = Belnolio.Figurator.Libs.Shared.Features.Journal.Common.BelnolioOrderJournalType.BelnolioSalesOrder,
                     Query = orderNr
                 };
-                var journal = FiguratorService.GetBelnolioSalesOrderJournalsSync(q, 1, 50).FirstOrDefault();
+                var journal = FiguratorService.GetBelnolioSalesOrderJournalsSync(q, 1, 50).FirstOrDefault(x => x.SalesOrderId == salesOrder.SalesOrderId);
                 if (journal != null)
                 {
                     var (orderRows, articles) = FiguratorController.FetchArticles(journal);

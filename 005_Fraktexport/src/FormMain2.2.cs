@@ -32,7 +32,7 @@ namespace Fraktexport
         {
             if (this.DGTransportInstruktioner.DataSource != null)
             {
-                ShipmentServiceHelper sh = (ShipmentServiceHelper)this.DGTransportInstruktioner.CurrentRow.DataBoundItem;
+                ShipmentServiceHelper sh = (ShipmentServiceHelper)this.DGTransportInstruktioner.CurrentRow?.DataBoundItem;
 
                 if (sh != null)
                 {

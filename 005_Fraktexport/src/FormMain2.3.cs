@@ -166,8 +166,8 @@ namespace Fraktexport
                         throw new Exception("Ett fel uppstod vid upphämtning av kolli-information: " + ex2.Message);
                     }
                     // When an existing row matches, only the first package number is written into
-                    // it. In the other branches one new row is added per package, and each of
-                    // these gets the shipment number, not its package number.
+                    // it. Otherwise one new row is added per package, with its package number, or
+                    // one with the shipment number when there are no packages.
                     if (result)
                     {
                         try
@@ -203,7 +203,7 @@ namespace Fraktexport
                             r.ShipmentNumber = string.Empty;
                         }
                         helper.SetAsString(9, r.ShipmentNumber);
-                        Api.AdkAdd(businessRelationBufNum);
+                        HandleError(Api.AdkAdd(businessRelationBufNum));
                     }
                     else
                     {
@@ -218,8 +218,8 @@ namespace Fraktexport
                             businessRelationBufNum = Api.AdkCreateData(53);
                             helper = new AdkHelper(53, businessRelationBufNum);
                             helper.SetAsString(11, ordernr);
-                            helper.SetAsString(9, r.ShipmentNumber);
-                            Api.AdkAdd(businessRelationBufNum);
+                            helper.SetAsString(9, packageDetail.PackageNumber);
+                            HandleError(Api.AdkAdd(businessRelationBufNum));
                         }
                     }
                     if (Globals.Settings.FraktExportSkrivLokalAnm)
@@ -759,9 +759,8 @@ namespace Fraktexport
                 }
                 if (value == 1.0)
                 {
-                    // This starts at zero and only takes a value when a non-zero percentage is
-                    // set, so with no percentage the result is 0, not the bare quote.
-                    var num = 0.0;
+                    // This starts at the quote, so with no percentage the result is the bare quote.
+                    var num = d;
                     if (dp.CargoPercentage != null)
                     {
                         if ((dp.CargoPercentage ?? 0.0) != 0.0)

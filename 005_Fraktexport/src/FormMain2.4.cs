@@ -136,8 +136,9 @@ namespace Fraktexport {
             } catch (VismaGetOrderException ex) {
                 LogController.Instance.ItemError("Fel uppstod: Kunde inte hämta order från Visma", ex);
                 throw;
-            } catch {
-                
+            } catch (Exception ex) {
+                LogController.Instance.ItemError("Fel uppstod", ex);
+                throw;
             }
         }
 

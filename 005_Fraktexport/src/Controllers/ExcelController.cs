@@ -60,8 +60,8 @@ namespace Fraktexport.Controllers
         }
 
         /// <summary>
-        /// Holds the package of the last loaded file; each load replaces it without disposing the
-        /// previous one, and concurrent loads overwrite each other.
+        /// Holds the package of the last loaded file; each load disposes and replaces the previous
+        /// one, and concurrent loads overwrite each other.
         /// </summary>
         static ExcelPackage xlpkg;
 
@@ -89,13 +89,12 @@ namespace Fraktexport.Controllers
                 for (int col = colStart; col < colEnd + 1; col++)
                 {  //loop every column  
 
-                    // Headers are always read from row 1, while data starts one row after the
-                    // first used row; a sheet starting lower would treat a header-less row as the
-                    // header. Colons are stripped, so "UN-nr:" matches "UN-nr".
-                    if (!string.IsNullOrEmpty(xlSheet.Cells[1, col].Text))
+                    // Headers are read from the first used row and data starts one row after it.
+                    // Colons are stripped, so "UN-nr:" matches "UN-nr".
+                    if (!string.IsNullOrEmpty(xlSheet.Cells[rowStart, col].Text))
                     {
 
-                        columnKeys.Add(col, xlSheet.Cells[1, col].Text.Replace(":", ""));
+                        columnKeys.Add(col, xlSheet.Cells[rowStart, col].Text.Replace(":", ""));
 
                     }
                 }
@@ -185,8 +184,8 @@ namespace Fraktexport.Controllers
             Dictionary<int, string> columnKeys = new Dictionary<int, string>();
             for (int col = colStart; col < colEnd + 1; col++)
             {  //loop every column  
-                if (!string.IsNullOrEmpty(xlSheet.Cells[1, col].Text))
-                    columnKeys.Add(col, xlSheet.Cells[1, col].Text.Replace(":", ""));
+                if (!string.IsNullOrEmpty(xlSheet.Cells[rowStart, col].Text))
+                    columnKeys.Add(col, xlSheet.Cells[rowStart, col].Text.Replace(":", ""));
             }
 
             for (int row = rowStart + 1; row <= rowEnd; row++)// row = 1 to rowsCount 
@@ -240,6 +239,7 @@ namespace Fraktexport.Controllers
             {
                 FileInfo xlFile = new FileInfo(filename);
                 int worksheetIndex = 1; //1 första sheet.
+                xlpkg?.Dispose();
                 xlpkg = new ExcelPackage(xlFile, false);
                 return (xlpkg.Workbook.Worksheets[worksheetIndex]); //värdena skall i första tabellen enligt Figurator.
             }

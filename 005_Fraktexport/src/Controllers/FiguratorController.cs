@@ -517,7 +517,7 @@ namespace Fraktexport.Controllers
 
           //Delivery states
           //STATES: STATES: STATES: STATES: STATES: STATES: STATES: STATES: STATES: STATES:
-          var recipient_state1 = salesOrder.Header.BelnolioInvoiceAddress.BelnolioZipCodeData.Cityname;
+          var recipient_state1 = GetProvinceFromString(salesOrder.Header.BelnolioInvoiceAddress.BelnolioZipCodeData.Cityname);
           recipientAddress.Province = recipient_state1;
           if (!string.IsNullOrWhiteSpace(recipient_state1) && deliveryCountryCode1 == "US")
           {
@@ -574,9 +574,8 @@ namespace Fraktexport.Controllers
             }
           }
 
-          // In the delivery-address branch the province is taken from the text after the last
-          // comma in the city, whereas the invoice branch uses the whole city name; the US lookup
-          // then turns a state code such as "TX" into its full name and keeps the raw text if no
+          // As in the invoice-address branch, the province is taken from the text after the last
+          // comma in the city; the US lookup then turns a state code such as "TX" into its full name and keeps the raw text if no
           // name is found.
           string state = GetProvinceFromString(recipientAddress.City); 
           recipientAddress.Province = state;
@@ -658,9 +657,9 @@ namespace Fraktexport.Controllers
       var q = new SalesOrderJournalListQuery();
       q.JournalType = Belnolio.Figurator.Libs.Shared.Features.Journal.Common.BelnolioOrderJournalType.BelnolioSalesOrder;
       q.Query = ordernostr;
-      // The journal search is a text query on the order number and takes the first hit of up to
-      // 50, so a journal of another order whose number contains this one can be returned first.
-      var journal = FiguratorService.GetBelnolioSalesOrderJournalsSync(q, 1, 50).FirstOrDefault();
+      // The journal search is a text query on the order number, so of its first 50 hits the one of
+      // this very order is taken, not one of another order whose number contains this one.
+      var journal = FiguratorService.GetBelnolioSalesOrderJournalsSync(q, 1, 50).FirstOrDefault(x => x.SalesOrderId == modellorder.SalesOrderId);
       if (journal == null)
       {
         throw new Exception("Failed to locate journal for sales order: " + ordernostr);
@@ -722,9 +721,9 @@ namespace Fraktexport.Controllers
     public static BelnolioSalesOrder StoreShipmentNumberToLocalRemark(double orderno, string shipno)
     {
       var order = FiguratorService.GetBelnolioSalesOrderSync(Convert.ToString(orderno));
-      // The shipment number is appended to the existing note without a separator, so repeated
-      // exports concatenate numbers.
-      order.Header.Note += shipno;
+      // The shipment number is appended to the existing note after a space, as in Visma's local
+      // remark.
+      order.Header.Note = string.IsNullOrEmpty(order.Header.Note) ? shipno : order.Header.Note + " " + shipno;
       var data = FiguratorService.UpdateSalesOrderSync(order);
       return data;
     }
@@ -1014,10 +1013,10 @@ namespace Fraktexport.Controllers
     {
       foreach (CultureInfo ci in CultureInfo.GetCultures(CultureTypes.SpecificCultures))
       {
-        // RegionInfo is built from the culture's LCID, and each specific culture is visited in
-        // turn, so the first culture whose region English name matches wins; several cultures
+        // RegionInfo is built from the culture's name, which custom cultures (LCID 4096) have too,
+        // and each specific culture is visited in turn, so the first culture whose region English name matches wins; several cultures
         // share a region, which only means the same code can be found more than once.
-        RegionInfo ri = new(ci.LCID);
+        RegionInfo ri = new(ci.Name);
         if (ri.EnglishName == countryName)
         {
           return ri.TwoLetterISORegionName;

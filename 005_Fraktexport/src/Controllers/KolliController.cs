@@ -64,10 +64,11 @@ namespace Fraktexport.Controllers
 			}
 			catch (Exception ex)
 			{
-                // Errors are not rethrown: the user sees an error item in the log and the debug
-                // log keeps the stack, while the caller goes on as if the clearing had succeeded.
+                // The user sees an error item in the log and the debug log keeps the stack; the
+                // error is rethrown so the caller adds no packages beside the old ones.
                 LogController.Instance.ItemError("Misslyckades att rensa kollitabellen.", ex);
                 LogController.Log.Debug("ClearOrder failed", ex);
+                throw;
 			}
 		}
 

@@ -189,9 +189,7 @@ namespace Fraktexport.Controllers
         /// </summary>
         public void OpenAdmin()
         {
-            // The open message is raised through CategoryClose, so it reaches the GUI only as a
-            // category-stop event and is never written to the log file.
-            this.CategoryClose(LogController.MessageAdminOpen);    
+            this.CategoryOpen(LogController.MessageAdminOpen);    
         }
 
         /// <summary>

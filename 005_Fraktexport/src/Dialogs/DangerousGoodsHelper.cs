@@ -229,6 +229,7 @@ namespace Fraktexport.Dialogs
             model.TypeOfPackageName = TryGetValue(data.TypeOfPackageName);
             model.TypeOfPackageNameAlt = TryGetValue(data.TypeOfPackageNameAlt);
             model.PackingGroup = TryGetValue(data.PackingGroup);
+            model.TunnelRestrictions = TryGetValue(data.TunnelRestrictions);
         }
 
         /// <summary>
@@ -261,7 +262,6 @@ namespace Fraktexport.Dialogs
             for (int i = 1; i < rows; i++)
             {
                 var newRow = (DangerousGoodsItemModel)row.Clone();
-                newRow.Description = row.Description;
                 newRow.NumberOfPackages = pieces[i];
                 newRow.GrossWeight = Math.Round(grossWeight * pieces[i] / total, 3);
                 newRow.NetWeight = Math.Round(netWeight * pieces[i] / total, 3);

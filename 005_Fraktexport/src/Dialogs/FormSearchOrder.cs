@@ -207,12 +207,21 @@ namespace Fraktexport.Dialogs
 
         /// <summary>
         /// Queues the marked order numbers with the second Enqueue argument false. When no result
-        /// list is bound, this throws after logging, before anything is queued or the form closes.
+        /// list is bound, GetSelectedOrders logs it and the form stays open with nothing queued.
         /// With no marks, an empty array is queued.
         /// </summary>
         private void CloseAndQueue()
         {
-            string[] orderNrs = GetSelectedOrders();
+            string[] orderNrs;
+            try
+            {
+                orderNrs = GetSelectedOrders();
+            }
+            catch
+            {
+                DialogResult = DialogResult.None;
+                return;
+            }
 
             ApplicationController.Instance.Enqueue(orderNrs, false, false, false, false, string.Empty);
 
@@ -365,7 +374,16 @@ namespace Fraktexport.Dialogs
         /// </summary>
         private void CloseAndProcess()
         {
-            string[] orderNrs = GetSelectedOrders();
+            string[] orderNrs;
+            try
+            {
+                orderNrs = GetSelectedOrders();
+            }
+            catch
+            {
+                DialogResult = DialogResult.None;
+                return;
+            }
 
             ApplicationController.Instance.Enqueue(orderNrs, true, false, false, false, string.Empty);
 

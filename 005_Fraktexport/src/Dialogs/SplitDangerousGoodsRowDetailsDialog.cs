@@ -33,7 +33,7 @@ namespace Fraktexport.Dialogs
         private void SplitRowBtn_Click(object sender, EventArgs e)
         {
             int? numRows = this.SplitArgs.NumberOfRows;
-            if (numRows < 2)
+            if (numRows == null || numRows < 2)
             {
                 MessageBox.Show("Antal rader måste vara minst 2.",
                     "Ogiltigt antal rader", MessageBoxButtons.OK, MessageBoxIcon.Warning);

@@ -37,8 +37,12 @@ namespace Fraktexport.Extensions
         {
             try
             {
-                // The ellipsis is always added, so ("abcdef", 3) gives "abc...". An l beyond the
-                // length returns an empty string.
+                // The ellipsis is added when l reaches the length, so ("abcdef", 3) gives "abc...".
+                // A string shorter than l is kept as it is.
+                if (str.Length < l)
+                {
+                    return str;
+                }
                 return str.Substring(0, l) + "...";
             }
             catch

@@ -162,8 +162,6 @@ namespace Fraktexport.Gui
             // checkBoxAktivera
             // 
             this.checkBoxAktivera.AutoSize = true;
-            this.checkBoxAktivera.Checked = true;
-            this.checkBoxAktivera.CheckState = System.Windows.Forms.CheckState.Checked;
             this.checkBoxAktivera.Location = new System.Drawing.Point(9, 9);
             this.checkBoxAktivera.Name = "checkBoxAktivera";
             this.checkBoxAktivera.Size = new System.Drawing.Size(65, 17);

@@ -10,6 +10,11 @@ namespace Fraktexport.gui
     /// </summary>
     public abstract class CtrlGenericServiceEditor : UserControl
     {
+        protected CtrlGenericServiceEditor()
+        {
+            InitializeComponent();
+        }
+
         private void InitializeComponent()
         {
             this.SuspendLayout();

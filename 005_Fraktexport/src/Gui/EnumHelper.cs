@@ -48,7 +48,7 @@ namespace Fraktexport.gui
         public static string GetCustomDescriptionAttribute(Enum value)
         {
             // The reflected field is looked up by the ToString name; a value with no matching
-            // field makes fieldInfo null.
+            // field falls back to the name.
             if (value == null)
             {
                 throw new ArgumentNullException(nameof(value));
@@ -56,6 +56,10 @@ namespace Fraktexport.gui
 
             string description = value.ToString();
             FieldInfo fieldInfo = value.GetType().GetField(description);
+            if (fieldInfo == null)
+            {
+                return description;
+            }
             EnumDescriptionAttribute[] attributes =
                                     (EnumDescriptionAttribute[])fieldInfo.GetCustomAttributes
                                                             (typeof(EnumDescriptionAttribute),
@@ -84,6 +88,8 @@ namespace Fraktexport.gui
             string description = value.ToString();
 
             FieldInfo userFieldInfo = value.GetType().GetField(description);
+            if (userFieldInfo == null)
+                return description;
 
             DescriptionAttribute[] attributes = (DescriptionAttribute[])(userFieldInfo.GetCustomAttributes(typeof(System.ComponentModel.DescriptionAttribute), false));
             if (attributes != null && attributes.Length > 0)

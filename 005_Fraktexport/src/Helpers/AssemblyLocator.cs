@@ -1,7 +1,7 @@
 using Fraktexport.Controllers;
 using Fraktexport.Properties;
 using System;
-using System.Collections.Generic;
+using System.Collections.Concurrent;
 using System.IO;
 using System.Reflection;
 
@@ -13,12 +13,12 @@ namespace Fraktexport.Helpers
     /// </summary>
     public static class AssemblyLocator
     {
-        private static Dictionary<string, Assembly> assemblies = null;
+        private static ConcurrentDictionary<string, Assembly> assemblies = null;
 
 
         public static void Init()
         {
-            assemblies = new Dictionary<string, Assembly>();
+            assemblies = new ConcurrentDictionary<string, Assembly>();
             AppDomain.CurrentDomain.AssemblyLoad += CurrentDomain_AssemblyLoad;
             AppDomain.CurrentDomain.AssemblyResolve += CurrentDomain_AssemblyResolve;
         }

@@ -62,10 +62,10 @@ namespace Fraktexport.Helpers
         {
 
             var all = from x in GetArticleQuantsFromOrder(ordernr).Where(x => !String.IsNullOrWhiteSpace(x.ArtNo))
-                      group x by x.ArtNo into g
+                      group x by x.ArtNo.ToUpper() into g
                       let item = new
                       {
-                          product = g.Key.ToUpper(),
+                          product = g.Key,
                           items = g
                       }
                       select item;
@@ -109,10 +109,10 @@ namespace Fraktexport.Helpers
             // Unlike the summary method, blank article numbers are not filtered out here, so a
             // null ArtNo fails at ToUpper.
             var all = from x in GetArticleQuantsFromOrder(ordernr)
-                      group x by x.ArtNo into g
+                      group x by x.ArtNo.ToUpper() into g
                       let item = new
                       {
-                          product = g.Key.ToUpper(),
+                          product = g.Key,
                           items = g
                       }
                       select item;
@@ -226,9 +226,8 @@ namespace Fraktexport.Helpers
                 {
                     if (string.IsNullOrWhiteSpace(g.TypeOfPackageCode)) g.TypeOfPackageCode = speditorProps.DefaultPackageType.ToUpper();
                     else g.TypeOfPackageCode = g.TypeOfPackageCode.ToUpper();
-                    // A zero Width is filled with DefaultWeight, not with a width value.
-                    if (g.Width.GetValueOrDefault() == decimal.Zero)
-                        g.Width = speditorProps.DefaultWeight;
+                    if (g.GrossWeight == decimal.Zero)
+                        g.GrossWeight = speditorProps.DefaultWeight.GetValueOrDefault();
                     if (g.Volume == decimal.Zero)
                         g.Volume = speditorProps.DefaultVolume.GetValueOrDefault();
                 }
@@ -244,9 +243,8 @@ namespace Fraktexport.Helpers
                     {
                         if (string.IsNullOrWhiteSpace(g.TypeOfPackageCode)) g.TypeOfPackageCode = speditorProps.DefaultPackageType.ToUpper();
                         else g.TypeOfPackageCode = g.TypeOfPackageCode.ToUpper();
-                        // A zero Width is filled with DefaultWeight, as in the Figurator branch.
-                        if (g.Width.GetValueOrDefault() == decimal.Zero)
-                            g.Width = speditorProps.DefaultWeight;
+                        if (g.GrossWeight == decimal.Zero)
+                            g.GrossWeight = speditorProps.DefaultWeight.GetValueOrDefault();
                         if (g.Volume == decimal.Zero)
                             g.Volume = speditorProps.DefaultVolume.GetValueOrDefault();
                     }

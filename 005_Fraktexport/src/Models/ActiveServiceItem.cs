@@ -15,7 +15,7 @@ namespace Fraktexport.Models {
                 this.Name = "Epost";
                 this.Description = "Generisk e-post";
             } else if (item.NotifyType == info.logtrade.webservices.NotifyType.Fax) {
-                this.Name = "Epost";
+                this.Name = "Fax";
                 this.Description = "Generisk fax";
             } else if (item.NotifyType == info.logtrade.webservices.NotifyType.Letter) {
                 this.Name = "Brev";

@@ -74,6 +74,8 @@ namespace Fraktexport.Models
                 ,GrossWeight=this.GrossWeight
                 ,FlamingPoint=this.FlamingPoint
                 ,ClassificationCode=this.ClassificationCode
+                ,Description=this.Description
+                ,DeleteItem=this.DeleteItem
             };           
         }
 

@@ -90,30 +90,30 @@ namespace Fraktexport.Models
         }
 
         /// <summary>
-        /// Each dimension is summed over all packages before multiplying. One package of 2×3×4
-        /// gives 24, and no packages give 0.
+        /// The packages' volumes summed, each height times width times length. One package of
+        /// 2×3×4 gives 24, and no packages give 0.
         /// </summary>
         public decimal? CalculatedVolume
         {
             get
             {
-                return this.PackageItemsList.Sum(w => w.Height.GetValueOrDefault(0)) *
-                    this.PackageItemsList.Sum(w => w.Width.GetValueOrDefault(0)) *
-                    this.PackageItemsList.Sum(w => w.Length.GetValueOrDefault(0));
+                return this.PackageItemsList.Sum(w => w.Height.GetValueOrDefault(0) *
+                    w.Width.GetValueOrDefault(0) *
+                    w.Length.GetValueOrDefault(0));
             }
         }
 
         /// <summary>
-        /// Width sum times length sum; height is not involved, which is why the Height setter does
-        /// not announce this property.
+        /// The packages' areas summed, each width times length; height is not involved, which is why
+        /// the Height setter does not announce this property.
         /// </summary>
         public decimal? CalculatedArea
         {
             get
             {
                 return 
-                    this.PackageItemsList.Sum(w => w.Width.GetValueOrDefault(0)) *
-                    this.PackageItemsList.Sum(w => w.Length.GetValueOrDefault(0));
+                    this.PackageItemsList.Sum(w => w.Width.GetValueOrDefault(0) *
+                    w.Length.GetValueOrDefault(0));
             }
         }
 

@@ -148,7 +148,7 @@ namespace Fraktexport.Models {
         }
 
         internal void AddService(ActiveServiceItem newitem) {
-            if (this.Services.Any(w => w.Service.GetType() == newitem.GetType())) { return; }
+            if (this.Services.Any(w => w.Service.GetType() == newitem.Service.GetType())) { return; }
             this.Services.Add(newitem);
         }
 

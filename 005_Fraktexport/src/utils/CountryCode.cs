@@ -365,10 +365,9 @@ namespace Fraktexport.utils
 
                 Array.Sort(CList, (CountryCode user1, CountryCode user2) =>
                 {
-                    // CompareTo on strings uses the current culture. Names that start with Å, Ä or
-                    // Ö, such as "Österrike", sort after Z only under Swedish rules, so the order
-                    // depends on the culture the program runs under.
-                    return user1.SwedishName.CompareTo(user2.SwedishName);
+                    // Swedish rules are used whatever the current culture, so names that start with
+                    // Å, Ä or Ö, such as "Österrike", sort after Z.
+                    return string.Compare(user1.SwedishName, user2.SwedishName, false, CultureInfo.GetCultureInfo("sv-SE"));
                 });
                 return CList;
             }

@@ -30,8 +30,8 @@ namespace Fraktexport.utils
                 while (Equals(FormMain.StartNewPipes, true))
                 {
                     // Gives up once tries exceeds 3, so four failed starts in a row, each followed
-                    // by a 3-second pause, end listening; the outer catch then lets the thread
-                    // exit without logging.
+                    // by a 3-second pause, end listening; the outer catch then logs the error and
+                    // lets the thread exit.
                     if (tries > maxpipeconnectioncount)
                     {
                         throw new Exception("Too many pipe start errors");
@@ -112,8 +112,12 @@ namespace Fraktexport.utils
                     }
                 }
             }
-            catch
+            catch (ThreadAbortException)
             {
+            }
+            catch (Exception e)
+            {
+                LogController.Log.Error("Pipe-servern avslutades", e);
             }
         }
     }

@@ -112,9 +112,8 @@ namespace FiguratorStandIn
 		private int Handle(HttpListenerRequest request, string requestBody, out string body, ref string contentType)
 		{
 			string method = request.HttpMethod;
-			// The SDK escapes '&' in ids before encoding them, so a segment may be encoded twice.
 			var segments = request.Url.AbsolutePath.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries)
-				.Select(s => Uri.UnescapeDataString(Uri.UnescapeDataString(s))).ToList();
+				.Select(Uri.UnescapeDataString).ToList();
 			var query = request.QueryString;
 			body = string.Empty;
 

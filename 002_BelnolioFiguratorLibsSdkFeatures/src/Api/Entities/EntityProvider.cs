@@ -16,12 +16,9 @@ namespace Belnolio.Figurator.Libs.Sdk.Features.Api.Entities
 
 		public async Task<TE> GetAsync(string id)
 		{
-			// '&' is encoded by hand, and the true argument asks Flurl to encode the segment too.
-			// Only GetAsync does this; the other methods pass the id unchanged. A null id throws
-			// NullReferenceException.
-			string escapedId = id.Replace("&", "%26");
-
-			IFlurlResponse r = await EntityPath.AppendPathSegment(escapedId, true)
+			// The true argument asks Flurl to encode the whole segment, '&' included. Only GetAsync
+			// does this; the other methods pass the id unchanged.
+			IFlurlResponse r = await EntityPath.AppendPathSegment(id, true)
 								.AllowAnyHttpStatus()
 								.GetAsync();
 

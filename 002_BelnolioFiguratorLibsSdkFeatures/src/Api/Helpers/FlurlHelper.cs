@@ -48,7 +48,7 @@ namespace Belnolio.Figurator.Libs.Sdk.Features.Api.Helpers
 				};
 
 				IAuthenticationProvider authenticationProvider = CustomContext.Resolve<IAuthenticationProvider>();
-				authToken = (await authenticationProvider.AuthenticateAsync(request)).Token;
+				authToken = (await authenticationProvider.AuthenticateAsync(request))?.Token;
 				cacheProvider.Set(key, authToken);
 			}
 

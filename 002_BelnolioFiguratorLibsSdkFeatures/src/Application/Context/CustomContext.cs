@@ -110,9 +110,9 @@ namespace Belnolio.Figurator.Libs.Sdk.Features.Application.Context
 						};
 
 						IAuthenticationProvider authenticationProvider = Resolve<IAuthenticationProvider>();
-						// AuthenticateAsync returns null on a failed login, so .Token then throws
-						// NullReferenceException inside the retry.
-						string token = (await authenticationProvider.AuthenticateAsync(request)).Token;
+						// AuthenticateAsync returns null on a failed login: the retry then goes out
+						// without a token and its 401 reaches the caller.
+						string token = (await authenticationProvider.AuthenticateAsync(request))?.Token;
 						// The key format must match the one in FlurlHelper.BeforeCallHandlerAsync,
 						// or the refreshed token is never found.
 						string key = $"AUTH_{request.UserName}";

@@ -65,6 +65,7 @@ namespace Belnolio.Figurator.Libs.Shared.Features.Sales.SalesOrder.Models
 
 	public class BelnolioSalesOrderJournal
 	{
+		public string SalesOrderId { get; set; }
 		public List<BelnolioSalesOrderJournalLine> SalesOrderLines { get; set; } = new List<BelnolioSalesOrderJournalLine>();
 	}
 

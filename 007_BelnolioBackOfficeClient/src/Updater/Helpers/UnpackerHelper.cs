@@ -187,7 +187,11 @@ namespace Belnolio.BackOffice.Client.Updater.Helpers
                     p.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                     p.Start();
 
-                    p.WaitForExit(this.WaitTime);
+                    if (!p.WaitForExit(this.WaitTime))
+                    {
+                        p.Kill();
+                        throw new Exception("Utility did not exit in time");
+                    }
 
                     if (p.ExitCode != 0)
                     {

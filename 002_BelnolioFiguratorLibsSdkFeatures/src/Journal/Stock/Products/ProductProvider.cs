@@ -166,8 +166,7 @@ namespace Belnolio.Figurator.Libs.Sdk.Features.Journal.Stock.Products
 
             if (!string.IsNullOrEmpty(options.Warehouse))
             {
-                // The warehouse value is inserted without URL encoding, unlike the product id.
-                queryParameters.Add($"warehouse={options.Warehouse}");
+                queryParameters.Add($"warehouse={HttpUtility.UrlEncode(options.Warehouse)}");
             }
 
             if (queryParameters.Any())

@@ -1039,6 +1039,15 @@ namespace Fraktexport.info.logtrade.webservices {
 
             public override System.Net.WebResponse GetResponse() => _inner.GetResponse();
 
+            public override IAsyncResult BeginGetRequestStream(AsyncCallback callback, object state) => _inner.BeginGetRequestStream(callback, state);
+
+            public override System.IO.Stream EndGetRequestStream(IAsyncResult asyncResult) =>
+                new TeeWriteStream(_inner.EndGetRequestStream(asyncResult), _requestCopy, () => _log(BuildRequestLog(_inner, TryDecode(_requestCopy.ToArray(), _inner.ContentType))));
+
+            public override IAsyncResult BeginGetResponse(AsyncCallback callback, object state) => _inner.BeginGetResponse(callback, state);
+
+            public override System.Net.WebResponse EndGetResponse(IAsyncResult asyncResult) => _inner.EndGetResponse(asyncResult);
+
             private static string BuildRequestLog(System.Net.HttpWebRequest req, string body)
             {
                 var headers = req.Headers.AllKeys.Select(k => $"{k}: {req.Headers[k]}").ToArray();

@@ -38,8 +38,11 @@ public class AuthProvider
         // base path, which must end with a slash.
         var response = await _httpClient.PostAsync(new Uri(new Uri(basePath), "api/v1/auth/token"), content).ConfigureAwait(false);
 
-        // The body is read whatever the status code, so an error response is also deserialized as
-        // a token response.
+        if (!response.IsSuccessStatusCode)
+        {
+            throw new Exception("Could not fetch token");
+        }
+
         var resContent = response.Content != null ? await response.Content.ReadAsStringAsync() : null;
 
         var result = JsonConvert.DeserializeObject<TokenResponse>(resContent);

@@ -211,6 +211,11 @@ namespace Fraktexport.Tests
 
             Assert.Null(LoadedShipment);
             Assert.Throws<NoShipmentInGUIException>(() => Form.SendToLogTrade("1999"));
+
+            // A queued order of a company that cannot be opened: its load fails.
+            Globals.CurrentFTG = new CompanyModel { CompanyName = "Saknas", FTGPath = company + "-saknas", CompanyUsername = string.Empty, CompanyPassword = string.Empty };
+            FormMain2.DisconnectAdk();
+            Assert.ThrowsAny<Exception>(() => Form.ExportToGUI(new CommandLineParams { OrderNr = "1001" }));
         }
 
         [Fact]

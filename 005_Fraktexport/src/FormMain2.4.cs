@@ -136,6 +136,8 @@ namespace Fraktexport {
             } catch (VismaGetOrderException ex) {
                 LogController.Instance.ItemError("Fel uppstod: Kunde inte hämta order från Visma", ex);
                 throw;
+            } catch (CancelException) {
+                // Loading a delivered or invoiced order was declined: no error.
             } catch (Exception ex) {
                 LogController.Instance.ItemError("Fel uppstod", ex);
                 throw;

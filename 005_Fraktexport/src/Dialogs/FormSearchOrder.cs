@@ -212,14 +212,9 @@ namespace Fraktexport.Dialogs
         /// </summary>
         private void CloseAndQueue()
         {
-            string[] orderNrs;
-            try
+            string[] orderNrs = GetSelectedOrdersOrStayOpen();
+            if (orderNrs == null)
             {
-                orderNrs = GetSelectedOrders();
-            }
-            catch
-            {
-                DialogResult = DialogResult.None;
                 return;
             }
 
@@ -346,6 +341,23 @@ namespace Fraktexport.Dialogs
         }
 
         /// <summary>
+        /// The marked order numbers, or null with the form kept open when no result list is bound
+        /// (GetSelectedOrders logs that).
+        /// </summary>
+        private string[] GetSelectedOrdersOrStayOpen()
+        {
+            try
+            {
+                return GetSelectedOrders();
+            }
+            catch
+            {
+                DialogResult = DialogResult.None;
+                return null;
+            }
+        }
+
+        /// <summary>
         /// CloseAndQueue and CloseAndProcess leave the Export marks set, and this touches only rows
         /// that are marked. Marks that survive are what the info panel flags on the next Shown.
         /// </summary>
@@ -374,14 +386,9 @@ namespace Fraktexport.Dialogs
         /// </summary>
         private void CloseAndProcess()
         {
-            string[] orderNrs;
-            try
+            string[] orderNrs = GetSelectedOrdersOrStayOpen();
+            if (orderNrs == null)
             {
-                orderNrs = GetSelectedOrders();
-            }
-            catch
-            {
-                DialogResult = DialogResult.None;
                 return;
             }
 

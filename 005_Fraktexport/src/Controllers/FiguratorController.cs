@@ -575,8 +575,8 @@ namespace Fraktexport.Controllers
           }
 
           // As in the invoice-address branch, the province is taken from the text after the last
-          // comma in the city; the US lookup then turns a state code such as "TX" into its full name and keeps the raw text if no
-          // name is found.
+          // comma in the city; the US lookup then turns a state code such as "TX" into its full
+          // name and keeps the raw text if no name is found.
           string state = GetProvinceFromString(recipientAddress.City); 
           recipientAddress.Province = state;
           if (!string.IsNullOrWhiteSpace(state) && deliveryCountryCode1 == "US")
@@ -1014,8 +1014,9 @@ namespace Fraktexport.Controllers
       foreach (CultureInfo ci in CultureInfo.GetCultures(CultureTypes.SpecificCultures))
       {
         // RegionInfo is built from the culture's name, which custom cultures (LCID 4096) have too,
-        // and each specific culture is visited in turn, so the first culture whose region English name matches wins; several cultures
-        // share a region, which only means the same code can be found more than once.
+        // and each specific culture is visited in turn, so the first culture whose region English
+        // name matches wins; several cultures share a region, which only means the same code can
+        // be found more than once.
         RegionInfo ri = new(ci.Name);
         if (ri.EnglishName == countryName)
         {

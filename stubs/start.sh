@@ -25,7 +25,7 @@ echo "Building (output in $BUILDROOT)..."
 for p in stubs/BackOfficeStandIn/BackOfficeStandIn.csproj stubs/LogTradeStandIn/LogTradeStandIn.csproj \
          stubs/FiguratorStandIn/FiguratorStandIn.csproj stubs/AdkNet4Wrapper/AdkNet4Wrapper.csproj \
          stubs/InstallerStandIn/InstallerStandIn.csproj \
-         005_Fraktexport/Fraktexport.csproj; do
+         Fraktexport/Fraktexport.csproj; do
     dotnet build "$ROOT/$p" -nologo -v q > "$RUN/build.log" 2>&1 || { cat "$RUN/build.log"; exit 1; }
 done
 

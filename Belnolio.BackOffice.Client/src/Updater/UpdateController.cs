@@ -53,9 +53,9 @@ namespace Belnolio.BackOffice.Client.Updater
 
             this.DownloadUri = latestClientVersion.DownloadUrl;
 
-            var regEx1 = new Regex(@"\.");
+            var dotSplitter = new Regex(@"\.");
             var versionString = latestClientVersion.Version;
-            var versionArray = regEx1.Split(versionString);
+            var versionArray = dotSplitter.Split(versionString);
             if (!VersionHelper.TryParse(versionArray, out Belnolio.BackOffice.Shared.Models.Version newVersion))
             {
                 throw new Exception("Version number is invalid and could not be parsed");
@@ -105,10 +105,6 @@ namespace Belnolio.BackOffice.Client.Updater
 
             this.FoundFiles = new string[] { newVersionFilename };
 
-            string url = this.DownloadUri;
-            var localFilename = Path.GetFileName(url);
-            localFilename = Path.Combine(tempfolder, localFilename);
-
             try
             {
                 var client = new ClientUpdaterHttpClient();
@@ -119,7 +115,7 @@ namespace Belnolio.BackOffice.Client.Updater
                 }
 
                 using (var source = fileStream)
-                using (var localStream = File.Create(localFilename))
+                using (var localStream = File.Create(newVersionFilename))
                 {
                     await source.CopyToAsync(localStream);
                 }

@@ -75,7 +75,7 @@ namespace Belnolio.BackOffice.Client.Updater.Client
             httpClient.DefaultRequestHeaders.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", token);
 
             var baseUri = new Uri(basePath);
-            var uri = new Uri(baseUri, $"api/v1/customer-application/update-client-version");
+            var uri = new Uri(baseUri, "api/v1/customer-application/update-client-version");
             var response = await httpClient.PostAsync(uri, content).ConfigureAwait(false);
 
             if (!response.IsSuccessStatusCode)

@@ -8,9 +8,9 @@ namespace Belnolio.BackOffice.Client.Updater
     public class UpdateInstructionModel
     {
         /// <summary>
-        /// The never over writes.
+        /// The never overwrites.
         /// </summary>
-        private List<string> neverOverWrites = new List<string>();
+        private List<string> neverOverwrites = new List<string>();
 
         /// <summary>
         /// Gets or sets the never overwrites.
@@ -19,12 +19,12 @@ namespace Belnolio.BackOffice.Client.Updater
         {
             get
             {
-                return this.neverOverWrites;
+                return this.neverOverwrites;
             }
 
             set
             {
-                this.neverOverWrites = value;
+                this.neverOverwrites = value;
             }
         }
     }

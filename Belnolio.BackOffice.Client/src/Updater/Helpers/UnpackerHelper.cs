@@ -250,12 +250,10 @@ namespace Belnolio.BackOffice.Client.Updater.Helpers
                 return new string[0];
             }
 
-            string toPath = Path.Combine(this.WorkFolder, folder);
-
             string[] files = Directory.GetFiles(dest, "*.*", SearchOption.AllDirectories);
             for (int i = 0; i < files.Length; i++)
             {
-                files[i] = UnpackerHelper.ToRelativePath(toPath, files[i]);
+                files[i] = UnpackerHelper.ToRelativePath(dest, files[i]);
             }
 
             return files;

@@ -18,6 +18,6 @@ public interface IContactProvider
     /// filters.
     /// </summary>
     Task<PagedResponse<List<BackOfficeContact>>> GetAllAsync(int currentPage = 1, int pageSize = 50, GetAllContactsQuery? query = null);
-    Task<BackOfficeContact> CreateAsync(BackOfficeContact customer);
-    Task<BackOfficeContact> UpdateAsync(BackOfficeContact customer);
+    Task<BackOfficeContact> CreateAsync(BackOfficeContact contact);
+    Task<BackOfficeContact> UpdateAsync(BackOfficeContact contact);
 }

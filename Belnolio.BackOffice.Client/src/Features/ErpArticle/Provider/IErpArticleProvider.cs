@@ -14,6 +14,6 @@ public interface IErpArticleProvider
 {
     Task<BackOfficeErpArticle> GetAsync(long id);
     Task<PagedResponse<List<BackOfficeErpArticle>>> GetAllAsync(int currentPage = 1, int pageSize = 50, GetAllErpArticlesQuery? query = null);
-    Task<BackOfficeErpArticle> CreateAsync(BackOfficeErpArticle customer);
-    Task<BackOfficeErpArticle> UpdateAsync(BackOfficeErpArticle customer);
+    Task<BackOfficeErpArticle> CreateAsync(BackOfficeErpArticle article);
+    Task<BackOfficeErpArticle> UpdateAsync(BackOfficeErpArticle article);
 }

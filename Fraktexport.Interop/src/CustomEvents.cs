@@ -26,19 +26,19 @@ namespace Fraktexport.Interop
             return new CustomEvent();
         }
 
-        new public CustomEvent this[string responseString]
+        new public CustomEvent this[string executable]
         {
             get
             {
-                return (CustomEvent)BaseGet(responseString);
+                return (CustomEvent)BaseGet(executable);
             }
             // Replacing by key drops the old entry and appends the new one, so it moves to the end
             // of the list.
             set
             {
-                if(BaseGet(responseString) != null)
+                if(BaseGet(executable) != null)
                 {
-                    base.BaseRemoveAt(BaseIndexOf(BaseGet(responseString)));
+                    base.BaseRemoveAt(BaseIndexOf(BaseGet(executable)));
                 }
                 base.BaseAdd(value);
             }

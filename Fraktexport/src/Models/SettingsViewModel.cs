@@ -75,43 +75,43 @@ namespace Fraktexport.Models {
             this.profiles.Add(profileSettings);
         }
 
-        internal void AddDispatcher(SpeditorSetting prof) {
-            FormMain.SpeditorSettings.Add(prof);
+        internal void AddDispatcher(SpeditorSetting dispatcher) {
+            FormMain.SpeditorSettings.Add(dispatcher);
 
             if(this.profiles != null && this.profiles.Count > 0) {
                 // The first profile must be an AppSettingsProfile; LoadProfiles always adds one.
                 AppSettingsProfile profileSettings = this.profiles.First() as AppSettingsProfile;
-                profileSettings.DispatcherSettings.Add(prof);
+                profileSettings.DispatcherSettings.Add(dispatcher);
             }
 
             if (this.OnDispatcherAdded != null) {
                 // The sender here is the added dispatcher, while RemoveDispatcher passes this view
                 // model.
-                OnDispatcherAdded(prof, new DispatcherEventArgs(prof));
+                OnDispatcherAdded(dispatcher, new DispatcherEventArgs(dispatcher));
             }
         }
-        internal void RemoveDispatcher(SpeditorSetting prof) {
-            FormMain.SpeditorSettings.Remove(prof);
+        internal void RemoveDispatcher(SpeditorSetting dispatcher) {
+            FormMain.SpeditorSettings.Remove(dispatcher);
             if (this.profiles != null && this.profiles.Count > 0) {
                 AppSettingsProfile profileSettings = this.profiles.First() as AppSettingsProfile;
-                profileSettings.DispatcherSettings.Remove(prof);
+                profileSettings.DispatcherSettings.Remove(dispatcher);
             }
 
 
             if (this.OnDispatcherRemoved != null) {
-                OnDispatcherRemoved(this, new DispatcherEventArgs(prof));
+                OnDispatcherRemoved(this, new DispatcherEventArgs(dispatcher));
             }
         }
 
         /// <summary>
         /// Matches Code without regard to case and returns the first match. Returns null when
-        /// nothing matches or no profile exists. p and every Code must be non-null.
+        /// nothing matches or no profile exists. code and every Code must be non-null.
         /// </summary>
-        internal object GetDispatcher(string p) {
+        internal object GetDispatcher(string code) {
             if(this.profiles == null || this.profiles.Count == 0) { return null; }
-            var list = (this.profiles.First() as AppSettingsProfile).DispatcherSettings.Where(w => w.Code.ToUpper() == p.ToUpper());
-            if (list.Any()) {
-                return list.First();
+            var matches = (this.profiles.First() as AppSettingsProfile).DispatcherSettings.Where(w => w.Code.ToUpper() == code.ToUpper());
+            if (matches.Any()) {
+                return matches.First();
             }
             return null;
         }
@@ -120,16 +120,16 @@ namespace Fraktexport.Models {
         /// Uses SelectedProfile rather than the first profile. SelectedProfile must be a non-null
         /// AppSettingsProfile.
         /// </summary>
-        internal void AddDangerousArticle(DangerousArticleSettings prof) {
-            (this.SelectedProfile as AppSettingsProfile).DangerousArticleSettings.Add(prof);
+        internal void AddDangerousArticle(DangerousArticleSettings article) {
+            (this.SelectedProfile as AppSettingsProfile).DangerousArticleSettings.Add(article);
             if (this.OnDangerousArticleAdded != null) {
-                OnDangerousArticleAdded(this, new DangerousArticleEventArgs(prof));
+                OnDangerousArticleAdded(this, new DangerousArticleEventArgs(article));
             }
         }
-        internal void RemoveDangerousArticle(DangerousArticleSettings prof) {
-            (this.SelectedProfile as AppSettingsProfile).DangerousArticleSettings.Remove(prof);
+        internal void RemoveDangerousArticle(DangerousArticleSettings article) {
+            (this.SelectedProfile as AppSettingsProfile).DangerousArticleSettings.Remove(article);
             if (this.OnDangerousArticleRemoved != null) {
-                OnDangerousArticleRemoved(this, new DangerousArticleEventArgs(prof));
+                OnDangerousArticleRemoved(this, new DangerousArticleEventArgs(article));
             }
         }
     }

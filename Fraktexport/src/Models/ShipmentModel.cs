@@ -173,13 +173,13 @@ namespace Fraktexport.Models {
         /// Passing null clears the contact. Otherwise only e-mail, customer number and mobile are
         /// copied.
         /// </summary>
-        internal void SetContactData(Contact ccc) {
-            if(ccc == null) { this.ContactData = null; return; }
+        internal void SetContactData(Contact contact) {
+            if(contact == null) { this.ContactData = null; return; }
 
             this.ContactData = new ContactData() {
-                Email = ccc.Email,
-                CustomerNo = ccc.Customer_number,
-                Mobile = ccc.Mobile_phone,
+                Email = contact.Email,
+                CustomerNo = contact.Customer_number,
+                Mobile = contact.Mobile_phone,
             };
             
         }

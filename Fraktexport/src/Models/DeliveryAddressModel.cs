@@ -156,10 +156,7 @@ namespace Fraktexport.Models
         /// </summary>
         public IEnumerable<DeliveryAddressModel> Get()
         {
-            if (this.addresses == null)
-                this.addresses = new List<DeliveryAddressModel>(GetAll());
-            else
-                this.addresses = new List<DeliveryAddressModel>(GetAll());
+            this.addresses = new List<DeliveryAddressModel>(GetAll());
             return this.addresses;
         }
         

@@ -70,10 +70,10 @@ namespace Fraktexport.Helpers
                       }
                       select item;
 
-            var args = (from x in all
-                        select x.product).ToArray();
+            var articleNumbers = (from x in all
+                                  select x.product).ToArray();
 
-            var articles = from x in GetArticles(args)
+            var articles = from x in GetArticles(articleNumbers)
                            select x;
 
 
@@ -84,14 +84,13 @@ namespace Fraktexport.Helpers
                             select x;
                 if (query.Any())
                 {
-                    ArticleDataModel r = new ArticleDataModel()
+                    yield return new ArticleDataModel()
                     {
                         ArticleNo = item.product,
                         Lines = item.items.ToArray(),
                         Weight = query.First().Weight.GetValueOrDefault(0),
                         Volume = query.First().Volume.GetValueOrDefault(0)
                     };
-                    yield return r;
                 }
 
             }
@@ -117,13 +116,13 @@ namespace Fraktexport.Helpers
                       }
                       select item;
 
-            var args = (from x in all
-                        select x.product).ToArray();
+            var articleNumbers = (from x in all
+                                  select x.product).ToArray();
 
-            var articles = GetArticles(args);
+            var articles = GetArticles(articleNumbers);
 
 
-            var item1 = new GoodsItemModel()
+            var goodsItem = new GoodsItemModel()
             {
                 NumberOfPackages = 1,
                 TypeOfPackageCode = speditorProps.DefaultPackageType.ToUpper(),
@@ -131,7 +130,7 @@ namespace Fraktexport.Helpers
                 Length = null,
                 Width = null,
             };
-            decimal vol = 0, weigth = 0;
+            decimal vol = 0, weight = 0;
 
 
 
@@ -143,17 +142,17 @@ namespace Fraktexport.Helpers
                 // A total is only accumulated when its mode is Always. Otherwise it stays 0, and
                 // the default below is used instead.
                 if (Globals.Settings.SummarizeWeightMode == EnumDefs.SummarizeWeightModes.Always)
-                    weigth = weigth + item.items.Sum(w => (decimal)w.Delivered * art.Weight.GetValueOrDefault(0m));
+                    weight = weight + item.items.Sum(w => (decimal)w.Delivered * art.Weight.GetValueOrDefault(0m));
                 if (Globals.Settings.SummarizeVolumeMode == EnumDefs.SummarizeVolumeModes.Always)
                     vol = vol + item.items.Sum(w => (decimal)w.Delivered * art.Volume.GetValueOrDefault(0m));
             }
             // Rounding happens before the zero check, so totals below 0.005 also fall back to the
             // default.
-            item1.GrossWeight = Math.Round(weigth, 2);
-            item1.Volume = Math.Round(vol, 2);
-            if (item1.GrossWeight == 0) item1.GrossWeight = speditorProps.DefaultWeight.GetValueOrDefault();
-            if (item1.Volume == 0) item1.Volume = speditorProps.DefaultVolume.GetValueOrDefault();
-            yield return item1;
+            goodsItem.GrossWeight = Math.Round(weight, 2);
+            goodsItem.Volume = Math.Round(vol, 2);
+            if (goodsItem.GrossWeight == 0) goodsItem.GrossWeight = speditorProps.DefaultWeight.GetValueOrDefault();
+            if (goodsItem.Volume == 0) goodsItem.Volume = speditorProps.DefaultVolume.GetValueOrDefault();
+            yield return goodsItem;
         }
 
         
@@ -166,11 +165,11 @@ namespace Fraktexport.Helpers
         /// </summary>
         private static List<ArticleModel> GetArticles(string[] articlenumbers)
         {
-            ArticleController _Con = new ArticleController();
+            ArticleController articleController = new ArticleController();
             var result = new List<ArticleModel>();
             foreach (var item in articlenumbers)
             {
-                var article = _Con.Get(item);
+                var article = articleController.Get(item);
                 if (article == null)
                     throw new Exception("Saknar produkt:" + item);
                 result.Add(article);
@@ -180,7 +179,7 @@ namespace Fraktexport.Helpers
 
         private static ArticleQuantity[] GetArticleQuantsFromOrder(double ordernr)
         {
-            OrderController ordercon = new OrderController();
+            OrderController orderController = new OrderController();
 
 
             IEnumerable<ArticleQuantity> quants = new List<ArticleQuantity>();
@@ -190,7 +189,7 @@ namespace Fraktexport.Helpers
             }
             else
             {
-                quants = ordercon.GetArticleQuants(ordernr);
+                quants = orderController.GetArticleQuants(ordernr);
             }
             return quants.ToArray();
         }
@@ -235,10 +234,10 @@ namespace Fraktexport.Helpers
             }
             else
             {
-                using (var _Con = new LogistikDBHelper())
+                using (var logistikDb = new LogistikDBHelper())
                 {
 
-                    var res = _Con.GetGoodsItemsForOrder(ordernr).ToArray();
+                    var res = logistikDb.GetGoodsItemsForOrder(ordernr).ToArray();
                     foreach (var g in res)
                     {
                         if (string.IsNullOrWhiteSpace(g.TypeOfPackageCode)) g.TypeOfPackageCode = speditorProps.DefaultPackageType.ToUpper();

@@ -30,9 +30,9 @@ namespace Fraktexport.Helpers
         {
             // The log file is always Log.txt inside the Logs application folder under the common
             // data directory.
-            string exportfolder = GetApplicationFolder(Defs.ApplicationFolders.Logs);
-            string exportfile = "Log.txt";
-            return Path.Combine(exportfolder, exportfile);
+            string logfolder = GetApplicationFolder(Defs.ApplicationFolders.Logs);
+            string logfile = "Log.txt";
+            return Path.Combine(logfolder, logfile);
 
         }
 
@@ -43,7 +43,6 @@ namespace Fraktexport.Helpers
         internal static string GetApplicationFolder(Defs.ApplicationFolders folder)
         {
             string appfolder = string.Empty;
-            string folderpath = string.Empty;
 
             switch (folder)
             {
@@ -183,13 +182,13 @@ namespace Fraktexport.Helpers
         {
             try
             {
-                string nn = GetExportFolder(topath);
-                nn = nn + @"\" + Path.GetFileName(filetosend);
-                if (File.Exists(nn))
+                string target = GetExportFolder(topath);
+                target = target + @"\" + Path.GetFileName(filetosend);
+                if (File.Exists(target))
                 {
-                    File.Delete(nn);
+                    File.Delete(target);
                 }
-                File.Move(filetosend, nn);
+                File.Move(filetosend, target);
             }
             catch (Exception ex)
             {
@@ -206,16 +205,16 @@ namespace Fraktexport.Helpers
         {
             try
             {
-                string nn = GetImportFolder(topath);
-                nn = nn + @"\" + Path.GetFileName(filetosend);
-                LogController.Log.Debug($"Flyttar fil {filetosend:s} till {nn:s}");
+                string target = GetImportFolder(topath);
+                target = target + @"\" + Path.GetFileName(filetosend);
+                LogController.Log.Debug($"Flyttar fil {filetosend:s} till {target:s}");
 
-                if (File.Exists(nn))
+                if (File.Exists(target))
                 {
-                    LogController.Log.Debug($"Tar bort fil {nn:s}");
-                    File.Delete(nn);
+                    LogController.Log.Debug($"Tar bort fil {target:s}");
+                    File.Delete(target);
                 }
-                File.Move(filetosend, nn);
+                File.Move(filetosend, target);
             }
             catch (Exception ex)
             {

@@ -14,14 +14,13 @@ namespace Fraktexport.Helpers
         internal static Authorization CreateAuthentication()
         {
             Authorization auth = new Authorization();
-            auth.UserId = Globals.Settings.LogTradeDistrUserID.ToString().Trim();
+            auth.UserId = Globals.Settings.LogTradeDistrUserID.Trim();
             // The password is deliberately not trimmed, because leading or trailing spaces may be
             // part of it.
             auth.Password = Globals.Settings.LogTradeDistrPassword.ToString();// Passwordet får inte trimmas. Det kan se ut på skrimen, men gör det inte.
-            auth.LicenseNumber = Globals.Settings.LogTradeDistrLicenceNumber.ToString().Trim();
+            auth.LicenseNumber = Globals.Settings.LogTradeDistrLicenceNumber.Trim();
             auth.Locale = LocaleEnum.sv;
-            auth.ApplicationId = GeneralAppSettings.Instance.LogTradeDistrApplicationID.ToString().Trim();
-            auth.Locale = LocaleEnum.sv;
+            auth.ApplicationId = GeneralAppSettings.Instance.LogTradeDistrApplicationID.Trim();
 
             return auth;
         }

@@ -192,10 +192,10 @@ namespace Fraktexport.DataTypes
         /// Private, so a derived class cannot raise the event. Nothing happens when no handler is
         /// attached.
         /// </summary>
-        private void FirePropertyChanged(string p)
+        private void FirePropertyChanged(string propertyName)
         {
             if (PropertyChanged != null)
-                PropertyChanged(this, new PropertyChangedEventArgs(p));
+                PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
         }
     }
 }

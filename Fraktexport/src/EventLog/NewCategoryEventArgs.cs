@@ -9,9 +9,9 @@ namespace Fraktexport.EventLog
         /// </summary>
         public NewCategoryEventArgs() : this(string.Empty) { }
 
-        public NewCategoryEventArgs(string eventname)
+        public NewCategoryEventArgs(string categoryName)
         {
-            CategoryName = eventname;
+            CategoryName = categoryName;
         }
         public string CategoryName { get; set; }
     }

@@ -25,12 +25,12 @@ namespace Fraktexport.Helpers
 
         private static Assembly CurrentDomain_AssemblyResolve(object sender, ResolveEventArgs args)
         {
-            Assembly r = null;
+            Assembly cached = null;
             try
             {
                 // A name already in the cache is returned as is; any other assembly than the
                 // wrapper yields null so the runtime keeps failing normally.
-                if (!assemblies.TryGetValue(args.Name, out r))
+                if (!assemblies.TryGetValue(args.Name, out cached))
                 {
                     ///trying AdkNet4Wrapper.dll
                     if (args.Name.Contains("AdkNet4Wrapper,"))            
@@ -50,7 +50,7 @@ namespace Fraktexport.Helpers
                 }
                 catch { }
             }
-            return r;
+            return cached;
         }
 
         private static Assembly TryLoadAdminDll(string dllfile)
@@ -88,10 +88,10 @@ namespace Fraktexport.Helpers
 
         private static void CurrentDomain_AssemblyLoad(object sender, AssemblyLoadEventArgs args)
         {
-            Assembly r = args.LoadedAssembly;
+            Assembly loaded = args.LoadedAssembly;
             // Keyed by full display name so the resolve handler can return an already loaded copy
             // instead of loading a second one.
-            assemblies[r.FullName] = r;
+            assemblies[loaded.FullName] = loaded;
         }
     }
 }

@@ -9,23 +9,23 @@ namespace Fraktexport.Helpers
         /// <summary>
         /// Returns the text of the member's DescriptionAttribute, or its name if it has none.
         /// </summary>
-        public static string GetDescription(this Enum GenericEnum)
+        public static string GetDescription(this Enum value)
         {
             // A value that is not a defined member yields no members, so it falls back to
             // ToString.
-            var memberEnum = GenericEnum.GetType().GetMember(GenericEnum.ToString());
-            if (memberEnum != null)
+            var members = value.GetType().GetMember(value.ToString());
+            if (members != null)
             {
-                if (memberEnum.Length > 0)
+                if (members.Length > 0)
                 {
-                    object[] _Attribs = memberEnum[0].GetCustomAttributes(typeof(DescriptionAttribute), false);
-                    if ((_Attribs != null) && (_Attribs.Count() > 0))
+                    object[] attributes = members[0].GetCustomAttributes(typeof(DescriptionAttribute), false);
+                    if ((attributes != null) && (attributes.Count() > 0))
                     {
-                        return ((DescriptionAttribute)_Attribs.ElementAt(0)).Description;
+                        return ((DescriptionAttribute)attributes.ElementAt(0)).Description;
                     }
                 }
             }
-            return GenericEnum.ToString();
+            return value.ToString();
         }
     }
 }

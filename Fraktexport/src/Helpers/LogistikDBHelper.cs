@@ -14,7 +14,7 @@ namespace Fraktexport.Helpers
         /// <summary>
         /// Holds no resources, because each query opens and closes its own connection.
         /// </summary>
-        protected virtual void Dispose(bool dispose)
+        protected virtual void Dispose(bool disposing)
         {
 
         }

@@ -79,9 +79,9 @@ namespace Fraktexport.Helpers
         /// Takes a LogTrade code, case-insensitively, and returns its Visma code, or defaultValue
         /// when the code is unknown or null.
         /// </summary>
-        internal static string GetVismaValueFor(string p, string defaultValue)
+        internal static string GetVismaValueFor(string code, string defaultValue)
         {
-            string key = (p ?? string.Empty).ToUpper();
+            string key = (code ?? string.Empty).ToUpper();
             if (ToLogTrade.ContainsKey(key))
             {
                 return ToLogTrade[key].VismaCode;
@@ -93,9 +93,9 @@ namespace Fraktexport.Helpers
         /// Takes a Visma code, case-insensitively, and returns its LogTrade code, or defaultValue
         /// when the code is unknown or null.
         /// </summary>
-        internal static string GetLogTradeValueFor(string p, string defaultValue)
+        internal static string GetLogTradeValueFor(string code, string defaultValue)
         {
-            string key = (p ?? string.Empty).ToUpper();
+            string key = (code ?? string.Empty).ToUpper();
             if (ToVismaLookup.ContainsKey(key))
             {
                 return ToVismaLookup[key].LTCode;

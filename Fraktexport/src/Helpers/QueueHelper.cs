@@ -18,12 +18,12 @@ namespace Fraktexport.Helpers
         /// <summary>
         /// A null array is ignored, and every element is set to the same flag.
         /// </summary>
-        internal static void UpdateAllOrdersSetSendToLogTrade(CommandLineParams[] arr, bool sendToLogTrade)
+        internal static void UpdateAllOrdersSetSendToLogTrade(CommandLineParams[] commandLineParams, bool sendToLogTrade)
         {
-            if (arr == null)
+            if (commandLineParams == null)
                 return;
 
-            foreach (var item in arr)
+            foreach (var item in commandLineParams)
             {
                 item.SendToLogtrade = sendToLogTrade;
             }

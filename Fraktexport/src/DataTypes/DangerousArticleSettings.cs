@@ -23,22 +23,22 @@ namespace Fraktexport.DataTypes
             deleteart    = String.Empty;
             
             // Each map is its own instance, so editing one detail's source leaves the others
-            // unchanged. All start at table 1 with no field chosen.
-            ClassificationCode = new DangerousGoodsFieldMap() { Table = 1, FieldName = null };
-            FlamingPoint = new DangerousGoodsFieldMap() { Table = 1, FieldName = null };
-            GrossWeight = new DangerousGoodsFieldMap() { Table = 1, FieldName = null };
-            IdentificationName = new DangerousGoodsFieldMap() { Table = 1, FieldName = null };
-            IdentificationNameAlt = new DangerousGoodsFieldMap() { Table = 1, FieldName = null };            
-            MarinePollutant = new DangerousGoodsFieldMap() { Table = 1, FieldName = null };            
-            NetWeight = new DangerousGoodsFieldMap() { Table = 1, FieldName = null };
-            NetVolume = new DangerousGoodsFieldMap() { Table = 1, FieldName = null };
-            NumberOfPackages = new DangerousGoodsFieldMap() { Table = 1, FieldName = null };
-            PackingGroup = new DangerousGoodsFieldMap() { Table = 1, FieldName = null };
-            TunnelRestrictions = new DangerousGoodsFieldMap() { Table = 1, FieldName = null };
-            TypeOfPackageName = new DangerousGoodsFieldMap() { Table = 1, FieldName = null };
-            TypeOfPackageNameAlt = new DangerousGoodsFieldMap() { Table = 1, FieldName = null };
-            UNNumber = new DangerousGoodsFieldMap() { Table = 1, FieldName = null };
-            EmS = new DangerousGoodsFieldMap() { Table = 1, FieldName = null };
+            // unchanged. All start at table 1 (a fixed value) with no field chosen.
+            ClassificationCode = new DangerousGoodsFieldMap() { Table = (int)Models.CustomTables.FixedValue, FieldName = null };
+            FlamingPoint = new DangerousGoodsFieldMap() { Table = (int)Models.CustomTables.FixedValue, FieldName = null };
+            GrossWeight = new DangerousGoodsFieldMap() { Table = (int)Models.CustomTables.FixedValue, FieldName = null };
+            IdentificationName = new DangerousGoodsFieldMap() { Table = (int)Models.CustomTables.FixedValue, FieldName = null };
+            IdentificationNameAlt = new DangerousGoodsFieldMap() { Table = (int)Models.CustomTables.FixedValue, FieldName = null };            
+            MarinePollutant = new DangerousGoodsFieldMap() { Table = (int)Models.CustomTables.FixedValue, FieldName = null };            
+            NetWeight = new DangerousGoodsFieldMap() { Table = (int)Models.CustomTables.FixedValue, FieldName = null };
+            NetVolume = new DangerousGoodsFieldMap() { Table = (int)Models.CustomTables.FixedValue, FieldName = null };
+            NumberOfPackages = new DangerousGoodsFieldMap() { Table = (int)Models.CustomTables.FixedValue, FieldName = null };
+            PackingGroup = new DangerousGoodsFieldMap() { Table = (int)Models.CustomTables.FixedValue, FieldName = null };
+            TunnelRestrictions = new DangerousGoodsFieldMap() { Table = (int)Models.CustomTables.FixedValue, FieldName = null };
+            TypeOfPackageName = new DangerousGoodsFieldMap() { Table = (int)Models.CustomTables.FixedValue, FieldName = null };
+            TypeOfPackageNameAlt = new DangerousGoodsFieldMap() { Table = (int)Models.CustomTables.FixedValue, FieldName = null };
+            UNNumber = new DangerousGoodsFieldMap() { Table = (int)Models.CustomTables.FixedValue, FieldName = null };
+            EmS = new DangerousGoodsFieldMap() { Table = (int)Models.CustomTables.FixedValue, FieldName = null };
         }
 
         public event PropertyChangedEventHandler PropertyChanged;

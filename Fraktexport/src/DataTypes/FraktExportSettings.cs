@@ -47,7 +47,7 @@ namespace Fraktexport.DataTypes
         private bool fraktExportSkrivLokalAnm;
         private int fraktExportPriceEstimationField = (int)gui.PriceQuoteField.Disabled;
         private int fraktExportUseDispatcherField = (int)DispatcherFields.Dispatcher;
-        private int fraktExportShipmentField = -1;
+        private int fraktExportShipmentField = (int)gui.ShipmentNumberField.Disabled;
         private DateTime? lastWebUpdateCheck;
         private EnumDefs.ErpSystems erpSystemSelected = EnumDefs.ErpSystems.Visma;
         private EnumDefs.SaveGoodsItemsModes storeGoodsItems = EnumDefs.SaveGoodsItemsModes.Never;

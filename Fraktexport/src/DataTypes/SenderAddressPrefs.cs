@@ -14,7 +14,7 @@ namespace Fraktexport.DataTypes
         {
             // This goes through the property and raises PropertyChanged, but nothing can be
             // subscribed yet, so no handler runs.
-            SenderAddressPrefsMode = 0;
+            SenderAddressPrefsMode = (int)SenderAddressPrefsModes.Address;
         }
 
         public event PropertyChangedEventHandler PropertyChanged;

@@ -10,10 +10,7 @@ namespace Belnolio.Figurator.Libs.Sdk.Features.CompanyInfo;
 
 public class CompanyInfoProvider : ICompanyInfoProvider
 {
-    /// <summary>
-    /// The field name says Customer, but the path it builds points to "company-info".
-    /// </summary>
-    private static readonly string CustomerUrlSuffix = Url.Combine(nameof(PathKey.belnolio),
+    private static readonly string CompanyInfoUrlSuffix = Url.Combine(nameof(PathKey.belnolio),
         "company-info");
 
     /// <summary>
@@ -29,7 +26,7 @@ public class CompanyInfoProvider : ICompanyInfoProvider
             { "PageSize", pageSize },
             { nameof(query), query.Query }
         };
-        return await CustomContext.Get<string>(nameof(PathKey.BaseUrl)).AppendPathSegments(CustomerUrlSuffix)
+        return await CustomContext.Get<string>(nameof(PathKey.BaseUrl)).AppendPathSegments(CompanyInfoUrlSuffix)
             .SetQueryParams(queryParams)
             .GetJsonAsync<PaginatedResponse<BelnolioCompanyInfo>>();
     }

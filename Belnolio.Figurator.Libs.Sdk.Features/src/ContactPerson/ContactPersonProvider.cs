@@ -10,16 +10,13 @@ namespace Belnolio.Figurator.Libs.Sdk.Features.ContactPerson;
 
 public class ContactPersonProvider : IContactPersonProvider
 {
-    /// <summary>
-    /// The field name says Customer, but the path it builds points to "contacts".
-    /// </summary>
-    private static readonly string CustomerUrlSuffix = Url.Combine(nameof(PathKey.belnolio),
+    private static readonly string ContactsUrlSuffix = Url.Combine(nameof(PathKey.belnolio),
         "contacts");
 
     public async Task<BelnolioContactPerson?> GetAsync(string id)
     {
         return await CustomContext.Get<string>(nameof(PathKey.BaseUrl))
-            .AppendPathSegments(CustomerUrlSuffix, id).GetJsonAsync<BelnolioContactPerson>();
+            .AppendPathSegments(ContactsUrlSuffix, id).GetJsonAsync<BelnolioContactPerson>();
     }
 
     /// <summary>
@@ -38,7 +35,7 @@ public class ContactPersonProvider : IContactPersonProvider
 
         // Each call reads the base URL from the context again; an error status throws a Flurl
         // exception.
-        return await CustomContext.Get<string>(nameof(PathKey.BaseUrl)).AppendPathSegments(CustomerUrlSuffix)
+        return await CustomContext.Get<string>(nameof(PathKey.BaseUrl)).AppendPathSegments(ContactsUrlSuffix)
             .SetQueryParams(queryParams)
             .GetJsonAsync<PaginatedResponse<BelnolioContactPerson>>();
     }

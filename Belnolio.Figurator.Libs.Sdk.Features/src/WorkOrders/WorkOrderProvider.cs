@@ -9,7 +9,7 @@ namespace Belnolio.Figurator.Libs.Sdk.Features.WorkOrders
 {
     public class WorkOrderProvider : IWorkOrderProvider
     {
-        private static readonly string UnitsSuffix = Url.Combine("services", "workorder", "pickableworkorders");
+        private static readonly string PickableWorkOrdersSuffix = Url.Combine("services", "workorder", "pickableworkorders");
 
         /// <summary>
         /// Returns a plain list, not a PaginatedResponse, so this call cannot be passed to
@@ -27,7 +27,7 @@ namespace Belnolio.Figurator.Libs.Sdk.Features.WorkOrders
             };
 
             return await CustomContext.Get<string>("BaseUrl")
-                .AppendPathSegments(UnitsSuffix)
+                .AppendPathSegments(PickableWorkOrdersSuffix)
                 .SetQueryParams(pickableWorkOrderQuery, NullValueHandling.Ignore)
                 .GetJsonAsync<List<BelnolioPickableWorkOrders>>(completionOption: HttpCompletionOption.ResponseContentRead);
         }

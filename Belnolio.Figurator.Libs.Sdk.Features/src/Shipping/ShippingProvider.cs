@@ -24,7 +24,7 @@ namespace Belnolio.Figurator.Libs.Sdk.Features.Shipping
         /// </summary>
         public async Task<PaginatedResponse<BelnolioDeliveryMethod>> GetDeliveryMethodListAsync(BelnolioDeliveryMethodQuery query, int pageNumber = 1, int pageSize = 50, int skip = 0)
         {
-            var orderFreightRowQueryParams = new Dictionary<string, object>
+            var queryParams = new Dictionary<string, object>
             {
                 { "PageNumber", pageNumber },
                 { "PageSize", pageSize },
@@ -33,7 +33,7 @@ namespace Belnolio.Figurator.Libs.Sdk.Features.Shipping
 
             var response = await CustomContext.Get<string>("BaseUrl")
                 .AppendPathSegments(DeliveryMethodsUrlSuffix)
-                .SetQueryParams(orderFreightRowQueryParams, NullValueHandling.Ignore)
+                .SetQueryParams(queryParams, NullValueHandling.Ignore)
                 .GetJsonAsync<PaginatedResponse<BelnolioDeliveryMethod>>(completionOption: HttpCompletionOption.ResponseContentRead);
 
             return response;
@@ -58,7 +58,7 @@ namespace Belnolio.Figurator.Libs.Sdk.Features.Shipping
         /// </summary>
         public async Task<PaginatedResponse<BelnolioDeliveryTerm>> GetDeliveryTermListAsync(BelnolioDeliveryTermQuery query, int pageNumber = 1, int pageSize = 50, int skip = 0)
         {
-            var orderFreightRowQueryParams = new Dictionary<string, object>
+            var queryParams = new Dictionary<string, object>
             {
                 { "PageNumber", pageNumber },
                 { "PageSize", pageSize },
@@ -67,7 +67,7 @@ namespace Belnolio.Figurator.Libs.Sdk.Features.Shipping
 
             var response = await CustomContext.Get<string>("BaseUrl")
                 .AppendPathSegments(DeliveryTermsUrlSuffix)
-                .SetQueryParams(orderFreightRowQueryParams, NullValueHandling.Ignore)
+                .SetQueryParams(queryParams, NullValueHandling.Ignore)
                 .GetJsonAsync<PaginatedResponse<BelnolioDeliveryTerm>>(completionOption: HttpCompletionOption.ResponseContentRead);
 
             return response;
@@ -91,7 +91,7 @@ namespace Belnolio.Figurator.Libs.Sdk.Features.Shipping
         /// </summary>
         public async Task<PaginatedResponse<BelnolioFreightForwarder>> GetFreightForwarderListAsync(BelnolioFreightForwarderQuery query, int pageNumber = 1, int pageSize = 50, int skip = 0)
         {
-            var orderFreightRowQueryParams = new Dictionary<string, object>
+            var queryParams = new Dictionary<string, object>
             {
                 { "PageNumber", pageNumber },
                 { "PageSize", pageSize },
@@ -100,7 +100,7 @@ namespace Belnolio.Figurator.Libs.Sdk.Features.Shipping
 
             var response = await CustomContext.Get<string>("BaseUrl")
                 .AppendPathSegments(FreightForwardersUrlSuffix)
-                .SetQueryParams(orderFreightRowQueryParams, NullValueHandling.Ignore)
+                .SetQueryParams(queryParams, NullValueHandling.Ignore)
                 .GetJsonAsync<PaginatedResponse<BelnolioFreightForwarder>>(completionOption: HttpCompletionOption.ResponseContentRead);
 
             return response;

@@ -23,7 +23,7 @@ namespace Belnolio.Figurator.Libs.Sdk.Features.Unit
         public async Task<PaginatedResponse<BelnolioUnit>> GetUnitListAsync(BelnolioUnitQuery query, int pageNumber = 1, int pageSize = 50, int skip = 0)
         {
             // Null entries are omitted from the query string by NullValueHandling.Ignore.
-            var orderFreightRowQueryParams = new Dictionary<string, object>
+            var queryParams = new Dictionary<string, object>
             {
                 { "PageNumber", pageNumber },
                 { "PageSize", pageSize },
@@ -32,7 +32,7 @@ namespace Belnolio.Figurator.Libs.Sdk.Features.Unit
 
             return await CustomContext.Get<string>("BaseUrl")
                 .AppendPathSegments(UnitsSuffix)
-                .SetQueryParams(orderFreightRowQueryParams, NullValueHandling.Ignore)
+                .SetQueryParams(queryParams, NullValueHandling.Ignore)
                 .GetJsonAsync<PaginatedResponse<BelnolioUnit>>(completionOption: HttpCompletionOption.ResponseContentRead);
         }
     }

@@ -31,7 +31,7 @@ namespace Belnolio.Figurator.Libs.Sdk.Features.Journal.Supplier
         /// </summary>
         public async Task<PaginatedResponse<BelnolioSupplier>> GetListAsync(BelnolioSupplierListQuery query, int pageNumber = 1, int pageSize = 50, int skip = 0)
         {
-            var orderFreightRowQueryParams = new Dictionary<string, object>
+            var queryParams = new Dictionary<string, object>
             {
                 { "PageNumber", pageNumber },
                 { "PageSize", pageSize },
@@ -40,7 +40,7 @@ namespace Belnolio.Figurator.Libs.Sdk.Features.Journal.Supplier
 
             return await CustomContext.Get<string>("BaseUrl")
                 .AppendPathSegments(SupplierUrlSuffix)
-                .SetQueryParams(orderFreightRowQueryParams, NullValueHandling.Ignore)
+                .SetQueryParams(queryParams, NullValueHandling.Ignore)
                 .GetJsonAsync<PaginatedResponse<BelnolioSupplier>>(completionOption: HttpCompletionOption.ResponseContentRead);
         }
     }

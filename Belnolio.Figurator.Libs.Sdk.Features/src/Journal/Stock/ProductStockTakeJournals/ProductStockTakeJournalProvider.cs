@@ -24,7 +24,7 @@ namespace Belnolio.Figurator.Libs.Sdk.Features.Journal.Stock.ProductStockTakeJou
         /// </summary>
         public async Task<PaginatedResponse<ProductStockTakeJournalListItem>> GetListAsync(ProductJournalListQuery query, int pageNumber = 1, int pageSize = 50)
         {
-            var orderFreightRowQueryParams = new Dictionary<string, object>
+            var queryParams = new Dictionary<string, object>
             {
                 { "PageNumber", pageNumber },
                 { "PageSize", pageSize },
@@ -37,7 +37,7 @@ namespace Belnolio.Figurator.Libs.Sdk.Features.Journal.Stock.ProductStockTakeJou
             // calls if BaseUrl changes.
             return await CustomContext.Get<string>("BaseUrl")
                 .AppendPathSegments("belnolio", "product-stock-take-journals")
-                .SetQueryParams(orderFreightRowQueryParams, NullValueHandling.Ignore)
+                .SetQueryParams(queryParams, NullValueHandling.Ignore)
                 .GetJsonAsync<PaginatedResponse<ProductStockTakeJournalListItem>>(completionOption: HttpCompletionOption.ResponseContentRead);
         }
 

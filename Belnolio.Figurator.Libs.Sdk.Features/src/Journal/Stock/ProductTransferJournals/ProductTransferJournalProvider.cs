@@ -39,7 +39,7 @@ namespace Belnolio.Figurator.Libs.Sdk.Features.Journal.Stock.ProductTransferJour
         /// </summary>
         public async Task<PaginatedResponse<ProductTransferJournalListItem>> GetListAsync(ProductJournalListQuery query, int pageNumber = 1, int pageSize = 50)
         {
-            var orderFreightRowQueryParams = new Dictionary<string, object>
+            var queryParams = new Dictionary<string, object>
             {
                 { "PageNumber", pageNumber },
                 { "PageSize", pageSize },
@@ -52,7 +52,7 @@ namespace Belnolio.Figurator.Libs.Sdk.Features.Journal.Stock.ProductTransferJour
             // applies here but not to inherited calls.
             return await CustomContext.Get<string>("BaseUrl")
                 .AppendPathSegments("belnolio", "product-transfer-journals")
-                .SetQueryParams(orderFreightRowQueryParams, NullValueHandling.Ignore)
+                .SetQueryParams(queryParams, NullValueHandling.Ignore)
                 .GetJsonAsync<PaginatedResponse<ProductTransferJournalListItem>>(completionOption: HttpCompletionOption.ResponseContentRead);
         }
     }

@@ -19,7 +19,7 @@ namespace Belnolio.Figurator.Libs.Sdk.Features.Journal.Stock.Warehouse
         /// </summary>
         public async Task<PaginatedResponse<ProductLocationListResponse>> GetProductLocationsAsync(string warehouseId, BelnolioBaseListQuery query, int pageNumber = 1, int pageSize = 50)
         {
-            var orderFreightRowQueryParams = new Dictionary<string, object>
+            var queryParams = new Dictionary<string, object>
             {
                 { "PageNumber", pageNumber },
                 { "PageSize", pageSize }
@@ -29,7 +29,7 @@ namespace Belnolio.Figurator.Libs.Sdk.Features.Journal.Stock.Warehouse
             // id.
             return await CustomContext.Get<string>("BaseUrl")
                 .AppendPathSegments(WarehouseSuffix, warehouseId, "product-locations")
-                .SetQueryParams(orderFreightRowQueryParams, NullValueHandling.Ignore)
+                .SetQueryParams(queryParams, NullValueHandling.Ignore)
                 .GetJsonAsync<PaginatedResponse<ProductLocationListResponse>>(completionOption: HttpCompletionOption.ResponseContentRead);
         }
 
@@ -40,7 +40,7 @@ namespace Belnolio.Figurator.Libs.Sdk.Features.Journal.Stock.Warehouse
         public async Task<PaginatedResponse<global::Belnolio.Figurator.Libs.Shared.Features.Warehouse.Models.Warehouse>> GetWarehousesAsync(int pageNumber = 1, int pageSize = 50)
         {
             // No filter is sent; only the page position and size.
-            var orderFreightRowQueryParams = new Dictionary<string, object>
+            var queryParams = new Dictionary<string, object>
             {
                 { "PageNumber", pageNumber },
                 { "PageSize", pageSize },
@@ -48,7 +48,7 @@ namespace Belnolio.Figurator.Libs.Sdk.Features.Journal.Stock.Warehouse
 
             return await CustomContext.Get<string>("BaseUrl")
                 .AppendPathSegments(WarehouseSuffix)
-                .SetQueryParams(orderFreightRowQueryParams, NullValueHandling.Ignore)
+                .SetQueryParams(queryParams, NullValueHandling.Ignore)
                 .GetJsonAsync<PaginatedResponse<global::Belnolio.Figurator.Libs.Shared.Features.Warehouse.Models.Warehouse>>(completionOption: HttpCompletionOption.ResponseContentRead);
         }
     }

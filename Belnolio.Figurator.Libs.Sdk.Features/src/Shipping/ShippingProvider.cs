@@ -31,12 +31,10 @@ namespace Belnolio.Figurator.Libs.Sdk.Features.Shipping
                 { "query", query.Query }
             };
 
-            var response = await CustomContext.Get<string>("BaseUrl")
+            return await CustomContext.Get<string>("BaseUrl")
                 .AppendPathSegments(DeliveryMethodsUrlSuffix)
                 .SetQueryParams(queryParams, NullValueHandling.Ignore)
                 .GetJsonAsync<PaginatedResponse<BelnolioDeliveryMethod>>(completionOption: HttpCompletionOption.ResponseContentRead);
-
-            return response;
         }
 
         /// <summary>
@@ -45,11 +43,9 @@ namespace Belnolio.Figurator.Libs.Sdk.Features.Shipping
         /// </summary>
         public async Task<BelnolioDeliveryMethod> GetDeliveryMethodAsync(string id)
         {
-            var response = await CustomContext.Get<string>("BaseUrl")
+            return await CustomContext.Get<string>("BaseUrl")
                 .AppendPathSegments(DeliveryMethodsUrlSuffix, id)
                 .GetJsonAsync<BelnolioDeliveryMethod>(completionOption: HttpCompletionOption.ResponseContentRead);
-
-            return response;
         }
 
         /// <summary>
@@ -65,12 +61,10 @@ namespace Belnolio.Figurator.Libs.Sdk.Features.Shipping
                 { "query", query.Query }
             };
 
-            var response = await CustomContext.Get<string>("BaseUrl")
+            return await CustomContext.Get<string>("BaseUrl")
                 .AppendPathSegments(DeliveryTermsUrlSuffix)
                 .SetQueryParams(queryParams, NullValueHandling.Ignore)
                 .GetJsonAsync<PaginatedResponse<BelnolioDeliveryTerm>>(completionOption: HttpCompletionOption.ResponseContentRead);
-
-            return response;
         }
 
         /// <summary>
@@ -79,11 +73,9 @@ namespace Belnolio.Figurator.Libs.Sdk.Features.Shipping
         /// </summary>
         public async Task<BelnolioDeliveryTerm> GetDeliveryTermAsync(string id)
         {
-            var response = await CustomContext.Get<string>("BaseUrl")
+            return await CustomContext.Get<string>("BaseUrl")
                 .AppendPathSegments(DeliveryTermsUrlSuffix, id)
                 .GetJsonAsync<BelnolioDeliveryTerm>(completionOption: HttpCompletionOption.ResponseContentRead);
-
-            return response;
         }
 
         /// <summary>
@@ -98,12 +90,10 @@ namespace Belnolio.Figurator.Libs.Sdk.Features.Shipping
                 { "query", query.Query }
             };
 
-            var response = await CustomContext.Get<string>("BaseUrl")
+            return await CustomContext.Get<string>("BaseUrl")
                 .AppendPathSegments(FreightForwardersUrlSuffix)
                 .SetQueryParams(queryParams, NullValueHandling.Ignore)
                 .GetJsonAsync<PaginatedResponse<BelnolioFreightForwarder>>(completionOption: HttpCompletionOption.ResponseContentRead);
-
-            return response;
         }
 
         /// <summary>
@@ -112,11 +102,9 @@ namespace Belnolio.Figurator.Libs.Sdk.Features.Shipping
         /// </summary>
         public async Task<BelnolioFreightForwarder> GetFreightForwarderAsync(string id)
         {
-            var response = await CustomContext.Get<string>("BaseUrl")
+            return await CustomContext.Get<string>("BaseUrl")
                 .AppendPathSegments(FreightForwardersUrlSuffix, id)
                 .GetJsonAsync<BelnolioFreightForwarder>(completionOption: HttpCompletionOption.ResponseContentRead);
-
-            return response;
         }
     }
 }

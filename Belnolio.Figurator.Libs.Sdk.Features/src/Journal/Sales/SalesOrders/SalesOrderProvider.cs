@@ -73,7 +73,7 @@ public sealed class SalesOrderProvider : LockableEntitiesBaseProvider<BelnolioSa
     /// </summary>
     public async Task FraktExport(string id)
     {
-        var flurlRes = await (await EntityPath.AppendPathSegments(id, "frakt-export")
+        await (await EntityPath.AppendPathSegments(id, "frakt-export")
             .AllowAnyHttpStatus()
             .GetAsync()).HandleFlurlResponseExceptions();
     }
@@ -82,7 +82,7 @@ public sealed class SalesOrderProvider : LockableEntitiesBaseProvider<BelnolioSa
     {
         // The print segment comes before the id, giving ".../sales-orders/print/deliveryNote/{id}"
         // rather than an id-first path.
-        var flurlRes = await (await EntityPath.AppendPathSegments(EntityMainPath.Print.ToString().ToLower(),
+        await (await EntityPath.AppendPathSegments(EntityMainPath.Print.ToString().ToLower(),
                 "deliveryNote", id)
             .AllowAnyHttpStatus()
             .GetAsync()).HandleFlurlResponseExceptions();

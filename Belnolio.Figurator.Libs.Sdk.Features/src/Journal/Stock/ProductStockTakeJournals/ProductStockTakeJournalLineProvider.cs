@@ -32,11 +32,9 @@ namespace Belnolio.Figurator.Libs.Sdk.Features.Journal.Stock.ProductStockTakeJou
 
             // Uses the captured EntityPath, so a later BaseUrl change does not apply to line
             // lists.
-            var response = await EntityPath.AppendPathSegments(journalId, "lines")
+            return await EntityPath.AppendPathSegments(journalId, "lines")
                 .SetQueryParams(queryParam, NullValueHandling.Ignore)
                 .GetJsonAsync<PaginatedResponse<ProductStockTakeJournalLine>>();
-
-            return response;
         }
     }
 }

@@ -47,12 +47,10 @@ namespace Belnolio.Figurator.Libs.Sdk.Features.Journal.Stock.ProductStockTakeJou
         /// </summary>
         public async Task<ProductStockTakeJournal> CommitJournalAsync(string id)
         {
-            var response = await CustomContext.Get<string>("BaseUrl")
+            return await CustomContext.Get<string>("BaseUrl")
                     .AppendPathSegments("belnolio", "product-stock-take-journals", id, "commit")
                     .PutAsync()
                     .ReceiveJson<ProductStockTakeJournal>();
-
-            return response;
         }
     }
 }

@@ -34,11 +34,9 @@ namespace Belnolio.Figurator.Libs.Sdk.Features.Journal.Stock.ProductTransferJour
 
             // Uses the captured EntityPath, unlike the journal list calls, which read BaseUrl per
             // request.
-            var response = await EntityPath.AppendPathSegments(journalId, "lines")
+            return await EntityPath.AppendPathSegments(journalId, "lines")
                 .SetQueryParams(queryParam, NullValueHandling.Ignore)
                 .GetJsonAsync<PaginatedResponse<ProductTransferJournalLine>>();
-
-            return response;
         }
     }
 }

@@ -25,12 +25,10 @@ namespace Belnolio.Figurator.Libs.Sdk.Features.Journal.Stock.ProductTransferJour
         /// </summary>
         public async Task<ProductTransferJournal> CommitJournalAsync(string id)
         {
-            var response = await CustomContext.Get<string>("BaseUrl")
+            return await CustomContext.Get<string>("BaseUrl")
                     .AppendPathSegments("belnolio", "product-transfer-journals", id, "commit")
                     .PutAsync()
                     .ReceiveJson<ProductTransferJournal>();
-
-            return response;
         }
 
         /// <summary>

@@ -187,8 +187,7 @@ namespace Belnolio.Figurator.Libs.Sdk.Features.Journal.Stock.Products
             var responseString = await httpResponse.Content.ReadAsStringAsync();
             // Deserialization can return null, for example when the body is the JSON literal null,
             // which matches the nullable return type.
-            var product = JsonConvert.DeserializeObject<BelnolioProduct>(responseString);
-            return product;
+            return JsonConvert.DeserializeObject<BelnolioProduct>(responseString);
         }
 
         public async Task<BelnolioProduct> UpdateProductAsync(string id, BelnolioProduct belnolioProduct)

@@ -45,12 +45,12 @@ namespace Belnolio.Figurator.Libs.Sdk.Features.Journal.Stock.Products
         /// Any status is accepted so that HandleFlurlResponseExceptions, not Flurl, decides how a
         /// failed reply surfaces before the body is read as a batch.
         /// </summary>
-        public async Task<ProductBatch> PostProductBatchAsync(string id, CreateProductBatch createProductbatch)
+        public async Task<ProductBatch> PostProductBatchAsync(string id, CreateProductBatch createProductBatch)
         {
             var response = await CustomContext.Get<string>("BaseUrl")
                 .AppendPathSegments(ProductsUrlSuffix, id, "batches")
                 .AllowAnyHttpStatus()
-                .PostJsonAsync(createProductbatch);
+                .PostJsonAsync(createProductBatch);
             var handledResponse = await response.HandleFlurlResponseExceptions();
             return await handledResponse.GetJsonAsync<ProductBatch>();
         }

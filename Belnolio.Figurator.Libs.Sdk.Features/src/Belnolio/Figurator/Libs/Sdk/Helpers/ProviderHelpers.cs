@@ -13,17 +13,17 @@ namespace Belnolio.Figurator.Libs.Sdk.Helpers
             var entities = new List<T>();
             var currentPageNumber = 1;
 
-            bool remainer;
+            bool hasMorePages;
             do
             {
                 var response = await fetchFunction(query, currentPageNumber, pageSize);
                 entities.AddRange(response.Data);
                 // Stops once the pages seen cover TotalCount: with PageSize 50 and TotalCount 120,
                 // page 3 gives 150 >= 120. A PageSize of 0 ends the loop at once.
-                remainer = response.Meta.PageSize > 0 && response.Meta.CurrentPage * response.Meta.PageSize < response.Meta.TotalCount;
+                hasMorePages = response.Meta.PageSize > 0 && response.Meta.CurrentPage * response.Meta.PageSize < response.Meta.TotalCount;
                 currentPageNumber++;
 
-            } while (remainer);
+            } while (hasMorePages);
 
             return entities;
         }
@@ -37,17 +37,17 @@ namespace Belnolio.Figurator.Libs.Sdk.Helpers
             var entities = new List<T>();
             var currentPageNumber = 1;
 
-            bool remainer;
+            bool hasMorePages;
             do
             {
                 var response = await fetchFunction(entityId, query, currentPageNumber, pageSize);
                 entities.AddRange(response.Data);
                 // Uses the server's reported CurrentPage and PageSize, not the requested ones, to
                 // decide whether another page follows.
-                remainer = response.Meta.PageSize > 0 && response.Meta.CurrentPage * response.Meta.PageSize < response.Meta.TotalCount;
+                hasMorePages = response.Meta.PageSize > 0 && response.Meta.CurrentPage * response.Meta.PageSize < response.Meta.TotalCount;
                 currentPageNumber++;
 
-            } while (remainer);
+            } while (hasMorePages);
 
             return entities;
         }

@@ -1,5 +1,6 @@
 using AdkNet4Wrapper;
 using BELNOLIO.Adk;
+using BELNOLIO.Helpers.AdkDataDefines;
 using Fraktexport.Helpers;
 using Fraktexport.Models;
 using System;
@@ -14,15 +15,12 @@ namespace Fraktexport.Controllers
     /// </summary>
     public class CandidatesController
     {
-        private const int WayOfDeliveryTable = 14;
+        private const int WayOfDeliveryTable = AdkTable.WayOfDelivery;
         private const int WayOfDeliverySortOrder = 29;
-        private const int DispatcherTable = 31;
+        private const int DispatcherTable = AdkTable.Dispatcher;
         private const int DispatcherSortOrder = 100;
-        private const int TermsOfDeliveryTable = 13;
+        private const int TermsOfDeliveryTable = AdkTable.TermsOfDelivery;
         private const int TermsOfDeliverySortOrder = 28;
-        private const int CodeField = 0;
-        private const int TextField = 1;
-        private const int CustomerNoField = 2;
 
         /// <summary>
         /// Filled on first read of CandidateCache and never reset, so later changes in the source
@@ -160,8 +158,8 @@ namespace Fraktexport.Controllers
             while (success)
             {
                 CandidateModel c = new CandidateModel();
-                c.Code = TableWayOfDelivery.AsString(CodeField);
-                c.Text = TableWayOfDelivery.AsString(TextField);
+                c.Code = TableWayOfDelivery.AsString(CodeField.Code);
+                c.Text = TableWayOfDelivery.AsString(CodeField.Text);
                 c.CandidateType = CandidateModel.CandidateTypes.WayOfDelivery;
                 cs.Add(c);
                 success = TableWayOfDelivery.AdkNavNext(true);
@@ -176,19 +174,19 @@ namespace Fraktexport.Controllers
         private IEnumerable<CandidateModel> GetDispatchers()
         {
             List<DispatcherCandidate> cs = new List<DispatcherCandidate>();
-            int TableBransarId = Api.AdkCreateData(DispatcherTable);
-            AdkHelper TableBranslar = new AdkHelper(DispatcherTable, TableBransarId);
-            TableBranslar.AdkSortOrder = (Api.ADK_SORT_ORDER)DispatcherSortOrder;
-            bool success = TableBranslar.AdkNavFirst();
+            int TableDispatcherId = Api.AdkCreateData(DispatcherTable);
+            AdkHelper TableDispatcher = new AdkHelper(DispatcherTable, TableDispatcherId);
+            TableDispatcher.AdkSortOrder = (Api.ADK_SORT_ORDER)DispatcherSortOrder;
+            bool success = TableDispatcher.AdkNavFirst();
             while (success)
             {
                 DispatcherCandidate c = new DispatcherCandidate();
-                c.Code = TableBranslar.AsString(CodeField);
-                c.Text = TableBranslar.AsString(TextField);
-                c.CustomerNo = TableBranslar.AsString(CustomerNoField);
+                c.Code = TableDispatcher.AsString(CodeField.Code);
+                c.Text = TableDispatcher.AsString(CodeField.Text);
+                c.CustomerNo = TableDispatcher.AsString(CodeField.OurCustomerNumber);
                 c.CandidateType = CandidateModel.CandidateTypes.Dispatcher;
                 cs.Add(c);
-                success = TableBranslar.AdkNavNext(true);
+                success = TableDispatcher.AdkNavNext(true);
             }
 
             return cs.ToArray();
@@ -207,8 +205,8 @@ namespace Fraktexport.Controllers
             while (success)
             {
                 CandidateModel c = new CandidateModel();
-                c.Code = TableTermsOfDelivery.AsString(CodeField);
-                c.Text = TableTermsOfDelivery.AsString(TextField);
+                c.Code = TableTermsOfDelivery.AsString(CodeField.Code);
+                c.Text = TableTermsOfDelivery.AsString(CodeField.Text);
                 c.CandidateType = CandidateModel.CandidateTypes.TermsOfDelivery;
                 cs.Add(c);
                 success = TableTermsOfDelivery.AdkNavNext(true);

@@ -40,48 +40,48 @@ namespace Fraktexport.Controllers {
 		internal ArticleModel Get(string artno) {
 			if( CurrentErpSystem.IsFigurator() ) {
 				// A null or empty number maps to the empty key.
-				var ch = string.IsNullOrEmpty(artno) ? string.Empty : artno.ToUpper();
-				if( Cache.ContainsKey(ch) ) {
-					return Cache[ch];
+				var figuratorKey = string.IsNullOrEmpty(artno) ? string.Empty : artno.ToUpper();
+				if( Cache.ContainsKey(figuratorKey) ) {
+					return Cache[figuratorKey];
 				}
 
-				var tmp = FiguratorService.GetSync(artno);
+				var product = FiguratorService.GetSync(artno);
 
-				if( tmp == null ) {
+				if( product == null ) {
 					return null;
 				}
 
 				// Stored under the service's Id but read back by the requested number, so the two
 				// must be equal ignoring case.
-				Cache.Add(tmp.Id.ToUpper(), new ArticleModel
+				Cache.Add(product.Id.ToUpper(), new ArticleModel
 				{
-						Artno  = tmp.Id,
-						Weight = Convert.ToDecimal(tmp.PhysicalDimensions.Weight),
-						Volume = Convert.ToDecimal(tmp.PhysicalDimensions.Length * tmp.PhysicalDimensions.Width *
-						                           tmp.PhysicalDimensions.Height)
+						Artno  = product.Id,
+						Weight = Convert.ToDecimal(product.PhysicalDimensions.Weight),
+						Volume = Convert.ToDecimal(product.PhysicalDimensions.Length * product.PhysicalDimensions.Width *
+						                           product.PhysicalDimensions.Height)
 				});
-				return Cache[ch];
+				return Cache[figuratorKey];
 			}
 
-			var ch2 = string.IsNullOrEmpty(artno) ? string.Empty : artno.ToUpper();
-			if( Cache.ContainsKey(ch2) ) {
-				return Cache[ch2];
+			var key = string.IsNullOrEmpty(artno) ? string.Empty : artno.ToUpper();
+			if( Cache.ContainsKey(key) ) {
+				return Cache[key];
 			}
 
-			using( var ah = new Article() ) {
+			using( var article = new Article() ) {
 				// Set so that MatchOnKeyField below searches by article number.
-				ah.AdkSortOrder = AdkNet4Wrapper.Api.ADK_SORT_ORDER.ADK_SORT_BY_ARTICLE_NUMBER;
-				if( !ah.MatchOnKeyField(artno) ) {
+				article.AdkSortOrder = AdkNet4Wrapper.Api.ADK_SORT_ORDER.ADK_SORT_BY_ARTICLE_NUMBER;
+				if( !article.MatchOnKeyField(artno) ) {
 					return null;
 				}
 
 				Cache.Add(artno.ToUpper(), new ArticleModel
 				{
-						Artno  = ah.ArticleNumber,
-						Weight = Convert.ToDecimal(ah.Weight),
-						Volume = Convert.ToDecimal(ah.Volume)
+						Artno  = article.ArticleNumber,
+						Weight = Convert.ToDecimal(article.Weight),
+						Volume = Convert.ToDecimal(article.Volume)
 				});
-				return Cache[ch2];
+				return Cache[key];
 			}
 		}
 	}

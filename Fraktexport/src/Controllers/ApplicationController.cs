@@ -115,10 +115,9 @@ namespace Fraktexport.Controllers {
 						Globals.CurrentFTG.CompanyPassword);
 
 				try {
-					var tmp = KolliController.GetKollisForOrder((double)orderno);
 					return new TraceOrderModel {
 							OrderNo = orderno,
-							Items   = tmp
+							Items   = KolliController.GetKollisForOrder((double)orderno)
 					};
 				}
 				finally {
@@ -205,74 +204,74 @@ namespace Fraktexport.Controllers {
 		/// numbers 0 to 2. Rows beyond the package count keep their identity but are still stored.
 		/// </summary>
 		private static void StorePackageNumbersToKolli(PackageDetail[] packageDetail, double orderno) {
-			using( var kc = new KolliController() ) {
-				var ik = KolliController.GetKollisForOrder(orderno).ToList();
-				var len = packageDetail.Length - ik.Count();
-				if( len > 0 ) {
+			using( var kolliController = new KolliController() ) {
+				var kollis = KolliController.GetKollisForOrder(orderno).ToList();
+				var missing = packageDetail.Length - kollis.Count();
+				if( missing > 0 ) {
 					var newItems = new List<KolliModel>();
-					for( var ie = 0; ie < len; ie++ ) {
-						var tmp = new KolliModel
+					for( var i = 0; i < missing; i++ ) {
+						var kolli = new KolliModel
 						{
 								OrderNo = System.Convert.ToInt64(orderno),
 								Qty     = 1
 						};
-						newItems.Add(tmp);
+						newItems.Add(kolli);
 					}
 
-					kc.AddKollis(newItems);
+					kolliController.AddKollis(newItems);
 				}
 
-				ik.Clear();
-				// Read again because the rows just added exist only in the store, not in ik.
-				ik = KolliController.GetKollisForOrder(orderno).ToList();
-				for( var ie = 0; ie < packageDetail.Length; ie++ ) {
-					ik[ie].Identity = packageDetail[ie].PackageNumber;
+				kollis.Clear();
+				// Read again because the rows just added exist only in the store, not in kollis.
+				kollis = KolliController.GetKollisForOrder(orderno).ToList();
+				for( var i = 0; i < packageDetail.Length; i++ ) {
+					kollis[i].Identity = packageDetail[i].PackageNumber;
 				}
 
-				ik.ForEach(w => { kc.StoreIdentityOnly(w); });
+				kollis.ForEach(w => { kolliController.StoreIdentityOnly(w); });
 			}
 		}
 
 		private static void StoreShipmentNumberToLocalRemark(double orderno, string shipno) {
-			var oc = new OrderController();
-			oc.AddToLocalRemark(orderno, shipno);
+			var orderController = new OrderController();
+			orderController.AddToLocalRemark(orderno, shipno);
 		}
 
 		private static void StoreShipmentNumberToKolli(string shipmentnumber, double orderno,
 				EnumDefs.SaveShipmentNumbersMode saveShipmentNumbersMode) {
-			using( var kc = new KolliController() ) {
+			using( var kolliController = new KolliController() ) {
 				var kolliItems = KolliController.GetKollisForOrder(orderno).ToList();
 				// With no rows, a single row with Qty 1 is created to carry the number. Otherwise
 				// every existing row gets the same number, and only that field is stored.
 				if( kolliItems == null || kolliItems.Count() == 0 ) {
-					var tmp = new KolliModel
+					var kolli = new KolliModel
 					{
 							OrderNo = System.Convert.ToInt64(orderno),
 							Qty     = 1
 					};
 					switch( saveShipmentNumbersMode ) {
 						case EnumDefs.SaveShipmentNumbersMode.KolliTableBatchno:
-							tmp.BatchNumber = shipmentnumber;
+							kolli.BatchNumber = shipmentnumber;
 							break;
 
 						case EnumDefs.SaveShipmentNumbersMode.KolliTableIdentity:
-							tmp.Identity = shipmentnumber;
+							kolli.Identity = shipmentnumber;
 							break;
 					}
 
-					kc.AddKollis(new[] { tmp });
+					kolliController.AddKollis(new[] { kolli });
 					return;
 				}
 
 				switch( saveShipmentNumbersMode ) {
 					case EnumDefs.SaveShipmentNumbersMode.KolliTableBatchno:
 						kolliItems.ForEach(w => w.BatchNumber = shipmentnumber);
-						kolliItems.ForEach(w => { kc.StoreBatchNoOnly(w); });
+						kolliItems.ForEach(w => { kolliController.StoreBatchNoOnly(w); });
 						break;
 
 					case EnumDefs.SaveShipmentNumbersMode.KolliTableIdentity:
-						kolliItems.ToList().ForEach(w => w.Identity = shipmentnumber);
-						kolliItems.ForEach(w => { kc.StoreIdentityOnly(w); });
+						kolliItems.ForEach(w => w.Identity = shipmentnumber);
+						kolliItems.ForEach(w => { kolliController.StoreIdentityOnly(w); });
 						break;
 				}
 			}
@@ -280,12 +279,12 @@ namespace Fraktexport.Controllers {
 
 		private static void StoreGoodsItems(double orderno, Shipment shipment) {
 			try {
-				using( var kc = new KolliController() ) {
+				using( var kolliController = new KolliController() ) {
 					// The order's existing rows are cleared first. If adding then fails, the error
 					// is only logged.
-					kc.ClearOrder(orderno);
+					kolliController.ClearOrder(orderno);
 					var kolliItems = CreateKolliModelsForGoodsItems(shipment.GoodsItems, orderno);
-					kc.AddKollis(kolliItems);
+					kolliController.AddKollis(kolliItems);
 				}
 			}
 			catch( Exception ex ) {
@@ -299,7 +298,7 @@ namespace Fraktexport.Controllers {
 		/// </summary>
 		private static IEnumerable<KolliModel> CreateKolliModelsForGoodsItems(GoodsItem[] goodsItem, double orderno) {
 			foreach( var item in goodsItem ) {
-				var tmp = new KolliModel
+				var kolli = new KolliModel
 				{
 						Area        = (double)item.LoadingMeters,
 						GrossWeight = (double)item.GrossWeight,
@@ -307,15 +306,15 @@ namespace Fraktexport.Controllers {
 						Qty         = item.NumberOfPackages,
 						OrderNo     = System.Convert.ToInt64(orderno)
 				};
-				var tmppack          = item.TypeOfPackageCode;
+				var packageCode      = item.TypeOfPackageCode;
 				// The code itself is passed as the second argument. An empty result leaves
 				// PackageType unset.
-				var vismaPackageName = PackageTranslator.GetVismaValueFor(tmppack, tmppack);
+				var vismaPackageName = PackageTranslator.GetVismaValueFor(packageCode, packageCode);
 				if( !string.IsNullOrEmpty(vismaPackageName) ) {
-					tmp.PackageType = vismaPackageName;
+					kolli.PackageType = vismaPackageName;
 				}
 
-				yield return tmp;
+				yield return kolli;
 			}
 		}
 
@@ -332,8 +331,8 @@ namespace Fraktexport.Controllers {
 					FiguratorController.SetDeliveredState(orderno);
 				}
 				else {
-					using( var oh = new Order() ) {
-						if( !oh.MatchOnKeyField(orderno.ToString()) ) {
+					using( var order = new Order() ) {
+						if( !order.MatchOnKeyField(orderno.ToString()) ) {
 							// A missing order counts as a failure: it is logged below and
 							// rethrown.
 							throw new Exception("Failed to locate order: " + orderno);
@@ -341,14 +340,14 @@ namespace Fraktexport.Controllers {
 
 						if( Globals.Settings.FraktExportSetDeliveredFlagOnExport ) {
 							LogController.Instance.NewMessage("Levererar order.");
-							oh.Order_delivered = true;
+							order.Order_delivered = true;
 						}
 
 						if( Globals.Settings.FraktExportSetStockVerDate ) {
-							oh.Stock_ship_ver_date = DateTime.Today;
+							order.Stock_ship_ver_date = DateTime.Today;
 						}
 
-						oh.UpdateRecord();
+						order.UpdateRecord();
 					}
 				}
 			}
@@ -382,7 +381,7 @@ namespace Fraktexport.Controllers {
 			var cmds = ordernumbers.Select(ordernr => new CommandLineParams
 			{
 					OrderNr       = ordernr,
-					Register      = 3,
+					Register      = (int)FormMain.VismaRegisters.Order,
 					SendToLogtrade = sendToLogTrade,
 					Shutdown      = shutdown,
 					DisableGui    = nogui,
@@ -432,7 +431,7 @@ namespace Fraktexport.Controllers {
 			var cmd = new CommandLineParams
 			{
 					OrderNr        = ordernr,
-					Register       = 3,
+					Register       = (int)FormMain.VismaRegisters.Order,
 					SendToLogtrade  = false,
 					Shutdown       = false,
 					DisableGui     = false
@@ -441,11 +440,11 @@ namespace Fraktexport.Controllers {
 			QueueController.Instance.Queue.Insert(0, cmd);
 		}
 
-		internal void MoveToProcessed(string p) {
+		internal void MoveToProcessed(string ordernr) {
 			var cmd = new CommandLineParams
 			{
-					OrderNr        = p,
-					Register       = 3,
+					OrderNr        = ordernr,
+					Register       = (int)FormMain.VismaRegisters.Order,
 					SendToLogtrade  = false,
 					Shutdown       = false,
 					DisableGui     = false
@@ -464,11 +463,11 @@ namespace Fraktexport.Controllers {
 			QueueController.Instance.Remove(param.OrderNr);
 		}
 
-		internal void MoveToError(string p, Exception ex) {
+		internal void MoveToError(string ordernr, Exception ex) {
 			var cmd = new CommandLineParams
 			{
-					OrderNr        = p,
-					Register       = 3,
+					OrderNr        = ordernr,
+					Register       = (int)FormMain.VismaRegisters.Order,
 					SendToLogtrade  = false,
 					Shutdown       = false,
 					DisableGui     = false
@@ -568,8 +567,7 @@ namespace Fraktexport.Controllers {
 		/// default silentMode of true, so only the first item follows a false argument.
 		/// </summary>
 		internal void ProcessNextItemInQueueRecursive(bool silentMode = true) {
-			CommandLineParams item = null;
-			item = QueueController.Instance.Next;
+			CommandLineParams item = QueueController.Instance.Next;
 			if( item == null ) {
 				return;
 			}
@@ -667,21 +665,21 @@ namespace Fraktexport.Controllers {
 			return null;
 		}
 
-		private static void PopulateWeightFromVisma(IEnumerable<DangerousGoodsTuple> sak) {
+		private static void PopulateWeightFromVisma(IEnumerable<DangerousGoodsTuple> tuples) {
 			if( CurrentErpSystem.IsFigurator() ) {
-				FiguratorController.PopulateWeightFromVisma(sak);
+				FiguratorController.PopulateWeightFromVisma(tuples);
 				return;
 			}
 
-			using( var ah = new Article() ) {
-				foreach( var item in sak ) {
-					ah.ResetStruct();
-					if( !ah.MatchOnKeyField(item.Prefs.ArticleNo) ) {
+			using( var article = new Article() ) {
+				foreach( var item in tuples ) {
+					article.ResetStruct();
+					if( !article.MatchOnKeyField(item.Prefs.ArticleNo) ) {
 						// A miss is only logged; the assignment below still runs for that article.
 						LogController.Log.Error("Hittade inte artikel " + item.Prefs.ArticleNo + " i Visma för att hämta vikt");
 					}
 
-					item.Prefs.GrossWeight.FieldName = ah.Weight.ToString();
+					item.Prefs.GrossWeight.FieldName = article.Weight.ToString();
 				}
 			}
 		}

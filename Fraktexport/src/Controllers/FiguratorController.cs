@@ -86,10 +86,10 @@ namespace Fraktexport.Controllers
     /// <summary>
     /// Populates the gross weight of the dangerous goods tuples from the article register
     /// </summary>
-    /// <param name="sak"></param>
-    public static void PopulateWeightFromVisma(IEnumerable<DangerousGoodsTuple> sak)
+    /// <param name="tuples"></param>
+    public static void PopulateWeightFromVisma(IEnumerable<DangerousGoodsTuple> tuples)
     {
-      foreach (DangerousGoodsTuple dangerousGoodsTuple in sak)
+      foreach (DangerousGoodsTuple dangerousGoodsTuple in tuples)
       {
         BelnolioProduct artikel = FiguratorService.GetSync(dangerousGoodsTuple.Prefs.ArticleNo);
         if (artikel == null)
@@ -155,34 +155,34 @@ namespace Fraktexport.Controllers
     public static VismaOrderModel[] SearchOrders(VismaOrderSearchModel searchModel)
     {
       var retlist = new List<VismaOrderModel>();
-      var q = new SalesOrderListQuery();
-      q.Query = searchModel.OrderNumber;
+      var query = new SalesOrderListQuery();
+      query.Query = searchModel.OrderNumber;
 
       // Only the first 50 hits of a text search on the order number are returned; the search
       // model's other fields are not used.
-      var exactOrder = FiguratorService.GetBelnolioSalesOrdersSync(q, 1, 50);
-      foreach (var order in exactOrder)
+      var orders = FiguratorService.GetBelnolioSalesOrdersSync(query, 1, 50);
+      foreach (var order in orders)
       {
         // This is an ugly hack because BelnolioSalesOrderListItem has a getter for BelnolioSalesOrderStatus
         // that isn't overriden by the inheriting class, so setting only the value of the base class
         // won't result in anything. There's no other way of doing this without setting every single
         // property. Must be fixed by core figurator before removeing this
-        var o = new BelnolioSalesOrder();
-        o.Header = order.Header;
-        o.CustomerId = order.CustomerId;
-        o.SalesOrderId = order.SalesOrderId;
-        o.BelnolioSalesOrderStatus = order.BelnolioSalesOrderStatus;
-        o.CurrencyId = order.CurrencyId;
-        o.InvoiceCustomerId = order.InvoiceCustomerId;
-        o.ChangeTracking = order.ChangeTracking;
-        o.EntityId = order.EntityId;
-        o.OrderType = order.OrderType;
-        o.ParentSalesOrderId = order.ParentSalesOrderId;
-        o.PurchaseOrderId = order.PurchaseOrderId;
-        o.Requisition = order.Requisition;
-        o.SaleRef = order.SaleRef;
-        o.SummaryinvoiceChangeText = order.SummaryinvoiceChangeText;
-        retlist.Add(ConvertFrom(o));
+        var salesOrder = new BelnolioSalesOrder();
+        salesOrder.Header = order.Header;
+        salesOrder.CustomerId = order.CustomerId;
+        salesOrder.SalesOrderId = order.SalesOrderId;
+        salesOrder.BelnolioSalesOrderStatus = order.BelnolioSalesOrderStatus;
+        salesOrder.CurrencyId = order.CurrencyId;
+        salesOrder.InvoiceCustomerId = order.InvoiceCustomerId;
+        salesOrder.ChangeTracking = order.ChangeTracking;
+        salesOrder.EntityId = order.EntityId;
+        salesOrder.OrderType = order.OrderType;
+        salesOrder.ParentSalesOrderId = order.ParentSalesOrderId;
+        salesOrder.PurchaseOrderId = order.PurchaseOrderId;
+        salesOrder.Requisition = order.Requisition;
+        salesOrder.SaleRef = order.SaleRef;
+        salesOrder.SummaryinvoiceChangeText = order.SummaryinvoiceChangeText;
+        retlist.Add(ConvertFrom(salesOrder));
       }
       return retlist.ToArray();
 
@@ -201,7 +201,7 @@ namespace Fraktexport.Controllers
 
     private static VismaOrderModel ConvertFrom(BelnolioSalesOrder order)
     {
-      var vomo = new VismaOrderModel
+      return new VismaOrderModel
       {
         OrderNumber = Convert.ToDouble(order.SalesOrderId),
         Cancelled = order.BelnolioSalesOrderStatus == BelnolioSalesOrderStatus.Cancelled,
@@ -216,8 +216,6 @@ namespace Fraktexport.Controllers
         Printed = false, // Not in Visma,
         CustomerName = order.Header.Name
       };
-
-      return vomo;
     }
 
     public static string GuessCustomerEmail(BelnolioSalesOrder order, ShipmentModel ship, BelnolioCustomer customer)
@@ -236,14 +234,14 @@ namespace Fraktexport.Controllers
       potentialMatches.Add(order.Header.BelnolioDeliveryAddress.Email);
       potentialMatches.Add(order.Header.ContactEmail);
 
-      foreach (string em in potentialMatches)
+      foreach (string candidate in potentialMatches)
       {
         // Candidates are tried in order, shipment contact email first, then delivery address
         // email, then order contact email, and the first non-empty one containing "@" wins; with
         // no match the result is an empty string.
-        if (!string.IsNullOrEmpty(em) && em.Contains("@"))
+        if (!string.IsNullOrEmpty(candidate) && candidate.Contains("@"))
         {
-          email = em;
+          email = candidate;
           return email;
         }
       }
@@ -408,7 +406,7 @@ namespace Fraktexport.Controllers
 
     public static SenderAddressPrefs SetAddressPrefs(int mode, BelnolioSalesOrder salesOrder)
     {
-      SenderAddressPrefs addrp = null;
+      SenderAddressPrefs addressPrefs = null;
 
       // Modes 0 and 1 read the first company info record and throw if there is none; mode 2
       // returns the shared settings object itself, so changes to it alter the global settings;
@@ -418,37 +416,37 @@ namespace Fraktexport.Controllers
         var companyInfos = FiguratorService.GetCompanyInfosSync();
         var companyInfo = companyInfos.First();
 
-        addrp = new();
-        addrp.Name = companyInfo.Company.Name;
-        addrp.Address1 = companyInfo.MainAddress.Street;
+        addressPrefs = new();
+        addressPrefs.Name = companyInfo.Company.Name;
+        addressPrefs.Address1 = companyInfo.MainAddress.Street;
         // Spaces are removed from postal codes, so "123 45" is sent as "12345"; the same is done
         // for recipient codes below.
-        addrp.ZipCode = companyInfo.MainAddress.ZipCodeData.Zipname.Replace(" ", "");
-        addrp.City = companyInfo.MainAddress.ZipCodeData.Cityname;
+        addressPrefs.ZipCode = companyInfo.MainAddress.ZipCodeData.Zipname.Replace(" ", "");
+        addressPrefs.City = companyInfo.MainAddress.ZipCodeData.Cityname;
         // FK_CountryID may hold either a code or a full country name; anything longer than three
         // characters is treated as a name and looked up, so "Sweden" becomes "SE" while "SE" or
         // "SWE" passes through unchanged.
-        addrp.CountryCode = companyInfo.MainAddress.ZipCodeData.FK_CountryID.Length > 3 ? GetCountryCode(companyInfo.MainAddress.ZipCodeData.FK_CountryID) : companyInfo.MainAddress.ZipCodeData.FK_CountryID;
-        addrp.Telephone = companyInfo.Contact.Phone;
-        addrp.Email = companyInfo.Contact.Email;
+        addressPrefs.CountryCode = companyInfo.MainAddress.ZipCodeData.FK_CountryID.Length > 3 ? GetCountryCode(companyInfo.MainAddress.ZipCodeData.FK_CountryID) : companyInfo.MainAddress.ZipCodeData.FK_CountryID;
+        addressPrefs.Telephone = companyInfo.Contact.Phone;
+        addressPrefs.Email = companyInfo.Contact.Email;
 
         if (!string.IsNullOrEmpty(salesOrder.Header.AccountManagerId))
         {
-          var em = FiguratorService.GetEmployeeSync(salesOrder.Header.AccountManagerId);
-          addrp.Reference = em.Completename;
+          var employee = FiguratorService.GetEmployeeSync(salesOrder.Header.AccountManagerId);
+          addressPrefs.Reference = employee.Completename;
         }
         
-        addrp.Fax = companyInfo.Contact.Telefax;
-        addrp.OrgNo = companyInfo.Company.OrganisationNo;
+        addressPrefs.Fax = companyInfo.Contact.Telefax;
+        addressPrefs.OrgNo = companyInfo.Company.OrganisationNo;
       }
       else if (mode == 2)
       {
-        addrp = Globals.Settings.SenderAddressPrefs;
+        addressPrefs = Globals.Settings.SenderAddressPrefs;
       }
       else if (mode == 3)
       {
         // No sender address
-        addrp = new SenderAddressPrefs
+        addressPrefs = new SenderAddressPrefs
         {
           Address1 = string.Empty,
           Address2 = string.Empty,
@@ -459,37 +457,37 @@ namespace Fraktexport.Controllers
         };
       }
 
-      return addrp;
+      return addressPrefs;
     }
 
     public static ExtractDeliveryAddressMethod GetExtractDeliveryAddressMethod(BelnolioSalesOrder salesOrder)
     {
      
-        ExtractDeliveryAddressMethod delivery_addres_extraction_method;
+        ExtractDeliveryAddressMethod extractionMethod;
         // A blank delivery name means the invoice address is used; a delivery name with a blank
         // street is also sent with the invoice address, since both cases share the same branch in
         // SetRecipientAddress.
         if (string.IsNullOrWhiteSpace(salesOrder.Header.BelnolioDeliveryAddress.AddressName))
         {
-          delivery_addres_extraction_method = ExtractDeliveryAddressMethod.InvoiceAddress;
+          extractionMethod = ExtractDeliveryAddressMethod.InvoiceAddress;
         }
         else
         {
           var delAdr = salesOrder.Header.BelnolioDeliveryAddress.Street;
           if (string.Empty == delAdr.Trim())
-            delivery_addres_extraction_method = ExtractDeliveryAddressMethod.DeliveryNameOnly;
+            extractionMethod = ExtractDeliveryAddressMethod.DeliveryNameOnly;
           else
-            delivery_addres_extraction_method = ExtractDeliveryAddressMethod.DeliveryAddress;
+            extractionMethod = ExtractDeliveryAddressMethod.DeliveryAddress;
         }
      
-      return delivery_addres_extraction_method;
+      return extractionMethod;
     }
 
-    public static void SetRecipientAddress(ShipmentAddress recipientAddress, BelnolioSalesOrder salesOrder, BelnolioCustomer customer, ExtractDeliveryAddressMethod delivery_addres_extraction_method, ShipmentModel ship, SpeditorSetting speditorProps)
+    public static void SetRecipientAddress(ShipmentAddress recipientAddress, BelnolioSalesOrder salesOrder, BelnolioCustomer customer, ExtractDeliveryAddressMethod extractionMethod, ShipmentModel ship, SpeditorSetting speditorProps)
     {
       // The invoice branch sets no phone or SMS number while the delivery branch does;
       // SetPhoneNumber and SetSmsNumber fill these later on the second shipment address.
-      switch (delivery_addres_extraction_method)
+      switch (extractionMethod)
       {
         #region INVOICE_ADDRESS
 
@@ -510,18 +508,18 @@ namespace Fraktexport.Controllers
 
           // Same code-or-name rule as the sender address; an empty or blank result falls back to
           // the configured default country.
-          var deliveryCountryCode1 = salesOrder.Header.BelnolioInvoiceAddress.BelnolioZipCodeData.FK_CountryID.Length > 3 ? GetCountryCode(salesOrder.Header.BelnolioInvoiceAddress.BelnolioZipCodeData.FK_CountryID) : salesOrder.Header.BelnolioInvoiceAddress.BelnolioZipCodeData.FK_CountryID;
-          if (string.Empty == deliveryCountryCode1.Trim())
-            deliveryCountryCode1 = Globals.Settings.DefaultCountryCode;
-          recipientAddress.CountryCode = deliveryCountryCode1;
+          var deliveryCountryCode = salesOrder.Header.BelnolioInvoiceAddress.BelnolioZipCodeData.FK_CountryID.Length > 3 ? GetCountryCode(salesOrder.Header.BelnolioInvoiceAddress.BelnolioZipCodeData.FK_CountryID) : salesOrder.Header.BelnolioInvoiceAddress.BelnolioZipCodeData.FK_CountryID;
+          if (string.Empty == deliveryCountryCode.Trim())
+            deliveryCountryCode = Globals.Settings.DefaultCountryCode;
+          recipientAddress.CountryCode = deliveryCountryCode;
 
           //Delivery states
           //STATES: STATES: STATES: STATES: STATES: STATES: STATES: STATES: STATES: STATES:
-          var recipient_state1 = GetProvinceFromString(salesOrder.Header.BelnolioInvoiceAddress.BelnolioZipCodeData.Cityname);
-          recipientAddress.Province = recipient_state1;
-          if (!string.IsNullOrWhiteSpace(recipient_state1) && deliveryCountryCode1 == "US")
+          var recipientState = GetProvinceFromString(salesOrder.Header.BelnolioInvoiceAddress.BelnolioZipCodeData.Cityname);
+          recipientAddress.Province = recipientState;
+          if (!string.IsNullOrWhiteSpace(recipientState) && deliveryCountryCode == "US")
           {
-            var stateName = ISO3166_2Lib.States.GetNameFor("US", recipient_state1);
+            var stateName = ISO3166_2Lib.States.GetNameFor("US", recipientState);
             if (!string.IsNullOrWhiteSpace(stateName))
               recipientAddress.Province = stateName;
           }
@@ -560,11 +558,11 @@ namespace Fraktexport.Controllers
             recipientAddress.Email = FiguratorAddressHelper.GetEmail(salesOrder.Header);
           }
 
-          deliveryCountryCode1 = salesOrder.Header.BelnolioDeliveryAddress.BelnolioZipCodeData.FK_CountryID.Length > 3 ? GetCountryCode(salesOrder.Header.BelnolioDeliveryAddress.BelnolioZipCodeData.FK_CountryID) : salesOrder.Header.BelnolioDeliveryAddress.BelnolioZipCodeData.FK_CountryID;
-          if (string.Empty == deliveryCountryCode1.Trim())
-            deliveryCountryCode1 = Globals.Settings.DefaultCountryCode;
+          deliveryCountryCode = salesOrder.Header.BelnolioDeliveryAddress.BelnolioZipCodeData.FK_CountryID.Length > 3 ? GetCountryCode(salesOrder.Header.BelnolioDeliveryAddress.BelnolioZipCodeData.FK_CountryID) : salesOrder.Header.BelnolioDeliveryAddress.BelnolioZipCodeData.FK_CountryID;
+          if (string.Empty == deliveryCountryCode.Trim())
+            deliveryCountryCode = Globals.Settings.DefaultCountryCode;
 
-          recipientAddress.CountryCode = deliveryCountryCode1;
+          recipientAddress.CountryCode = deliveryCountryCode;
           if (!string.IsNullOrEmpty(salesOrder.Header.ContactPersonId))
           {
             var contactPerson = FiguratorService.GetContactPersonSync(salesOrder.Header.ContactPersonId);
@@ -579,7 +577,7 @@ namespace Fraktexport.Controllers
           // name and keeps the raw text if no name is found.
           string state = GetProvinceFromString(recipientAddress.City); 
           recipientAddress.Province = state;
-          if (!string.IsNullOrWhiteSpace(state) && deliveryCountryCode1 == "US")
+          if (!string.IsNullOrWhiteSpace(state) && deliveryCountryCode == "US")
           {
             var stateName = ISO3166_2Lib.States.GetNameFor("US", state);
             if (!string.IsNullOrWhiteSpace(stateName))
@@ -588,7 +586,7 @@ namespace Fraktexport.Controllers
           break;
 
         default:
-          throw new Exception(string.Format("Invalid implementation in extract address: {0:s}", delivery_addres_extraction_method.ToString()));
+          throw new Exception(string.Format("Invalid implementation in extract address: {0:s}", extractionMethod.ToString()));
       }
     }
 
@@ -610,20 +608,20 @@ namespace Fraktexport.Controllers
     /// <summary>
     /// Skalar om data till max 35 tecken. Inte gjort i figurator + logtrade
     /// </summary>
-    /// <param name="pelle"></param>
+    /// <param name="name"></param>
     /// <returns></returns>
-    static string ResizeTo35(string pelle)
+    static string ResizeTo35(string name)
     {
-      return ResizeToLogtradeMaxLength(pelle);
+      return ResizeToLogtradeMaxLength(name);
     }
 
-    static string ResizeToLogtradeMaxLength(string tmpstringmax35)
+    static string ResizeToLogtradeMaxLength(string name)
     {
       // Names longer than 35 characters are cut to the first 35, the carrier's field limit; a null
       // name throws here.
-      if (tmpstringmax35.Length > 35)
-        tmpstringmax35 = tmpstringmax35.Substring(0, 35);
-      return tmpstringmax35;
+      if (name.Length > 35)
+        name = name.Substring(0, 35);
+      return name;
     }
 
     public static void SetSmsNumber(Shipment shipment, BelnolioSalesOrder salesOrder)
@@ -648,18 +646,18 @@ namespace Fraktexport.Controllers
     public static IEnumerable<ArticleQuantity> GetArticleQuants(double orderno)
     {
       var ordernostr = orderno.ToString();
-      var modellorder = GetOrderFromFigurator(ordernostr);
-      if (modellorder == null)
+      var salesOrder = GetOrderFromFigurator(ordernostr);
+      if (salesOrder == null)
       {
         throw new Exception("Failed to locate order " + ordernostr);
       }
 
-      var q = new SalesOrderJournalListQuery();
-      q.JournalType = Belnolio.Figurator.Libs.Shared.Features.Journal.Common.BelnolioOrderJournalType.BelnolioSalesOrder;
-      q.Query = ordernostr;
+      var query = new SalesOrderJournalListQuery();
+      query.JournalType = Belnolio.Figurator.Libs.Shared.Features.Journal.Common.BelnolioOrderJournalType.BelnolioSalesOrder;
+      query.Query = ordernostr;
       // The journal search is a text query on the order number, so of its first 50 hits the one of
       // this very order is taken, not one of another order whose number contains this one.
-      var journal = FiguratorService.GetBelnolioSalesOrderJournalsSync(q, 1, 50).FirstOrDefault(x => x.SalesOrderId == modellorder.SalesOrderId);
+      var journal = FiguratorService.GetBelnolioSalesOrderJournalsSync(query, 1, 50).FirstOrDefault(x => x.SalesOrderId == salesOrder.SalesOrderId);
       if (journal == null)
       {
         throw new Exception("Failed to locate journal for sales order: " + ordernostr);
@@ -673,11 +671,11 @@ namespace Fraktexport.Controllers
         // There are some null values when our order lines are empty
         if (!string.IsNullOrWhiteSpace(line.OrderLine.FK_ProductId))
         {
-          var artQu = new ArticleQuantity();
-          artQu.ArtNo = line.OrderLine.FK_ProductId;
-          artQu.Delivered = Convert.ToDouble(line.OrderLine.PickedRegisteredQuantity);
-          artQu.Ordered = Convert.ToDouble(line.OrderLine.Quantity);
-          yield return artQu;
+          var articleQuantity = new ArticleQuantity();
+          articleQuantity.ArtNo = line.OrderLine.FK_ProductId;
+          articleQuantity.Delivered = Convert.ToDouble(line.OrderLine.PickedRegisteredQuantity);
+          articleQuantity.Ordered = Convert.ToDouble(line.OrderLine.Quantity);
+          yield return articleQuantity;
         }       
       }
     }
@@ -704,13 +702,13 @@ namespace Fraktexport.Controllers
     {
       try
       {
-        var order = FiguratorService.GetCustomerSync(customerId);
-        if (order == null)
+        var customer = FiguratorService.GetCustomerSync(customerId);
+        if (customer == null)
         {
           throw new VismaGetOrderException(string.Format("Ingen träff i Visma Administration på ordernr {0:s}", customerId));
         }
 
-        return order;
+        return customer;
       }
       catch (Exception ex)
       {
@@ -724,8 +722,7 @@ namespace Fraktexport.Controllers
       // The shipment number is appended to the existing note after a space, as in Visma's local
       // remark.
       order.Header.Note = string.IsNullOrEmpty(order.Header.Note) ? shipno : order.Header.Note + " " + shipno;
-      var data = FiguratorService.UpdateSalesOrderSync(order);
-      return data;
+      return FiguratorService.UpdateSalesOrderSync(order);
     }
 
     public static IEnumerable<CandidateModel> GetWaysOfDeliveryCandidates()
@@ -748,12 +745,12 @@ namespace Fraktexport.Controllers
     {
       var dispatchers = new List<DispatcherCandidate>();
       var figDispatchers = FiguratorService.GetDispatchersSync();
-      foreach (var dis in figDispatchers)
+      foreach (var forwarder in figDispatchers)
       {
         dispatchers.Add(new DispatcherCandidate()
         {
-          Code = dis.FreightForwarderID, 
-          Text = dis.Description, 
+          Code = forwarder.FreightForwarderID, 
+          Text = forwarder.Description, 
           CandidateType = CandidateModel.CandidateTypes.Dispatcher
         });
       }
@@ -942,12 +939,12 @@ namespace Fraktexport.Controllers
 
     public static TraceOrderModel GetTraceKolliInfo(decimal orderno)
     {
-      var tom = new TraceOrderModel();
+      var traceOrder = new TraceOrderModel();
 
-      tom.Items = GetKollisForOrder((double)orderno);
-      tom.OrderNo = orderno;
+      traceOrder.Items = GetKollisForOrder((double)orderno);
+      traceOrder.OrderNo = orderno;
 
-      return tom;
+      return traceOrder;
     }
 
     public static void FiguratorCashOnDelivery(BelnolioSalesOrder salesOrder, SpeditorSetting speditorProps, out GenericForwarderCashOnDeliveryService cod, out Regex reg)
@@ -990,11 +987,11 @@ namespace Fraktexport.Controllers
         // surcharge of 50 collects 1050; zero or a negative setting collects the total alone.
         if (speditorProps.CodAddAmountToValue > 0)
         {
-          cod.Amount = Convert.ToDecimal((decimal)speditorProps.CodAddAmountToValue + salesOrder.Total);
+          cod.Amount = (decimal)speditorProps.CodAddAmountToValue + salesOrder.Total;
         }
         else
         {
-          cod.Amount = Convert.ToDecimal(salesOrder.Total);
+          cod.Amount = salesOrder.Total;
         }
 
         cod.CurrencyCode = salesOrder.CurrencyId;

@@ -121,10 +121,10 @@ namespace Fraktexport.Controllers
                                 if ((ColumnPosition)item != ColumnPosition.ArticleNo && (ColumnPosition)item != ColumnPosition.Description)//artikelnr ska inte slås samman
                                 {
 
-                                    DangerousGoodsFieldMap _map = new DangerousGoodsFieldMap();
-                                    _map.FieldName = xlSheet.Cells[row, sourceColumnPosition].Value != null ? xlSheet.Cells[row, sourceColumnPosition].Value.ToString() : string.Empty;
-                                    _map.Table = 1;
-                                    doc.GetType().GetProperty(item.ToString()).SetValue(doc, _map);
+                                    DangerousGoodsFieldMap map = new DangerousGoodsFieldMap();
+                                    map.FieldName = xlSheet.Cells[row, sourceColumnPosition].Value != null ? xlSheet.Cells[row, sourceColumnPosition].Value.ToString() : string.Empty;
+                                    map.Table = 1;
+                                    doc.GetType().GetProperty(item.ToString()).SetValue(doc, map);
                                 }
                                 else
                                 {
@@ -161,9 +161,8 @@ namespace Fraktexport.Controllers
             try
             {
 
-                List<DangerousGoodsItemModel> res = await Task.Run(() => GetDangeroursItemsFromExcelFileAsync(excelFilename, result));
-                result = res;
-                return (result.ToList());
+                result = await Task.Run(() => GetDangerousItemsFromExcelFile(excelFilename, result));
+                return result.ToList();
             }
             catch (Exception ex)
             {
@@ -173,7 +172,7 @@ namespace Fraktexport.Controllers
 
         }
 
-        private static List<DangerousGoodsItemModel> GetDangeroursItemsFromExcelFileAsync(string excelFilename, List<DangerousGoodsItemModel> result)
+        private static List<DangerousGoodsItemModel> GetDangerousItemsFromExcelFile(string excelFilename, List<DangerousGoodsItemModel> result)
         {
             ExcelWorksheet xlSheet = LoadXLSheet(excelFilename);
             int rowStart = xlSheet.Dimension.Start.Row;              //workheet row start index baserat på första referens som hittas.
@@ -203,7 +202,7 @@ namespace Fraktexport.Controllers
                             var sourceColumnPosition = columnKeys.FirstOrDefault(x => x.Value == EnumHelper.GetDescription(item)).Key;
                             // Only the text "ja" in any letter case counts as true; blank or any
                             // other value gives false.
-                            bool value = (xlSheet.Cells[row, sourceColumnPosition].Value != null && xlSheet.Cells[row, sourceColumnPosition].Value.ToString().ToLower().Equals("ja")) ? true : false;
+                            bool value = xlSheet.Cells[row, sourceColumnPosition].Value != null && xlSheet.Cells[row, sourceColumnPosition].Value.ToString().ToLower().Equals("ja");
                             doc.MarinePollutant = value;
                         }
                         else if (columnKeys.ContainsValue(EnumHelper.GetDescription(item)))

@@ -17,7 +17,7 @@ namespace Fraktexport.Controllers
         {
             // The user ID, licence number and application ID are trimmed before sending, but the
             // password is sent exactly as configured so that surrounding spaces stay part of it.
-            var authentication = new Authorization
+            return new Authorization
                 {
                     UserId = Globals.Settings.LogTradeDistrUserID.ToString().Trim(), 
                     Password = Globals.Settings.LogTradeDistrPassword.ToString(),
@@ -25,7 +25,6 @@ namespace Fraktexport.Controllers
                     Locale = LocaleEnum.sv,
                     ApplicationId = GeneralAppSettings.Instance.LogTradeDistrApplicationID.ToString().Trim()
                 };
-            return authentication;
         }
 
         /// <summary>
@@ -42,8 +41,7 @@ namespace Fraktexport.Controllers
                 // channel is kept open between status requests.
                 using (var controlTower = new WebServicesSoapClient(new System.ServiceModel.BasicHttpBinding(), new System.ServiceModel.EndpointAddress(GeneralAppSettings.Instance.LogTradeControlTowerURL)))
                 {
-                    var result = controlTower.GetStatus(CreateAuthentication(), consignmentid, shipmentnumber);
-                    return result;
+                    return controlTower.GetStatus(CreateAuthentication(), consignmentid, shipmentnumber);
                 }
             }
             catch (Exception ex)

@@ -146,7 +146,7 @@ namespace Fraktexport.Controllers
 					if (kolli.Connection_document != Convert.ToInt32(orderno))
 						throw new Exception("Panic, got match but wrong orderno.");
 
-					KolliModel mod = new KolliModel
+					KolliModel kolliModel = new KolliModel
 					{
 						OrderNo = Convert.ToInt64(orderno),
 						KolliNo = kolli.Package_number,
@@ -163,7 +163,7 @@ namespace Fraktexport.Controllers
 						BestBefore = kolli.Best_before,					
 					};
 
-					items.Add(mod);
+					items.Add(kolliModel);
 
 					match = kolli.AdkNavNext();
 				}
@@ -248,7 +248,7 @@ namespace Fraktexport.Controllers
         {
             // adkkolli is only set to null in the constructor, so this branch runs only if the
             // field is assigned elsewhere.
-            if ((object)adkkolli != null)
+            if (adkkolli != null)
                 adkkolli.Dispose();
         }
         #endregion

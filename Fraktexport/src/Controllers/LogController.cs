@@ -33,7 +33,7 @@ namespace Fraktexport.Controllers
         /// <summary>
         /// Den gemensamma instansen av loggningskontrollern.
         /// </summary>
-        private static LogController ctrl = null;
+        private static LogController instance = null;
 
         /// <summary>
         /// Typ av loggningshändelse (främst för felsökning).
@@ -134,9 +134,9 @@ namespace Fraktexport.Controllers
                 // The instance is created lazily without a lock, so two threads reaching this at
                 // once could each create their own instance; the GUI calls it from a single
                 // thread.
-                if (ctrl == null)
-                   ctrl = new LogController();
-                return ctrl;
+                if (instance == null)
+                   instance = new LogController();
+                return instance;
             }
         }
 
@@ -455,20 +455,20 @@ namespace Fraktexport.Controllers
         /// <summary>
         /// NewShipment
         /// </summary>
-        /// <param name="p">The p</param> 
-        internal void NewShipment(string p)
+        /// <param name="message">The message</param> 
+        internal void NewShipment(string message)
         {
-            NewMessage(p);
+            NewMessage(message);
         }
 
         /// <summary>
         /// Both ItemDebug overloads are empty, so calls to them neither reach the GUI nor the file
         /// log.
         /// </summary>
-        internal void ItemDebug(string p)
+        internal void ItemDebug(string message)
         { }
 
-        internal void ItemDebug(string p, Exception ex)
+        internal void ItemDebug(string message, Exception ex)
         { }
 
 #region Delegates

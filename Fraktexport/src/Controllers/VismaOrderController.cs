@@ -55,7 +55,7 @@ namespace Fraktexport.Controllers
             return returnSet.ToArray();
         }
 
-        private bool ApplyFilter(BELNOLIO.Adk.Models.Order order, VismaOrderSearchModel searchModel)
+        private bool ApplyFilter(Order order, VismaOrderSearchModel searchModel)
         {
             // A null filter value means "either"; only a set value must equal the order's flag.
             if (searchModel.Cancelled != null && searchModel.Cancelled != order.Document_cancelled)
@@ -116,7 +116,7 @@ namespace Fraktexport.Controllers
         /// </summary>
         /// <param name="order">ADK-ordern.</param>
         /// <returns>Den konverterade ordern.</returns>
-        private VismaOrderModel ConvertFrom(BELNOLIO.Adk.Models.Order order)
+        private VismaOrderModel ConvertFrom(Order order)
         {
             return new VismaOrderModel
                    {

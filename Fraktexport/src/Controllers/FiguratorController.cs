@@ -776,7 +776,7 @@ namespace Fraktexport.Controllers
       // The order is posted before the delivery note is printed; both use the id read back from
       // the ERP rather than the number passed in.
       FiguratorService.SalesOrderPostingSync(salesOrder.SalesOrderId);
-      FiguratorService.SalesOrderPrintDelivertNoteSync(salesOrder.SalesOrderId);
+      FiguratorService.SalesOrderPrintDeliveryNoteSync(salesOrder.SalesOrderId);
     }
 
     private static string GetDeliveryInstructionString(string d1, string d2, string d3)

@@ -124,7 +124,7 @@ namespace Fraktexport.ErpProvider.Figurator.Services
       return RunSync(() => CustomContext.Resolve<ISalesOrderProvider>().PostingAsync(null, id));
     }
 
-    public static void SalesOrderPrintDelivertNoteSync(string id)
+    public static void SalesOrderPrintDeliveryNoteSync(string id)
     {
       RunSync(() => CustomContext.Resolve<ISalesOrderProvider>().DeliveryNote(id));
     }

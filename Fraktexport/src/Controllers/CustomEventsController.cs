@@ -9,7 +9,6 @@ using System;
 using System.Diagnostics;
 using System.Linq;
 using System.Security;
-using Args = Fraktexport.DataTypes.CustomEventArgs.ExecuteAfterLogTradeArgs;
 
 namespace Fraktexport.Controllers
 {
@@ -50,7 +49,7 @@ namespace Fraktexport.Controllers
                     // The password is copied into a SecureString only when a user name is set;
                     // with a user name but null password the process starts under that user with
                     // no password.
-                    using (SecureString ssPwd = new SecureString())
+                    using (SecureString securePassword = new SecureString())
                     using (Process process = new Process())
                     {
                         process.StartInfo.FileName = item.Executable;
@@ -68,9 +67,9 @@ namespace Fraktexport.Controllers
                             {
                                 foreach (char c in item.Password)
                                 {
-                                    ssPwd.AppendChar(c);
+                                    securePassword.AppendChar(c);
                                 }
-                                process.StartInfo.Password = ssPwd;
+                                process.StartInfo.Password = securePassword;
                             }
 
                         }
@@ -144,7 +143,7 @@ namespace Fraktexport.Controllers
                         LogController.Log.ErrorFormat("Executable is missing for {0:s}", item.Executable);
                         continue;
                     }
-                    using (SecureString ssPwd = new SecureString())
+                    using (SecureString securePassword = new SecureString())
                     using (Process process = new Process())
                     {
                         process.StartInfo.FileName = item.Executable;
@@ -160,9 +159,9 @@ namespace Fraktexport.Controllers
                             {
                                 foreach (char c in item.Password)
                                 {
-                                    ssPwd.AppendChar(c);
+                                    securePassword.AppendChar(c);
                                 }
-                                process.StartInfo.Password = ssPwd;
+                                process.StartInfo.Password = securePassword;
                             }
                         }
                         LogController.Log.Debug("Starting process");
@@ -196,12 +195,12 @@ namespace Fraktexport.Controllers
         /// Arguments are joined with single spaces; with null args the command line is empty. The
         /// parameter set version from the event decides the argument layout.
         /// </summary>
-        private static string CreateCommandLine(Args args, CustomEvent evnt)
+        private static string CreateCommandLine(ExecuteAfterLogTradeArgs args, CustomEvent customEvent)
         {
             string[] paramsList = new string[] { };
             if (args != null)
             {
-                paramsList = args.ToArgumentString(evnt.ParamSetVersion);
+                paramsList = args.ToArgumentString(customEvent.ParamSetVersion);
             }
 
             return string.Join(" ", paramsList);

@@ -16,8 +16,8 @@ namespace Fraktexport.Controllers {
 	    }
         #endregion
 
-        public void Add(CommandLineExecuted p) {
-            AddUnique(p);
+        public void Add(CommandLineExecuted item) {
+            AddUnique(item);
             // EndUpdate follows every call, whatever AddUnique did with the entry.
             EndUpdate();
         }

@@ -14,15 +14,15 @@ namespace Fraktexport.Controllers
     /// </summary>
     public class LogtradeDispatcherController
     {
-        private static LogtradeDispatcherController thecontroller;
+        private static LogtradeDispatcherController instance;
 
         public static LogtradeDispatcherController TheController
         {
             get
             {
-                if (thecontroller == null)
-                    thecontroller = new LogtradeDispatcherController();
-                return thecontroller;
+                if (instance == null)
+                    instance = new LogtradeDispatcherController();
+                return instance;
             }
         }
 

@@ -182,11 +182,11 @@ namespace Fraktexport.Controllers
         /// <summary>
         /// Gets the sort order.
         /// </summary>
-        /// <param name="o">The specific sort order.</param>
+        /// <param name="sortOrder">The specific sort order.</param>
         /// <returns>The ADK sort order.</returns>
-        private ADK_SORT_ORDER GetSortOrder(OrderSearchModel.SpecificSortOrder o)
+        private ADK_SORT_ORDER GetSortOrder(OrderSearchModel.SpecificSortOrder sortOrder)
         {
-            switch (o)
+            switch (sortOrder)
             {
                 case OrderSearchModel.SpecificSortOrder.Order:
                     return ADK_SORT_ORDER.Order_FirstSort;

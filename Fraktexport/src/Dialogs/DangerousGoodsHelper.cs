@@ -163,7 +163,7 @@ namespace Fraktexport.Dialogs
         {
             // Marine pollutant is decided by comparing FieldName to "Ja" exactly, whatever table
             // the map names; the comparison is case-sensitive.
-            var water = item.Prefs.MarinePollutant.FieldName == "Ja" ? true : false;
+            var water = item.Prefs.MarinePollutant.FieldName == "Ja";
 
             var newItem = new DangerousGoodsItemModel
             {
@@ -208,7 +208,7 @@ namespace Fraktexport.Dialogs
         public static void UpdateFrom(DangerousGoodsItemModel model, DangerousArticleSettings data)
         {
             // Throws if MarinePollutant is null, before any field of the model is changed.
-            var water = data.MarinePollutant.FieldName == "Ja" ? true : false;
+            var water = data.MarinePollutant.FieldName == "Ja";
 
             model.UNNumber = TryGetValue(data.UNNumber);
             // Description is overwritten two lines later by the article title, so the title is

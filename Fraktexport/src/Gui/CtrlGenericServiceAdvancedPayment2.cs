@@ -65,8 +65,6 @@ namespace Fraktexport.Gui
         {
             InitializeComponent();
 
-            var tmp = new Fraktexport.info.logtrade.webservices.GenericForwarderCashOnDeliveryService();
-
             // Initieria Comboboxes
             this.comboCodAccountType.ValueMember = "Value";
             this.comboCodAccountType.DisplayMember = "Key";

@@ -70,7 +70,6 @@ namespace Fraktexport.gui
                 components.Dispose();
             }
             base.Dispose(disposing);
-            var dummy = new Fraktexport.info.logtrade.webservices.GenericForwarderDangerousGoodsService();
         }
 
 

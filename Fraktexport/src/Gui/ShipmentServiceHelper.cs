@@ -36,7 +36,7 @@ namespace Fraktexport.gui
                     // returned on every later call.
                     theinstance = Activator.CreateInstance(typeoftheinstance);
                 }
-                return theinstance as object;
+                return theinstance;
             }
         }
         public Type ControllerType

@@ -236,13 +236,13 @@ namespace Fraktexport.Dialogs
 
         private void FormSearchOrder_Load(object sender, EventArgs e)
         {
-            SearchCriteriasUC.Selected += searchOrderUserControl1_Selected;
+            SearchCriteriasUC.Selected += SearchCriteriasUC_Selected;
             SearchCriteriasUC.Dispatchers = GetDispatchers();
             SearchCriteriasUC.SortOrders = GetSpecificSortOrders();
             SearchCriteriasUC.LoadSettings();
         }
 
-        private void searchOrderUserControl1_Selected(object sender, EventArgs e)
+        private void SearchCriteriasUC_Selected(object sender, EventArgs e)
         {
             try
             {
@@ -375,7 +375,7 @@ namespace Fraktexport.Dialogs
             }
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void AddToQueueAndProcessBtn_Click(object sender, EventArgs e)
         {
             CloseAndProcess();
         }
@@ -693,7 +693,7 @@ namespace Fraktexport.Dialogs
             this.AddToQueueAndProcessBtn.TabIndex = 6;
             this.AddToQueueAndProcessBtn.Text = "F6 - Lägg i kö och &skicka";
             this.AddToQueueAndProcessBtn.UseVisualStyleBackColor = false;
-            this.AddToQueueAndProcessBtn.Click += new EventHandler(this.button1_Click);
+            this.AddToQueueAndProcessBtn.Click += new EventHandler(this.AddToQueueAndProcessBtn_Click);
             // 
             // webServices1
             // 

@@ -168,7 +168,7 @@ namespace Fraktexport.Gui
             this.checkBoxAktivera.TabIndex = 0;
             this.checkBoxAktivera.Text = "Aktivera";
             this.checkBoxAktivera.UseVisualStyleBackColor = true;
-            this.checkBoxAktivera.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged);
+            this.checkBoxAktivera.CheckedChanged += new System.EventHandler(this.checkBoxAktivera_CheckedChanged);
             // 
             // CtrlGenericServiceAdvancedPayment2
             // 

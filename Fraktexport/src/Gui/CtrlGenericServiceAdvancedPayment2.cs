@@ -84,7 +84,7 @@ namespace Fraktexport.Gui
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void checkBox1_CheckedChanged(object sender, EventArgs e)
+        private void checkBoxAktivera_CheckedChanged(object sender, EventArgs e)
         {
             // Wired only to checkBoxAktivera; any other sender would make this cast yield null.
             if (!(sender as CheckBox).Checked)

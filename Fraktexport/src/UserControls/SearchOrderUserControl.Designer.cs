@@ -48,7 +48,7 @@ namespace Fraktexport.UserControls {
             this.checkBoxSelectAll.Text = "Välj alla";
             this.checkBoxSelectAll.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.checkBoxSelectAll.UseVisualStyleBackColor = true;
-            this.checkBoxSelectAll.CheckedChanged += new System.EventHandler(this.checkBoxSelectAll_CheckedChanged_1);
+            this.checkBoxSelectAll.CheckedChanged += new System.EventHandler(this.checkBoxSelectAll_CheckedChanged);
             // 
             // numericUpDownMaxSearchHits
             // 

@@ -82,7 +82,7 @@ namespace Fraktexport.UserControls {
         /// <summary>
         /// Passes the select-all toggle to the host, if it subscribes.
         /// </summary>
-        private void checkBoxSelectAll_CheckedChanged_1(object sender, EventArgs e) {
+        private void checkBoxSelectAll_CheckedChanged(object sender, EventArgs e) {
             if (Selected != null)
                 Selected(sender, e);
         }

@@ -176,7 +176,7 @@ namespace Fraktexport.UserControls
             BrowseCommonFilesBtn.TabIndex = 7;
             BrowseCommonFilesBtn.Text = "Bl&äddra";
             BrowseCommonFilesBtn.UseVisualStyleBackColor = false;
-            BrowseCommonFilesBtn.Click += Button1_Click;
+            BrowseCommonFilesBtn.Click += BrowseCommonFilesBtn_Click;
             // 
             // TBCommonFiles
             // 

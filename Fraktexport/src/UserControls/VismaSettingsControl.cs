@@ -29,7 +29,7 @@ namespace Fraktexport.UserControls
             }
         }
 
-        private void Button1_Click(object sender, EventArgs e)
+        private void BrowseCommonFilesBtn_Click(object sender, EventArgs e)
         {
             folderBrowserDialog1.Description = "Sökväg till de gemensamma filerna";
             folderBrowserDialog1.SelectedPath = TBCommonFiles.Text;

@@ -12,16 +12,16 @@ namespace Fraktexport.Gui
             {
                 
                 // Never returns null: the first read without a prior set creates an empty service.
-                if (cashondeliveryService == null)
+                if (cashOnDeliveryService == null)
                 {
-                    cashondeliveryService =
+                    cashOnDeliveryService =
                         new Fraktexport.info.logtrade.webservices.GenericForwarderCashOnDeliveryService();
                 }
-                return cashondeliveryService;
+                return cashOnDeliveryService;
             }
             set
             {
-                cashondeliveryService = value;
+                cashOnDeliveryService = value;
                 
                 // Detach the old object before binding the new one; a failure during the detach is
                 // ignored so the new object still gets bound.
@@ -37,7 +37,7 @@ namespace Fraktexport.Gui
                     }
                     
                 }
-                this.genericForwarderCashOnDeliveryServiceBindingSource.DataSource = cashondeliveryService;
+                this.genericForwarderCashOnDeliveryServiceBindingSource.DataSource = cashOnDeliveryService;
 
             }
         }
@@ -59,7 +59,7 @@ namespace Fraktexport.Gui
         /// <summary>
         /// Stays null until DataSource is read or set.
         /// </summary>
-        Fraktexport.info.logtrade.webservices.GenericForwarderCashOnDeliveryService cashondeliveryService;
+        Fraktexport.info.logtrade.webservices.GenericForwarderCashOnDeliveryService cashOnDeliveryService;
 
         public CtrlGenericServiceAdvancedPayment2()
         {

@@ -24,12 +24,12 @@ namespace Fraktexport.gui
         {
             // GetMember by name finds nothing for a combined flags value or an undefined number,
             // so the length check falls back to the plain name.
-            var types = element.GetType().GetMember(element.ToString());
+            var members = element.GetType().GetMember(element.ToString());
 
-            if (types.Length <= 0) return element.ToString();
+            if (members.Length <= 0) return element.ToString();
 
             // Only the first member with that name is read, and inherited attributes are ignored.
-            var attribs = types.First().GetCustomAttributes(typeof(DescriptionAttribute), false);
+            var attribs = members.First().GetCustomAttributes(typeof(DescriptionAttribute), false);
 
             if (attribs.Length > 0)
             {
@@ -87,11 +87,11 @@ namespace Fraktexport.gui
             }
             string description = value.ToString();
 
-            FieldInfo userFieldInfo = value.GetType().GetField(description);
-            if (userFieldInfo == null)
+            FieldInfo fieldInfo = value.GetType().GetField(description);
+            if (fieldInfo == null)
                 return description;
 
-            DescriptionAttribute[] attributes = (DescriptionAttribute[])(userFieldInfo.GetCustomAttributes(typeof(System.ComponentModel.DescriptionAttribute), false));
+            DescriptionAttribute[] attributes = (DescriptionAttribute[])(fieldInfo.GetCustomAttributes(typeof(System.ComponentModel.DescriptionAttribute), false));
             if (attributes != null && attributes.Length > 0)
                 description = attributes[0].Description;
 

@@ -8,13 +8,13 @@ namespace Fraktexport.gui
     public class ShipmentServiceHelper
     {
         private string title;
-        private object theinstance;
-        private Type typeoftheinstance;
+        private object instance;
+        private Type instanceType;
 
         public ShipmentServiceHelper(string title, Type t)
         {
             this.title=title;
-            this.typeoftheinstance = t;
+            this.instanceType = t;
             
         }
 
@@ -30,20 +30,20 @@ namespace Fraktexport.gui
         {
             get
             {
-                if (theinstance == null)
+                if (instance == null)
                 {
                     // Requires a public parameterless constructor; the same instance is then
                     // returned on every later call.
-                    theinstance = Activator.CreateInstance(typeoftheinstance);
+                    instance = Activator.CreateInstance(instanceType);
                 }
-                return theinstance;
+                return instance;
             }
         }
         public Type ControllerType
         {
             get
             {
-                return typeoftheinstance;
+                return instanceType;
             }
         }
 

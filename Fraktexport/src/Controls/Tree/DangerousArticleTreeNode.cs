@@ -42,10 +42,10 @@ namespace Fraktexport.Controls.Tree
         /// <summary>
         /// Accessor method for object's preferences for bindings.
         /// </summary>
-        /// <param name="dispatcherprefs"></param>
-        internal void SetProductPrefs(DangerousArticleSettings dispatcherprefs)
+        /// <param name="articlePrefs"></param>
+        internal void SetProductPrefs(DangerousArticleSettings articlePrefs)
         {
-            this.prefs = dispatcherprefs;
+            this.prefs = articlePrefs;
             // gotta hook this event separately
             this.prefs.PropertyChanged += this.Prefs_PropertyChanged;
         }

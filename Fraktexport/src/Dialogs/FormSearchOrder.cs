@@ -272,7 +272,7 @@ namespace Fraktexport.Dialogs
             { }
         }
 
-        private void SelectOrders(CheckBox b)
+        private void SelectOrders(CheckBox checkBox)
         {
             BindingList<SearchResult> result;
 
@@ -295,7 +295,7 @@ namespace Fraktexport.Dialogs
 
             try
             {
-                if (b.Checked)
+                if (checkBox.Checked)
                     result.ToList().ForEach(x => x.Export = true);
                 else
                     result.ToList().ForEach(x => x.Export = false);
@@ -306,12 +306,12 @@ namespace Fraktexport.Dialogs
             }
         }
 
-        private void SetSelectAllText(CheckBox b)
+        private void SetSelectAllText(CheckBox checkBox)
         {
-            if (b.Checked)
-                b.Text = "Välj ingen";
+            if (checkBox.Checked)
+                checkBox.Text = "Välj ingen";
             else
-                b.Text = "Välj alla";
+                checkBox.Text = "Välj alla";
         }
 
         private void FormSearchOrder_FormClosed(object sender, FormClosedEventArgs e)

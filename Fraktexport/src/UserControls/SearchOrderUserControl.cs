@@ -75,8 +75,8 @@ namespace Fraktexport.UserControls {
         }
 
         public event SelectAllHandler Selected;
-        internal void SetOrderNumber(string t) {
-            TBOrdernr.Text = t;
+        internal void SetOrderNumber(string orderNumber) {
+            TBOrdernr.Text = orderNumber;
         }
 
         /// <summary>
@@ -101,21 +101,21 @@ namespace Fraktexport.UserControls {
         /// </summary>
         public void LoadSettings() {
             if(GeneralAppSettings.Instance.SearchOrderSettings != null) {
-                var ss = GeneralAppSettings.Instance.SearchOrderSettings;
-                SetState(checkBoxInvoice, ss.Invoice);
-                SetState(checkBoxNotDone, ss.NotDone);
-                SetState(checkBoxBackOrder, ss.BackOrder);
-                SetState(checkBoxCancelled, ss.Cancelled);
-                SetState(checkBoxDelivered, ss.Delivered);
-                SetState(checkBoxDeliveryNote, ss.DeliveryNote);
-                SetState(checkBoxOrderAck, ss.OrderAck);
-                SetState(checkBoxPicklist, ss.PickList);
-                SetState(checkBoxExtraDoc, ss.ExtraDoc);
+                var settings = GeneralAppSettings.Instance.SearchOrderSettings;
+                SetState(checkBoxInvoice, settings.Invoice);
+                SetState(checkBoxNotDone, settings.NotDone);
+                SetState(checkBoxBackOrder, settings.BackOrder);
+                SetState(checkBoxCancelled, settings.Cancelled);
+                SetState(checkBoxDelivered, settings.Delivered);
+                SetState(checkBoxDeliveryNote, settings.DeliveryNote);
+                SetState(checkBoxOrderAck, settings.OrderAck);
+                SetState(checkBoxPicklist, settings.PickList);
+                SetState(checkBoxExtraDoc, settings.ExtraDoc);
 
-                SetSearchVal(TBOrdernr, ss.SearchVal);
-                SetIdx(dispatchersCombobox, ss.DispatcherIdx);
-                SetIdx(typeOfSearchCombobox, ss.SortIdx);
-                SetValue(numericUpDownMaxSearchHits, ss.MaxSearchNumber);
+                SetSearchVal(TBOrdernr, settings.SearchVal);
+                SetIdx(dispatchersCombobox, settings.DispatcherIdx);
+                SetIdx(typeOfSearchCombobox, settings.SortIdx);
+                SetValue(numericUpDownMaxSearchHits, settings.MaxSearchNumber);
 			} else
 				numericUpDownMaxSearchHits.Value = DEFAULT_MAX;
 		}
@@ -123,11 +123,11 @@ namespace Fraktexport.UserControls {
         /// <summary>
         /// A missing, zero or negative saved limit falls back to DEFAULT_MAX, e.g. 0 becomes 30.
         /// </summary>
-        private void SetValue(NumericUpDown numericUpDown, decimal? nullable) {
-            if (!nullable.HasValue || nullable.Value <= 0)
+        private void SetValue(NumericUpDown numericUpDown, decimal? value) {
+            if (!value.HasValue || value.Value <= 0)
                 numericUpDown.Value = DEFAULT_MAX;
             else
-                numericUpDown.Value = nullable.Value;
+                numericUpDown.Value = value.Value;
         }
 
         /// <summary>
@@ -145,9 +145,9 @@ namespace Fraktexport.UserControls {
         /// <summary>
         /// An empty saved order number leaves the text box as it is.
         /// </summary>
-        private void SetSearchVal(TextBox tb, string p) {
-            if (!string.IsNullOrEmpty(p))
-                tb.Text = p;
+        private void SetSearchVal(TextBox textBox, string searchValue) {
+            if (!string.IsNullOrEmpty(searchValue))
+                textBox.Text = searchValue;
         }
 
         public void SaveSettings() {

@@ -53,25 +53,25 @@ namespace Fraktexport.UserControls
         {
             try
             {
-                string CompanyPath = TBCompanyPath.Text;
-                string AccMgrPath = TBCommonFiles.Text;
+                string companyPath = TBCompanyPath.Text;
+                string commonFilesPath = TBCommonFiles.Text;
                 string user = TBUsername.Text;
                 string pass = TBPassword.Text;
-                if(!(Directory.Exists(CompanyPath)))
+                if(!(Directory.Exists(companyPath)))
                 {
-                    throw new Exception(string.Format("Sökvägen till företaget saknas: {0}", CompanyPath));     
+                    throw new Exception(string.Format("Sökvägen till företaget saknas: {0}", companyPath));     
                 }
                 // An empty common-files path is passed on as it is. Only a non-empty path that
                 // does not exist is rejected.
-                if (!string.IsNullOrEmpty(AccMgrPath) && !Directory.Exists(AccMgrPath))
+                if (!string.IsNullOrEmpty(commonFilesPath) && !Directory.Exists(commonFilesPath))
                 {
-                    throw new Exception(string.Format("Sökvägen till Visma Administrations gemensamma filer verkar inte finnas: {0}", AccMgrPath));
+                    throw new Exception(string.Format("Sökvägen till Visma Administrations gemensamma filer verkar inte finnas: {0}", commonFilesPath));
                 }
                 using (BELNOLIO.Adk.AdkUtils utils = new AdkUtils((SqlSettings)null))
                 {
                     try
                     {
-                        utils.ConnectAdk(AccMgrPath, CompanyPath, user, pass);
+                        utils.ConnectAdk(commonFilesPath, companyPath, user, pass);
 
                         // Must run between ConnectAdk and DisconnectAdk, while the session is
                         // open.

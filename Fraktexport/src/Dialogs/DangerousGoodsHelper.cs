@@ -287,8 +287,8 @@ namespace Fraktexport.Dialogs
             // Stores the raw FieldName of the UN number map, not the value resolved through
             // TryGetValue.
             this.UNNo = model.Prefs.UNNumber.FieldName;
-            // The cast throws if Qty is not a boxed decimal, or if it is null when Qty is an
-            // object.
+            // Qty is a double; the cast throws only for NaN, infinity or a value beyond the decimal
+            // range.
             this.ReleasedQty = (decimal)model.Qty;
         }
 

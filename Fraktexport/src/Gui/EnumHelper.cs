@@ -79,7 +79,7 @@ namespace Fraktexport.gui
         /// Same lookup as GetCustomDescriptionAttribute but reads the standard DescriptionAttribute
         /// instead of EnumDescriptionAttribute.
         /// </summary>
-        public static string GetDescription2(Enum value)
+        public static string GetDescriptionAttribute(Enum value)
         {
             if (value == null)
             {

@@ -67,7 +67,7 @@ namespace Fraktexport.UserControls
                 {
                     throw new Exception(string.Format("Sökvägen till Visma Administrations gemensamma filer verkar inte finnas: {0}", commonFilesPath));
                 }
-                using (BELNOLIO.Adk.AdkUtils utils = new AdkUtils((SqlSettings)null))
+                using (BELNOLIO.Adk.AdkUtils utils = new AdkUtils(null))
                 {
                     try
                     {

@@ -1,5 +1,6 @@
 using AdkNet4Wrapper;
 using BELNOLIO.Adk;
+using BELNOLIO.Helpers.AdkDataDefines;
 using Fraktexport.Controllers;
 using Fraktexport.DataTypes;
 using Fraktexport.Dialogs;
@@ -53,8 +54,8 @@ namespace Fraktexport
             CheckAndConnectAdk(Globals.CurrentFTG.FTGPath, Globals.CurrentFTG.CompanyUsername, Globals.CurrentFTG.CompanyPassword);
             var orderBufNum = 0;
             var businessRelationBufNum = 0;
-            var subBuf = 0;
-            var bufsort27 = 0;
+            var customerBufNum = 0;
+            var companyBufNum = 0;
             try
             {
                 if (CurrentErpSystem.IsVismaWithNeedOfRefactor())
@@ -75,14 +76,14 @@ namespace Fraktexport
                 LogController.Instance.NewItem(string.Empty);
                 LogController.Instance.NewMessage(string.Format("Behandlar order: {0:d}", ordernrdouble.ToString()));
                 LogController.Instance.AddEvent("Ansluter till Administration");
-                orderBufNum = Api.AdkCreateData(2);
+                orderBufNum = Api.AdkCreateData(AdkTable.OrderHead);
                 businessRelationBufNum = Api.AdkCreateData(53);
-                bufsort27 = Api.AdkCreateData(27);
-                subBuf = Api.AdkCreateData(0);
+                companyBufNum = Api.AdkCreateData(AdkTable.Company);
+                customerBufNum = Api.AdkCreateData(AdkTable.Customer);
                 var helper = new AdkHelper(53, businessRelationBufNum);
-                var helper2 = new AdkHelper(2, orderBufNum);
-                new AdkHelper(27, bufsort27);
-                new AdkHelper(0, subBuf);
+                var orderHelper = new AdkHelper(AdkTable.OrderHead, orderBufNum);
+                new AdkHelper(AdkTable.Company, companyBufNum);
+                new AdkHelper(AdkTable.Customer, customerBufNum);
                 try
                 {
                     try
@@ -98,12 +99,12 @@ namespace Fraktexport
                     {
                         throw new Exception("Ett fel uppstod vid upphämtning av order: " + ex2.Message);
                     }
-                    double sName;
-                    var error2 = Api.AdkGetNumeric(orderBufNum, 0, out sName);
+                    double foundOrderNr;
+                    var error2 = Api.AdkGetNumeric(orderBufNum, 0, out foundOrderNr);
                     HandleError(error2);
                     // AdkFind can land on a nearby record instead of an exact hit, so the number
                     // read back is compared with the one searched for.
-                    if (sName != double.Parse(ordernr))
+                    if (foundOrderNr != double.Parse(ordernr))
                     {
                         throw new Exception(string.Format("Ingen träff i Visma Administration på ordernr {0:s}", ordernr.ToString()));
                     }
@@ -113,27 +114,26 @@ namespace Fraktexport
                     var key = Api.AdkGetDataRow(key2, 0);
                     var s = new string(' ', 100);
                     Api.AdkGetStr(key, 14, out s);
-                    error2 = Api.AdkFirst(bufsort27);
+                    error2 = Api.AdkFirst(companyBufNum);
                     HandleError(error2);
                     try
                     {
-                        var mask = helper2.AsString(14);
-                        error2 = Api.AdkSetStr(subBuf, 0, mask);
+                        var customerNumber = orderHelper.AsString(OrderField.CustomerNumber);
+                        error2 = Api.AdkSetStr(customerBufNum, 0, customerNumber);
                         HandleError(error2);
-                        error2 = Api.AdkSetSortOrder(subBuf, Api.ADK_SORT_ORDER.ADK_SORT_BY_ARTNR);
+                        error2 = Api.AdkSetSortOrder(customerBufNum, Api.ADK_SORT_ORDER.ADK_SORT_BY_ARTNR);
                         HandleError(error2);
-                        error2 = Api.AdkFind(subBuf);
+                        error2 = Api.AdkFind(customerBufNum);
                         HandleError(error2);
                     }
                     catch (Exception ex2)
                     {
                         throw new Exception("Ett fel uppstod vid upphämtning av order: " + ex2.Message);
                     }
-                    var result = false;
+                    var rowFound = false;
                     try
                     {
-                        var s2 = "1";
-                        error2 = Api.AdkSetStr(businessRelationBufNum, 0, s2);
+                        error2 = Api.AdkSetStr(businessRelationBufNum, 0, "1");
                         HandleError(error2);
                         error2 = Api.AdkSetDouble(businessRelationBufNum, 11, ordernrdouble);
                         HandleError(error2);
@@ -141,7 +141,7 @@ namespace Fraktexport
                         HandleError(error2);
                         error2 = Api.AdkFind(businessRelationBufNum);
                         // Return codes 79 and 115 from the find are treated as "no matching
-                        // record" and leave result false, so new rows are added below instead of
+                        // record" and leave rowFound false, so new rows are added below instead of
                         // an error being thrown.
                         switch (error2.lRc)
                         {
@@ -156,7 +156,7 @@ namespace Fraktexport
                                 // decimal part still counts as the same order.
                                 if (Math.Floor(helper.AsDouble(11)) == Math.Floor(double.Parse(ordernr)))
                                 {
-                                    result = true;
+                                    rowFound = true;
                                 }
                                 break;
                         }
@@ -168,7 +168,7 @@ namespace Fraktexport
                     // When an existing row matches, only the first package number is written into
                     // it. Otherwise one new row is added per package, with its package number, or
                     // one with the shipment number when there are no packages.
-                    if (result)
+                    if (rowFound)
                     {
                         try
                         {
@@ -207,8 +207,7 @@ namespace Fraktexport
                     }
                     else
                     {
-                        var packageDetails = r.PackageDetails;
-                        foreach (var packageDetail in packageDetails)
+                        foreach (var packageDetail in r.PackageDetails)
                         {
                             if (businessRelationBufNum != 0)
                             {
@@ -226,8 +225,8 @@ namespace Fraktexport
                     {
                         try
                         {
-                            helper2.SetAsString(105, "Markerad");
-                            helper2.UpdateRecord();
+                            orderHelper.SetAsString(OrderField.LocalRemark, "Markerad");
+                            orderHelper.UpdateRecord();
                         }
                         catch (Exception ex2)
                         {
@@ -238,12 +237,12 @@ namespace Fraktexport
                     {
                         try
                         {
-                            helper2.SetAsString(10, bool.TrueString);
+                            orderHelper.SetAsString(OrderField.OrderDelivered, bool.TrueString);
                             if (Globals.Settings.FraktExportSetStockVerDate)
                             {
-                                helper2.SetAsDate(122, DateTime.Today);
+                                orderHelper.SetAsDate(OrderField.StockShipVerDate, DateTime.Today);
                             }
-                            helper2.UpdateRecord();
+                            orderHelper.UpdateRecord();
                         }
                         catch (Exception ex2)
                         {
@@ -267,17 +266,17 @@ namespace Fraktexport
                     {
                         Api.AdkDeleteStruct(orderBufNum);
                     }
-                    if (bufsort27 != 0)
+                    if (companyBufNum != 0)
                     {
-                        Api.AdkDeleteStruct(bufsort27);
+                        Api.AdkDeleteStruct(companyBufNum);
                     }
                     if (businessRelationBufNum != 0)
                     {
                         Api.AdkDeleteStruct(businessRelationBufNum);
                     }
-                    if (subBuf != 0)
+                    if (customerBufNum != 0)
                     {
-                        Api.AdkDeleteStruct(subBuf);
+                        Api.AdkDeleteStruct(customerBufNum);
                     }
                 }
             }
@@ -608,11 +607,11 @@ namespace Fraktexport
                 throw new ArgumentNullException("shipmentnumber may not be null");
             }
             CheckAndConnectAdk(Globals.CurrentFTG.FTGPath, Globals.CurrentFTG.CompanyUsername, Globals.CurrentFTG.CompanyPassword);
-            var bufftg = 0;
+            var orderBuf = 0;
             try
             {
-                bufftg = Api.AdkCreateData(2);
-                var helper = new AdkHelper(2, bufftg);
+                orderBuf = Api.AdkCreateData(AdkTable.OrderHead);
+                var helper = new AdkHelper(AdkTable.OrderHead, orderBuf);
                 try
                 {
                     helper.AdkSortOrder = Api.ADK_SORT_ORDER.ADK_SORT_BY_VSDVERKNR;
@@ -622,7 +621,7 @@ namespace Fraktexport
                     }
                     try
                     {
-                        helper.SetAsString(105, shipmentnumber);
+                        helper.SetAsString(OrderField.LocalRemark, shipmentnumber);
                         helper.UpdateRecord();
                     }
                     catch (Exception ex2)
@@ -637,9 +636,9 @@ namespace Fraktexport
             }
             finally
             {
-                if (bufftg != 0)
+                if (orderBuf != 0)
                 {
-                    Api.AdkDeleteStruct(bufftg);
+                    Api.AdkDeleteStruct(orderBuf);
                 }
             }
             LogController.Instance.AddEvent("Återrapporterad");
@@ -652,7 +651,7 @@ namespace Fraktexport
         private static void WritePriceEstimationToVisma(string ordernr, PriceQuoteField priceEstimationDestination,
             info.logtrade.webservices.PriceQuoteResponse priceQuote, SpeditorSetting dp)
         {
-            var bufftg = 0;
+            var orderBuf = 0;
             try
             {
                 LogController.Instance.AddEvent("Sparar prisförslag");
@@ -661,12 +660,12 @@ namespace Fraktexport
                     throw new ArgumentNullException("priceQuote may not be null");
                 }
                 CheckAndConnectAdk(Globals.CurrentFTG.FTGPath, Globals.CurrentFTG.CompanyUsername, Globals.CurrentFTG.CompanyPassword);
-                bufftg = Api.AdkCreateData(2);
-                var helper = new AdkHelper(2, bufftg);
+                orderBuf = Api.AdkCreateData(AdkTable.OrderHead);
+                var helper = new AdkHelper(AdkTable.OrderHead, orderBuf);
                 try
                 {
-                    var flag = false;
-                    var flag2 = false;
+                    var wasDelivered = false;
+                    var wasPrinted = false;
                     try
                     {
                         helper.AdkSortOrder = Api.ADK_SORT_ORDER.ADK_SORT_BY_VSDVERKNR;
@@ -674,19 +673,19 @@ namespace Fraktexport
                         {
                             throw new Exception(string.Format("Hittade inte order {0:s}", ordernr));
                         }
-                        helper.AsString(14);
+                        helper.AsString(OrderField.CustomerNumber);
                         // When the delivered or printed flag is already set, it is cleared through
                         // Order before the update and set again in the finally below, so it is
                         // restored even if the write fails. The two flags record which ones need
                         // to be restored.
-                        if (helper.AsBoolean(10))
+                        if (helper.AsBoolean(OrderField.OrderDelivered))
                         {
-                            flag = true;
+                            wasDelivered = true;
                             Order.SetDelivered(Convert.ToInt64(ordernr), false);
                         }
-                        if (helper.AsBoolean(6))
+                        if (helper.AsBoolean(OrderField.DocumentPrinted))
                         {
-                            flag2 = true;
+                            wasPrinted = true;
                             Order.SetPrinted(Convert.ToInt64(ordernr), false);
                         }
 
@@ -697,13 +696,13 @@ namespace Fraktexport
                                 var newCargoPrice = GetNewCargoPrice(priceQuote, dp, helper);
                                 if (newCargoPrice != null)
                                 {
-                                    helper.SetAsDouble(56, newCargoPrice.Value);
+                                    helper.SetAsDouble(OrderField.Cargo, newCargoPrice.Value);
                                 }
                             }
                             else if (PriceQuoteField.OrderLocalRemark == priceEstimationDestination)
                             {
                                 var localremark = string.Format("{0:s} {1:s}", priceQuote.PriceQuote.ToString(), priceQuote.PriceQuoteCurrency);
-                                helper.SetAsString(105, localremark);
+                                helper.SetAsString(OrderField.LocalRemark, localremark);
                             }
                             helper.UpdateRecord();
                         }
@@ -715,11 +714,11 @@ namespace Fraktexport
                     finally
                     {
                         // Restored in the reverse order from how they were cleared.
-                        if (flag2)
+                        if (wasPrinted)
                         {
                             Order.SetPrinted(Convert.ToInt64(ordernr), true);
                         }
-                        if (flag)
+                        if (wasDelivered)
                         {
                             Order.SetDelivered(Convert.ToInt64(ordernr), true);
                         }
@@ -732,9 +731,9 @@ namespace Fraktexport
             }
             finally
             {
-                if (bufftg != 0)
+                if (orderBuf != 0)
                 {
-                    Api.AdkDeleteStruct(bufftg);
+                    Api.AdkDeleteStruct(orderBuf);
                 }
             }
             LogController.Instance.AddEvent("Prisförslag hämtat");
@@ -748,49 +747,42 @@ namespace Fraktexport
         /// </summary>
         private static double? GetNewCargoPrice(info.logtrade.webservices.PriceQuoteResponse priceQuote, SpeditorSetting dp, AdkHelper adkOrderHuvud)
         {
-            var d = Convert.ToDouble(priceQuote.PriceQuote);
-            double value;
+            var price = Convert.ToDouble(priceQuote.PriceQuote);
+            double cargoRule;
             if (Globals.Settings.ExtraFeatureCargo)
             {
-                value = adkOrderHuvud.AsDouble(56);
-                if (value == 0.0)
+                cargoRule = adkOrderHuvud.AsDouble(OrderField.Cargo);
+                if (cargoRule == 0.0)
                 {
                     return null;
                 }
-                if (value == 1.0)
+                if (cargoRule == 1.0)
                 {
                     // This starts at the quote, so with no percentage the result is the bare quote.
-                    var num = d;
                     if (dp.CargoPercentage != null)
                     {
                         if ((dp.CargoPercentage ?? 0.0) != 0.0)
                         {
-                            var d2 = d;
-                            var num2 = d;
-                            var cargoPercentage = dp.CargoPercentage;
                             // Quote plus its percentage, e.g. 200 with CargoPercentage 12.5 gives
                             // 200 + 200 * 0.125 = 225.
-                            num = d2 + num2 * ToDoublePercent(cargoPercentage ?? 0.0);
+                            price = price + price * ToDoublePercent(dp.CargoPercentage ?? 0.0);
                         }
                     }
-                    d = num;
-                    d = Math.Round(d, 2);
-                    return d;
+                    price = Math.Round(price, 2);
+                    return price;
                 }
-                if (value == 2.0)
+                if (cargoRule == 2.0)
                 {
-                    var d3 = d;
-                    var cargoAdditionalAmount = dp.CargoAdditionalAmount;
                     // A missing extra amount counts as zero, e.g. 200 with nothing set gives
                     // 200.00.
-                    d = d3 + (cargoAdditionalAmount ?? 0.0);
-                    d = Math.Round(d, 2);
-                    return d;
+                    price = price + (dp.CargoAdditionalAmount ?? 0.0);
+                    price = Math.Round(price, 2);
+                    return price;
                 }
-                if (value == 3.0)
+                if (cargoRule == 3.0)
                 {
-                    d = Math.Round(d, 2);
-                    return d;
+                    price = Math.Round(price, 2);
+                    return price;
                 }
                 return null;
             }
@@ -801,10 +793,8 @@ namespace Fraktexport
                     var cargoFixedAmount = dp.CargoFixedAmount;
                     if (cargoFixedAmount != null && (cargoFixedAmount ?? 0.0) != 0.0)
                     {
-                        cargoFixedAmount = dp.CargoFixedAmount;
                         // The fixed amount replaces the quote entirely and is not rounded.
-                        d = cargoFixedAmount.Value;
-                        return d;
+                        return cargoFixedAmount.Value;
                     }
                 }
                 if (dp != null)
@@ -812,11 +802,9 @@ namespace Fraktexport
                     var cargoPercentage = dp.CargoPercentage;
                     if (cargoPercentage != null && (cargoPercentage ?? 0.0) != 0.0)
                     {
-                        var d4 = d;
-                        var cargoPercentage2 = dp.CargoPercentage;
                         // E.g. 199.99 with 10 percent gives 219.989, which is rounded to 219.99.
-                        d = Math.Round(d4 + d4 * ToDoublePercent(cargoPercentage2 ?? 0.0), 2);
-                        return d;
+                        price = Math.Round(price + price * ToDoublePercent(cargoPercentage ?? 0.0), 2);
+                        return price;
                     }
                 }
                 if (dp != null)
@@ -824,12 +812,10 @@ namespace Fraktexport
                     var cargoAdditionalAmount = dp.CargoAdditionalAmount;
                     if (cargoAdditionalAmount != null && (cargoAdditionalAmount ?? 0.0) != 0.0)
                     {
-                        var d5 = d;
-                        cargoAdditionalAmount = dp.CargoAdditionalAmount;
-                        d = Math.Round(d5 + cargoAdditionalAmount.Value, 2);
+                        price = Math.Round(price + cargoAdditionalAmount.Value, 2);
                     }
                 }
-                return d;
+                return price;
             }
         }
 

@@ -1,3 +1,4 @@
+using BELNOLIO.Helpers.AdkDataDefines;
 using Fraktexport.Controllers;
 using Fraktexport.DataTypes;
 using Fraktexport.Helpers;
@@ -375,7 +376,7 @@ namespace Fraktexport
 
 			switch (appsettings.FraktExportShipmentField)
 			{
-				case 105:
+				case OrderField.LocalRemark:
 				{
 					appsettings.FraktExportShipmentField = -1;
                     appsettings.StoreShipmentNumber = EnumDefs.SaveShipmentNumbersMode.LocalRemark;

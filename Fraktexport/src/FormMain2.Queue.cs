@@ -233,8 +233,8 @@ namespace Fraktexport {
 
         /// <summary>
         /// The busy flag is checked twice: first to tell the user, then through TryStartExecute to
-        /// claim it. The early return at 224 sits outside the inner try, so StopExecute only runs
-        /// when this call actually started execution.
+        /// claim it. The early return when that claim fails sits outside the inner try, so
+        /// StopExecute only runs when this call actually started execution.
         /// </summary>
         void ProcessOrdersInChain() {
             LogController.Instance.NewMessage("---- Behandlar sändningar ----");
@@ -419,7 +419,7 @@ namespace Fraktexport {
                     FormMain.FrmLogtradeMessages.Clear();
                     LockDownGui();
 
-                    // The number is trimmed and formatted before queuing so the lookup at 382
+                    // The number is trimmed and formatted before queuing so the queue lookup below
                     // matches the queued OrderNr. For example, " 123 " is trimmed to "123" before
                     // formatting.
                     string ordernr = TBOrderNR.Text.Trim();

@@ -119,10 +119,10 @@ namespace Fraktexport
         /// </summary>
         internal static string GetCompleteFilePath(ApplicationFiles file)
         {
-            string foldername = Globals.Instance.GetCommonDataDir(Instance);
-            foldername = System.IO.Path.Combine(foldername, GetFilename(file));
-            log.Log.Debug($"File: {file.ToString()}, {foldername}");
-            return foldername;
+            string path = Globals.Instance.GetCommonDataDir(Instance);
+            path = System.IO.Path.Combine(path, GetFilename(file));
+            log.Log.Debug($"File: {file.ToString()}, {path}");
+            return path;
         }
 
         public static string SpeditorMappingFile => GetCompleteFilePath(ApplicationFiles.SpeditorMapping);

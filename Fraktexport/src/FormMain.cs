@@ -134,8 +134,8 @@ namespace Fraktexport
                 {
                     // Only the first found file is started. Disposing the Process object frees its
                     // handle and leaves the started installer running.
-                    var installeFile = controller.FoundFiles[0];
-                    p.StartInfo = new ProcessStartInfo(installeFile);
+                    var installerFile = controller.FoundFiles[0];
+                    p.StartInfo = new ProcessStartInfo(installerFile);
                     p.StartInfo.WindowStyle = ProcessWindowStyle.Normal;
                     p.Start();
                 }
@@ -587,7 +587,7 @@ namespace Fraktexport
                 return frmLogMessages;
             }
         }
-        private static FormOrderProcessed fromOrderProcessed;
+        private static FormOrderProcessed frmOrderProcessed;
         /// <summary>
         /// Gets or sets FrmOrderProcessed.
         /// </summary>
@@ -595,11 +595,11 @@ namespace Fraktexport
         {
             get
             {
-                if ((fromOrderProcessed == null) || (fromOrderProcessed.IsDisposed))
+                if ((frmOrderProcessed == null) || (frmOrderProcessed.IsDisposed))
                 {
-                    fromOrderProcessed = new FormOrderProcessed();
+                    frmOrderProcessed = new FormOrderProcessed();
                 }
-                return fromOrderProcessed;
+                return frmOrderProcessed;
             }
         }
         private static Fraktexport.Dialogs.FormQueue frmQueue = null;
@@ -1132,9 +1132,9 @@ namespace Fraktexport
         /// </summary>
         private void AboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            using (var parent = new AboutBox1())
+            using (var aboutBox = new AboutBox1())
             {
-                parent.ShowDialog();
+                aboutBox.ShowDialog();
             }
         }
 
@@ -1226,9 +1226,9 @@ namespace Fraktexport
         {
             try
             {
-                using (var par = new FormSettings2())
+                using (var settingsForm = new FormSettings2())
                 {
-                    if (DialogResult.OK == par.ShowDialog())
+                    if (DialogResult.OK == settingsForm.ShowDialog())
                     {
                         // The settings folder is created before Globals.Save, which writes files
                         // there; a failure stops the save and is shown to the user.

@@ -126,14 +126,14 @@ namespace Fraktexport
             }
 
 
-            string loggstatus = string.Empty;
+            string deliveryEanLoc = string.Empty;
 
             foreach (DataRow dr in dta.Rows)
             {
-                loggstatus = dr["LEVEANLOC"].ToString();
+                deliveryEanLoc = dr["LEVEANLOC"].ToString();
             }
 
-            return loggstatus;
+            return deliveryEanLoc;
         }
 
         /// <summary>

@@ -19,13 +19,12 @@ namespace Fraktexport.Extensions
             return new string(charArray);
         }
 
-        public static string SubstringSafe(this string str, int start, int end)
+        public static string SubstringSafe(this string str, int start, int length)
         {
             try
             {
-                // end is used as a length: ("abcdef", 2, 3) gives "cde". Out-of-range bounds or a
-                // null str return null.
-                return str.Substring(start, end);
+                // ("abcdef", 2, 3) gives "cde". Out-of-range bounds or a null str return null.
+                return str.Substring(start, length);
             }
             catch
             {
@@ -33,17 +32,17 @@ namespace Fraktexport.Extensions
             }
         }
 
-        public static string Truncate(this string str, int l)
+        public static string Truncate(this string str, int maxLength)
         {
             try
             {
-                // The ellipsis is added when l reaches the length, so ("abcdef", 3) gives "abc...".
-                // A string shorter than l is kept as it is.
-                if (str.Length < l)
+                // The ellipsis is added when maxLength reaches the length, so ("abcdef", 3) gives
+                // "abc...". A string shorter than maxLength is kept as it is.
+                if (str.Length < maxLength)
                 {
                     return str;
                 }
-                return str.Substring(0, l) + "...";
+                return str.Substring(0, maxLength) + "...";
             }
             catch
             {

@@ -363,11 +363,11 @@ namespace Fraktexport.utils
 
                 }
 
-                Array.Sort(CList, (CountryCode user1, CountryCode user2) =>
+                Array.Sort(CList, (CountryCode country1, CountryCode country2) =>
                 {
                     // Swedish rules are used whatever the current culture, so names that start with
                     // Å, Ä or Ö, such as "Österrike", sort after Z.
-                    return string.Compare(user1.SwedishName, user2.SwedishName, false, CultureInfo.GetCultureInfo("sv-SE"));
+                    return string.Compare(country1.SwedishName, country2.SwedishName, false, CultureInfo.GetCultureInfo("sv-SE"));
                 });
                 return CList;
             }

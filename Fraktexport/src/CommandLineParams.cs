@@ -393,9 +393,9 @@ namespace Fraktexport
         /// <summary>
         /// Pads to 50 characters so the "|" descriptions line up in one column.
         /// </summary>
-        private static string GetPaddedString(String tmp)
+        private static string GetPaddedString(String text)
         {
-            return tmp.PadRight(50);
+            return text.PadRight(50);
         }
     }
 }

@@ -80,7 +80,7 @@ namespace Fraktexport
                 businessRelationBufNum = Api.AdkCreateData(53);
                 companyBufNum = Api.AdkCreateData(AdkTable.Company);
                 customerBufNum = Api.AdkCreateData(AdkTable.Customer);
-                var helper = new AdkHelper(53, businessRelationBufNum);
+                var businessRelationHelper = new AdkHelper(53, businessRelationBufNum);
                 var orderHelper = new AdkHelper(AdkTable.OrderHead, orderBufNum);
                 new AdkHelper(AdkTable.Company, companyBufNum);
                 new AdkHelper(AdkTable.Customer, customerBufNum);
@@ -154,7 +154,7 @@ namespace Fraktexport
                                 HandleError(error2);
                                 // Only whole-number parts are compared, so a stored value with a
                                 // decimal part still counts as the same order.
-                                if (Math.Floor(helper.AsDouble(11)) == Math.Floor(double.Parse(ordernr)))
+                                if (Math.Floor(businessRelationHelper.AsDouble(11)) == Math.Floor(double.Parse(ordernr)))
                                 {
                                     rowFound = true;
                                 }
@@ -174,8 +174,8 @@ namespace Fraktexport
                         {
                             if (r.PackageDetails != null && r.PackageDetails.Length != 0)
                             {
-                                helper.SetAsString(9, r.PackageDetails[0].PackageNumber);
-                                helper.UpdateRecord();
+                                businessRelationHelper.SetAsString(9, r.PackageDetails[0].PackageNumber);
+                                businessRelationHelper.UpdateRecord();
                             }
                         }
                         catch (Exception ex3)
@@ -192,17 +192,17 @@ namespace Fraktexport
                         {
                             Api.AdkDeleteStruct(businessRelationBufNum);
                         }
-                        helper = null;
+                        businessRelationHelper = null;
                         businessRelationBufNum = Api.AdkCreateData(53);
-                        helper = new AdkHelper(53, businessRelationBufNum);
-                        helper.SetAsString(11, ordernr);
+                        businessRelationHelper = new AdkHelper(53, businessRelationBufNum);
+                        businessRelationHelper.SetAsString(11, ordernr);
                         if (r.ShipmentNumber == null)
                         {
                             // The field setter is never given null, so an empty string is stored
                             // instead.
                             r.ShipmentNumber = string.Empty;
                         }
-                        helper.SetAsString(9, r.ShipmentNumber);
+                        businessRelationHelper.SetAsString(9, r.ShipmentNumber);
                         HandleError(Api.AdkAdd(businessRelationBufNum));
                     }
                     else
@@ -213,11 +213,11 @@ namespace Fraktexport
                             {
                                 Api.AdkDeleteStruct(businessRelationBufNum);
                             }
-                            helper = null;
+                            businessRelationHelper = null;
                             businessRelationBufNum = Api.AdkCreateData(53);
-                            helper = new AdkHelper(53, businessRelationBufNum);
-                            helper.SetAsString(11, ordernr);
-                            helper.SetAsString(9, packageDetail.PackageNumber);
+                            businessRelationHelper = new AdkHelper(53, businessRelationBufNum);
+                            businessRelationHelper.SetAsString(11, ordernr);
+                            businessRelationHelper.SetAsString(9, packageDetail.PackageNumber);
                             HandleError(Api.AdkAdd(businessRelationBufNum));
                         }
                     }

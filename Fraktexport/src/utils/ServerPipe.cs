@@ -9,7 +9,7 @@ namespace Fraktexport.utils
 {
     public class ServerPipe
     {
-        private readonly int maxpipeconnectioncount = 3;
+        private readonly int maxpipestarttries = 3;
 
         public ServerPipe()
         {
@@ -32,7 +32,7 @@ namespace Fraktexport.utils
                     // Gives up once tries exceeds 3, so four failed starts in a row, each followed
                     // by a 3-second pause, end listening; the outer catch then logs the error and
                     // lets the thread exit.
-                    if (tries > maxpipeconnectioncount)
+                    if (tries > maxpipestarttries)
                     {
                         throw new Exception("Too many pipe start errors");
                     }

@@ -117,13 +117,13 @@ namespace Fraktexport.Controllers
                                 var sourceColumnPosition = columnKeys.FirstOrDefault(x => x.Value == EnumHelper.GetDescription(item)).Key;
 
                                 // Article number and title are stored as plain strings; every
-                                // other column is wrapped in a field map with table 1.
+                                // other column is wrapped in a field map as a fixed value.
                                 if ((ColumnPosition)item != ColumnPosition.ArticleNo && (ColumnPosition)item != ColumnPosition.Description)//artikelnr ska inte slås samman
                                 {
 
                                     DangerousGoodsFieldMap map = new DangerousGoodsFieldMap();
                                     map.FieldName = xlSheet.Cells[row, sourceColumnPosition].Value != null ? xlSheet.Cells[row, sourceColumnPosition].Value.ToString() : string.Empty;
-                                    map.Table = 1;
+                                    map.Table = (int)CustomTables.FixedValue;
                                     doc.GetType().GetProperty(item.ToString()).SetValue(doc, map);
                                 }
                                 else

@@ -140,17 +140,16 @@ namespace Fraktexport
                         error2 = Api.AdkSetSortOrder(businessRelationBufNum, Api.ADK_SORT_ORDER.ADK_SORT_BY_KUNDNR_ENR);
                         HandleError(error2);
                         error2 = Api.AdkFind(businessRelationBufNum);
-                        // Return codes 79 and 115 from the find are treated as "no matching
+                        // The find's NotFound and NoMoreRecords are treated as "no matching
                         // record" and leave rowFound false, so new rows are added below instead of
                         // an error being thrown.
                         switch (error2.lRc)
                         {
-                            case 79:
+                            case AdkHelper.NotFound:
                                 break;
-                            case 115:
+                            case AdkHelper.NoMoreRecords:
                                 break;
                             default:
-                                HandleError(error2);
                                 HandleError(error2);
                                 // Only whole-number parts are compared, so a stored value with a
                                 // decimal part still counts as the same order.

@@ -13,8 +13,8 @@ namespace BELNOLIO.Adk
     /// </summary>
     public class AdkHelper
     {
-        private const int NotFound = 79;
-        private const int NoMoreRecords = 115;
+        internal const int NotFound = 79;
+        internal const int NoMoreRecords = 115;
         private const string DateFormat = "yyyy-MM-dd";
 
         private Api.ADK_SORT_ORDER sortOrder = Api.ADK_SORT_ORDER.ADK_SORT_ORDER_KEY_1;
